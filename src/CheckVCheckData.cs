@@ -1,0 +1,19 @@
+namespace TelroVo.DataCube
+{
+    /// <summary>
+    /// Check sums per client and fiscal year. The amounts are double, so totals can carry rounding
+    /// differences.
+    /// </summary>
+    internal class CheckVCheckData
+    {
+        public string OrgIdName { get; set; }
+        public string MandantId { get; set; }
+        public string Mandant { get; set; }
+        public string Name1 { get; set; }
+        public string Wj_Beginn { get; set; }
+        public double Sum_Sachkonten { get; set; }
+        public double Sum_Susa_Sach { get; set; }
+        public double Sum_Debitoren { get; set; }
+        public double Sum_Kreditoren { get; set; }
+    }
+}
