@@ -10,52 +10,8 @@ namespace TelroVo.DataCube
 {
     public partial class FormMain : Form
     {
-        internal Label Lbl_Sql_Wirtschaftsjahre;
-        internal Label Lbl_Sql_Personal;
-        internal Label Lbl_Sql_Kost2_Stamm; 
-        internal Label Lbl_Sql_Kost1_Stamm;
-        internal Label Lbl_Header_Mandanten;
-        internal Label Lbl_Sql_Mandanten;
-        internal Label Lbl_Sql_Sachkonten;
-        internal Label Lbl_Sql_Unterkonten;
-        internal Label Lbl_Sql_Debitoren;
-        internal Label Lbl_Sql_Kreditoren;
-        internal Label Lbl_Sql_Ssl;
-        internal Label Lbl_Sql_Zkd;
-        internal Label Lbl_Sql_Salden_Debitoren;
-        internal Label Lbl_Sql_Buchungen_Debitoren;
-        internal Label Lbl_Sql_Ausgezifferte_Debitoren;
-        internal Label Lbl_Sql_OffenePosten_Debitoren;
-        internal Label Lbl_Header_Gesamt;
-        internal Label Lbl_Sql_ZeilenGesamt;
-        internal ToolStripTextBox Ts_Sql_Server;
-        internal Label Lbl_Sql_Salden_Sachkonten;
-        internal Label Lbl_Sql_Buchungen_Sachkonten;
-        internal Label Lbl_Sql_Salden_Kreditoren;
-        internal Label Lbl_Sql_Buchungen_Kreditoren;
-        internal Label Lbl_Sql_Ausgezifferte_Kreditoren;
-        internal Label Lbl_Sql_OffenePosten_Kreditoren;
-        internal Label Lbl_Kanzlei_Leistungen;
-        internal Label Lbl_Kanzlei_Mitarbeiter;
-        internal Label Lbl_Kanzlei_Vorgaenge;
-        internal Label Lbl_Kanzlei_Rechnungen;
-        internal Label Lbl_Sql_Elster;
-        internal Label Lbl_Kanzlei_RAB;
-        internal Label Lbl_Sql_Lohn_Bewegungen;
-        internal Label Lbl_Sql_Lohn_Krankenkassen;
-        internal Label Lbl_Sql_Lohn_Lohnarten;
-        internal Label Lbl_Sql_Kost2_Plan;
-        internal Label Lbl_Sql_Kost2_Bewegung;
-        internal Label Lbl_Sql_Kost1_Plan;
-        internal Label Lbl_Sql_Kost1_Bewegung;
-        internal Label Lbl_Sql_BilanzGuv;
-        internal Label Lbl_Sql_Lohn_Konten;
-        internal Label Lbl_Sql_Lohn_Lohnstatus;
-        protected ToolStripTextBox Ts_Sql_User;
-        protected ToolStripComboBox Ts_Txt_SqlDB;
 
         protected List<SqlDatabases> DatenbankListe = new List<SqlDatabases>();
-        protected string SqlUserPassword { get; set; }
 
         #region Methodes
 

@@ -557,7 +557,7 @@ namespace TelroVo.DataCube {
         private bool ControllingTabBereit => TelroVo.DataCube.Parameter.Statics.ShowControllingRC && _controllingFaktoren != null;
 
         // AlleKanzleien - Eintrag im Pulldown für alle Kanzleien
-        private static readonly string AlleKanzleien = "ALLE KANZLEIEN";
+        public static readonly string AlleKanzleien = "ALLE KANZLEIEN";
 
         #region IPS und AP-Zuordnung
 

@@ -24,7 +24,11 @@ namespace TelroVo.DataCube
 {
     public partial class FormMain : Form
     {
-        public static string AlleKanzleien;
+        /// <summary>
+        /// Static, so the edition flag is shared by all instances and must be set before the form
+        /// is constructed; FormMainLoad passes it to Factory_WK.
+        /// </summary>
+        public static bool IsDorrinex { get; internal set; } = false;
         private ControllingProgressLabel _ctrlProgressBar;
         private ToolStripStatusLabel _ctrlStopwatchLabel;
         private System.Windows.Forms.Timer _ctrlStopwatchTimer;
@@ -41,7 +45,6 @@ namespace TelroVo.DataCube
         /// Non-null and not yet cancelled means a running export can still be cancelled from the
         /// Escape key.
         /// </summary>
-        private CancellationTokenSource _ctrlCts;
         private bool _ctrlExportRunning;
         /// <summary>
         /// Volatile, so the UI thread reading it in ProcessCmdKey sees a write made from another
@@ -228,7 +231,6 @@ namespace TelroVo.DataCube
 
         protected bool SqlSysadmin { get; set; }
 
-        protected string SqlUserPassword { get; set; }
 
         protected bool SqlWindowsAuth { get; set; }
 
@@ -238,11 +240,8 @@ namespace TelroVo.DataCube
 
         protected string ProfileDeletePath { get; set; } = string.Empty;
 
-        protected Faktoren faktoren;
 
-        protected Factory_WK factory_WK;
 
-        protected List<SqlDatabases> DatenbankListe = new List<SqlDatabases>();
 
         private Color Color1 = Color.White;
 
@@ -271,26 +270,7 @@ namespace TelroVo.DataCube
         private Label _lblLetztePlanjahre;
         private NumericUpDown _nudLetztePlanjahre;
 
-        private static readonly List<IpsItem> _ipsItems = new List<IpsItem>
-        {
-            new IpsItem(1, "1 - IPS"),
-            new IpsItem(2, "2 - Alternativ-IPS"),
-            new IpsItem(3, "3 - Studienplaene"),
-            new IpsItem(4, "4 - Stundensatzbudget"),
-            new IpsItem(5, "5 - Studienanlauf"),
-            new IpsItem(6, "6 - Uebernahme - Schaetzung"),
-            new IpsItem(7, "7 - Schaetzung KOST1"),
-            new IpsItem(8, "8 - Schaetzung KOST2"),
-            new IpsItem(9, "9 - Ampelsteuerung"),
-            new IpsItem(10, "10 - Studienanlauf KOST1"),
-            new IpsItem(11, "11 - Studienanlauf KOST2"),
-            new IpsItem(12, "12 - Plan nach Fachkategorien")
-        };
 
-        private static readonly List<ApItem> _apItemsFallback = new List<ApItem>
-        {
-            new ApItem(0, "0 - Ist-Zahlen")
-        };
 
         private IList<Tuple<string, bool>> _liveWjDisplays;
         private IList<Tuple<int, string>> _liveApData;
@@ -302,7 +282,6 @@ namespace TelroVo.DataCube
         internal ToolStripButton Ts_Main_Help;
         internal StatusStrip statusStrip1;
         internal ToolStripSeparator toolStripSeparator1;
-        internal GroupBox Grp_MsSQL;
         internal GroupBox Grp_WK;
         internal ToolStrip TStrip_SQL_Main;
         internal ToolStripStatusLabel Ts_Status_Lbl_1;
@@ -328,58 +307,29 @@ namespace TelroVo.DataCube
         internal CheckBox Chk_Auto_Kost1;
         internal GroupBox groupBox15;
         internal Label label6;
-        internal Label Lbl_Sql_Wirtschaftsjahre;
-        internal Label Lbl_Sql_Personal;
-        internal Label label30;
         internal Label label17;
-        internal Label label29;
-        internal Label Lbl_Sql_Kost2_Stamm;
-        internal Label Lbl_Sql_Kost1_Stamm;
-        internal Label Lbl_Header_Mandanten;
         internal Label label8;
         internal Label label7;
-        internal Label Lbl_Sql_Mandanten;
-        internal Label Lbl_Sql_Sachkonten;
-        internal Label Lbl_Sql_Unterkonten;
         internal Label label15;
         internal Label label14;
-        internal Label Lbl_Sql_Debitoren;
-        internal Label Lbl_Sql_Kreditoren;
         internal Label label13;
-        internal Label Lbl_Sql_Ssl;
-        internal Label Lbl_Sql_Zkd;
         internal Label label27;
         internal ToolStripButton Ts_Btn_Main_Run_Action;
-        internal Label Lbl_Sql_Salden_Debitoren;
         internal Label label43;
-        internal Label Lbl_Sql_Buchungen_Debitoren;
         internal Label label26;
         internal Label label3;
-        internal Label Lbl_Sql_Ausgezifferte_Debitoren;
         internal Label label35;
-        internal Label Lbl_Sql_OffenePosten_Debitoren;
         internal GroupBox groupBox7;
-        internal Label Lbl_Header_Gesamt;
-        internal Label Lbl_Sql_ZeilenGesamt;
         internal ToolStripButton Ts_Sql_Btn_Datencheck;
         internal ToolStripSeparator Ts_SQL_Fabric_separator;
         internal ToolStripButton Ts_Sql_Btn_Protokoll;
-        internal ToolStripTextBox Ts_Sql_Server;
         internal ToolStripButton Ts_Sql_Server_Information;
-        internal ToolStripStatusLabel Ts_Status_Lbl_2;
-        internal ToolStripStatusLabel Ts_Status_Lbl_3;
-        internal Label Lbl_Sql_Salden_Sachkonten;
         internal Label label53;
-        internal Label Lbl_Sql_Buchungen_Sachkonten;
         internal Label label74;
-        internal Label Lbl_Sql_Salden_Kreditoren;
         internal Label label47;
-        internal Label Lbl_Sql_Buchungen_Kreditoren;
         internal Label label50;
-        internal Label Lbl_Sql_Ausgezifferte_Kreditoren;
         internal Label label80;
         internal Label label75;
-        internal Label Lbl_Sql_OffenePosten_Kreditoren;
         internal ToolStripLabel toolStripLabel1;
         internal ToolStripTextBox Ts_Main_Txt_Profil;
         internal ToolStripButton Ts_Sql_Btn_PowerBi;
@@ -389,17 +339,11 @@ namespace TelroVo.DataCube
         internal GroupBox Grp_Kanzlei;
         internal Label label28;
         internal Label label44;
-        internal Label Lbl_Kanzlei_Leistungen;
-        internal Label Lbl_Kanzlei_Mitarbeiter;
         internal Label label46;
         internal Label label85;
-        internal Label Lbl_Kanzlei_Vorgaenge;
-        internal Label Lbl_Kanzlei_Rechnungen;
-        internal Label Lbl_Sql_Elster;
         internal Label label45;
         internal ToolStripSeparator toolStripSeparator15;
         internal Label label87;
-        internal Label Lbl_Kanzlei_RAB;
         internal GroupBox groupBox3;
         internal DataGridView dgv_WK_Mandanten_VonBis;
         internal Button Btn_Wk_Mandantenauswahl;
@@ -422,41 +366,26 @@ namespace TelroVo.DataCube
         internal CheckBox Chk_Lohn_Lohnarten;
         internal CheckBox Chk_Lohn_Krankenkassen;
         internal GroupBox groupBox4;
-        internal Label Lbl_Sql_Lohn_Bewegungen;
         internal Label label90;
         internal Label label92;
-        internal Label Lbl_Sql_Lohn_Krankenkassen;
-        internal Label Lbl_Sql_Lohn_Lohnarten;
         internal Label label97;
         internal GroupBox groupBox1;
-        internal Label Lbl_Sql_Kost2_Plan;
-        internal Label label95;
-        internal Label Lbl_Sql_Kost2_Bewegung;
-        internal Label label93;
-        internal Label label9;
-        internal Label Lbl_Sql_Kost1_Plan;
-        internal Label label4;
-        internal Label Lbl_Sql_Kost1_Bewegung;
         internal GroupBox Grp_Lohnbewegungen;
         internal TextBox Txt_VorJahre_Lohn;
         internal TextBox Txt_JuengstesJahr_Lohn;
         internal Label label11;
         internal Label label5;
         internal Label label89;
-        internal Label Lbl_Sql_BilanzGuv;
         internal CheckBox Chk_BilanzGuv;
         internal GroupBox groupBox6;
-        internal Label Lbl_Sql_Lohn_Konten;
         internal Label label94;
         internal CheckBox Chk_Lohn_Lohnkonten;
         internal ToolStripButton Ts_SQL_BBS;
-        internal Label Lbl_Sql_Lohn_Lohnstatus;
         internal Label label96;
         internal CheckBox Chk_Lohn_Lohnstatus;
         protected ToolStripButton Ts_Sql_Connect;
         protected ToolStripSeparator Ts_Sql_Connect_separator;
         protected ToolStripSeparator toolStripSeparator17;
-        protected ToolStripTextBox Ts_Sql_User;
         protected ToolStripSeparator toolStripSeparator18;
         protected DataGridViewTextBoxColumn Von;
         protected DataGridViewTextBoxColumn Bis;
@@ -512,7 +441,6 @@ namespace TelroVo.DataCube
         protected ToolStripButton Btn_Profil_SpeichernUnter;
         protected ToolStripButton Btn_Profil_Delete;
         protected ToolStripLabel toolStripLabel5;
-        protected ToolStripComboBox Ts_Txt_SqlDB;
         internal ToolStripButton Ts_Sql_Btn_Aktualisieren;
         protected ToolStripLabel toolStripLabel3;
         protected ToolStripComboBox Ts_Cbx_Sql_Aktualisieren;

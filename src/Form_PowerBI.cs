@@ -17,19 +17,19 @@ namespace TelroVo.DataCube
         private Faktoren faktoren;
 
         private GroupBox grp_Neu_Vorlage;
-        private RadioButton Opt_PowerBi_Standard;
+        protected RadioButton Opt_PowerBi_Standard;
         private GroupBox grp_Bestehende;
         private DataGridView dgv_PowerBI_User;
-        private RadioButton Opt_PowerBi_DatabaseStatistik;
-        private RadioButton Opt_PowerBi_Controlling;
+        protected RadioButton Opt_PowerBi_DatabaseStatistik;
+        protected RadioButton Opt_PowerBi_Controlling;
         private RadioButton Opt_PowerBi_Elster;
-        private RadioButton Opt_PowerBi_JournalEntryTest;
+        protected RadioButton Opt_PowerBi_JournalEntryTest;
         private RadioButton Opt_PowerBi_Lohn;
-        private RadioButton Opt_PowerBi_Fibu;
-        private RadioButton Opt_PowerBi_Kanzlei;
+        protected RadioButton Opt_PowerBi_Fibu;
+        protected RadioButton Opt_PowerBi_Kanzlei;
         private GroupBox grp_Neu_Erstellen;
         private Label label1;
-        private TextBox TxtNamePowerBI;
+        protected TextBox TxtNamePowerBI;
         private RadioButton Opt_PowerBi_Bilanzanalyse;
         private RadioButton Opt_PowerBi_Mandantenanalyse;
         private RadioButton Opt_PowerBi_Steuern;
@@ -46,6 +46,10 @@ namespace TelroVo.DataCube
 
         private Color Color1 = Color.White;
         private Color Color2 = Color.Beige;
+
+        public Form_PowerBI(Faktoren faktoren) : this(faktoren, FormMain.IsDorrinex)
+        {
+        }
 
         public Form_PowerBI(Faktoren faktoren, bool IsDorrinex)
         {
@@ -344,7 +348,7 @@ namespace TelroVo.DataCube
             }
         }
 
-        private void Ts_Btn_New_PowerBI_Click(object sender, EventArgs e)
+        protected virtual void Ts_Btn_New_PowerBI_Click(object sender, EventArgs e)
         {
             //    welvetor_daten\NG\Master\Config\Datacube
             //    Standard-Vorlage nur in primär bzw. DORRINEX Datenbank \zmis vorhanden!

@@ -1,0 +1,6 @@
+namespace TelroVo.DataCube.Parameter
+{
+    public class Faktoren
+    {
+    }
+}

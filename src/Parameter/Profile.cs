@@ -1,0 +1,9 @@
+namespace TelroVo.DataCube.Parameter
+{
+    public class Profile
+    {
+        public virtual void Get_Profile_Dateien(Profile profile)
+        {
+        }
+    }
+}

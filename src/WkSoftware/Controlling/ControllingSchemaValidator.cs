@@ -1,0 +1,6 @@
+namespace TelroVo.DataCube.WkSoftware.Controlling
+{
+    public static class ControllingSchemaValidator
+    {
+    }
+}

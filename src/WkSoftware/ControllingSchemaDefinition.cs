@@ -1,0 +1,6 @@
+namespace TelroVo.DataCube.WkSoftware
+{
+    public static class ControllingSchemaDefinition
+    {
+    }
+}
