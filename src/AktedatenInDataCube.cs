@@ -536,8 +536,8 @@ insert into
         internal bool CheckSQLConnection()
         {
             // Server, user and password are stored Base64 encoded and decoded here; the database
-            // is always Factory_Akte.QuellDB.
-            string sqlconnection = @"Server = " + Profile.Base64Decode(_Faktoren.SqlServer) + @"; Database = " + Factory_Akte.QuellDB + "; User Id = " + Profile.Base64Decode(_Faktoren.SqlUser) + "; Password = " + Profile.Base64Decode(_Faktoren.SqlPassword);
+            // is always Factory_WKAKTE.QuellDB.
+            string sqlconnection = @"Server = " + Profile.Base64Decode(_Faktoren.SqlServer) + @"; Database = " + AKTE.Factory_WKAKTE.QuellDB + "; User Id = " + Profile.Base64Decode(_Faktoren.SqlUser) + "; Password = " + Profile.Base64Decode(_Faktoren.SqlPassword);
             try
             {
                 using (SqlConnection dbconn = new SqlConnection(sqlconnection))

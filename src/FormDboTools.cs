@@ -854,6 +854,11 @@ namespace TelroVo.DataCube
             }
         }
 
+        private void Btn_Tools_Close_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         #endregion
     }
 }

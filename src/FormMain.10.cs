@@ -899,7 +899,7 @@ namespace TelroVo.DataCube
                 {
                     // Runs whether or not the dialog reported success. Errors from re-reading are
                     // discarded so the dialog result stays in effect.
-                    SQL_Auslesen_Datenbanken_Runtime(KeepCfgDbItems: true);
+                    SQL_Auslesen_Datenbanken_Runtime(neuLaden: true);
                 }
                 catch (Exception) { }                
             }

@@ -29,7 +29,7 @@ namespace TelroVo.DataCube
 
             // This list always holds exactly one entry, named after OrgIdName, so the loop below
             // runs once.
-            var mwjList = new List<AKTE.MandantWJ> { new AKTE.MandantWJ { MandBez = faktoren.OrgIdName } };
+            var mwjList = new List<MandantWJ> { new MandantWJ { MandBez = faktoren.OrgIdName } };
 
             #region logfiles
 

@@ -29,6 +29,11 @@ namespace TelroVo.DataCube
         /// is constructed; FormMainLoad passes it to Factory_WK.
         /// </summary>
         public static bool IsDorrinex { get; internal set; } = false;
+        /// <summary>
+        /// Step label of AktedatenInDataCube's per-client export. The status strip shows three
+        /// labels, so this one is not placed on it.
+        /// </summary>
+        internal ToolStripStatusLabel Ts_Status_Lbl_4 = new ToolStripStatusLabel();
         private ControllingProgressLabel _ctrlProgressBar;
         private ToolStripStatusLabel _ctrlStopwatchLabel;
         private System.Windows.Forms.Timer _ctrlStopwatchTimer;

@@ -18,12 +18,12 @@ namespace TelroVo.DataCube
     /// </summary>
     public partial class Form_BBS : Form
     {
-        protected void RechteInProfilenAendern(List<Parameter.Bbs> list)
+        protected void RechteInProfilenAendern(List<Parameter.Bbs> bbsItem)
         {
             int geaenderteProfile = 0;
             // Only the first entry of the list is applied. An empty list throws
             // ArgumentOutOfRangeException here, before any profile is read.
-            var eintrag = list[0];
+            var eintrag = bbsItem[0];
 
             if (!Directory.Exists(DorrinexDataCubePath))
             {
@@ -600,6 +600,19 @@ namespace TelroVo.DataCube
                 Txt_Sql_Password_Confirm.Enabled = false;
             }
         }
+
+        /// <summary>
+        /// Login names of the server's own logins, roles and services, which a DataCube user must
+        /// not take.
+        /// </summary>
+        protected static readonly string[] ReservierteLoginNamen =
+        {
+            "sysadmin", "sa", "dbo", "bulkadmin", "dbcreator", "diskadmin", "processadmin", "public",
+            "securityadmin", "serveradmin", "setupadmin", "db_accessadmin", "db_backupoperator",
+            "db_datareader", "db_datawriter", "db_ddladmin", "db_denydatareader", "db_denydatawriter",
+            "db_owner", "db_securityadmin", "mssqlserver", "sqlserveragent", "sqltelemetry", "sqlwriter",
+            "winmgmt", "system"
+        };
 
         protected void Txt_Sql_Login_Leave(object sender, EventArgs e)
         {

@@ -144,9 +144,9 @@ namespace TelroVo.DataCube
         /// sequence. The text must not be null, because ToLower would throw. An empty string
         /// contains none of the patterns and passes.
         /// </summary>
-        protected bool CheckForInjection(string text)
+        protected bool CheckForInjection(string input)
         {
-            string lowerText = text.ToLower();
+            string lowerText = input.ToLower();
             // The patterns contain no letters, so any casing of the input is tested the same way.
             // A sequence added here is matched as a plain substring anywhere in the text, not as a
             // whole word.

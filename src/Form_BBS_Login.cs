@@ -19,9 +19,11 @@ namespace TelroVo.DataCube
         private Color Color2 = Color.Beige;
 
         /// <summary>
-        /// OK connects and keeps this dialog open until the main window closes.
+        /// OK connects and keeps this dialog open until the main window closes. Windows
+        /// authentication needs no extra handling: the connection uses it when login and password
+        /// are empty, as Sql_Helper.VerwendeWindowsAuth decides.
         /// </summary>
-        public Form_BBS_Login(Faktoren faktoren, string _database, string _server, string _user, string _password)
+        public Form_BBS_Login(Faktoren faktoren, string _database, string _server, string _user, string _password, bool _windowsAuth = false)
         {
             // The main window gets this new Faktoren instance, not the caller's object.
             this.faktoren = new Faktoren(faktoren);

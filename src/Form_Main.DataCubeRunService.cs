@@ -296,7 +296,7 @@ namespace TelroVo.DataCube
                     }
                     else if (request.FactoryWk != null)
                     {
-                        var akte = new AktedatenInDataCube(listMandantExport, f);
+                        var akte = new AKTE.AktedatenInDataCube(listMandantExport, f);
                         if (akte.CheckSQLConnection())
                         {
                             // Old fiscal-year data is cleared before the new data is written.
@@ -384,7 +384,7 @@ namespace TelroVo.DataCube
             string user = Profile.Base64Decode(faktoren.SqlUser);
             string pw = Profile.Base64Decode(faktoren.SqlPassword);
 
-            AktedatenInDataCube dataCube = new AktedatenInDataCube(listMandantExport, faktoren);
+            AKTE.AktedatenInDataCube dataCube = new AKTE.AktedatenInDataCube(listMandantExport, faktoren);
             dataCube.CheckSQLConnection();
             List<MandantWJ> ltJahre = dataCube.MandantenMitWJ(listMandantExport).ToList();
 

@@ -348,6 +348,17 @@ namespace TelroVo.DataCube
             }
         }
 
+        /// <summary>
+        /// Hands the report file to the operating system, which opens it through its file
+        /// association, and closes the form as the other start paths do.
+        /// </summary>
+        protected void StartPowerBi(string file)
+        {
+            Process.Start(file);
+            this.Cursor = Cursors.Default;
+            this.Close();
+        }
+
         protected virtual void Ts_Btn_New_PowerBI_Click(object sender, EventArgs e)
         {
             //    welvetor_daten\NG\Master\Config\Datacube
