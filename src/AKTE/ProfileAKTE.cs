@@ -22,7 +22,7 @@ namespace TelroVo.DataCube.AKTE
         {
             try
             {
-                string pathDataCubeChatGps = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"DORRINEX\DorrinexDataCube");
+                string pathDataCubeChatGps = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DORRINEX", "DorrinexDataCube");
                 string pathNg = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"Datacube");
 
                 List<string> liste = new List<string>();
