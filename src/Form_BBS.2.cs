@@ -43,6 +43,9 @@ namespace TelroVo.DataCube
                     // Stores the login name as typed, without the "]]" doubling used in the
                     // statements.
                     bbs.Sql_Login = Txt_Sql_Login.Text;
+                    // The database user, named like the login; a grid click reads it back for
+                    // DROP USER and the password dialog.
+                    bbs.Sql_User = Txt_Sql_User.Text;
                     // A new GUID string becomes the row key. The edit path later matches on this
                     // value through Lbl_Userid.
                     bbs.Id = Guid.NewGuid().ToString();

@@ -100,7 +100,7 @@ namespace TelroVo.DataCube
                         {
                             try
                             {
-                                var mainform = new Form_BBS(faktoren, Txt_Sql_Datenbank.Text, Txt_Sql_Server.Text, Txt_Sql_User.Text, Txt_Sql_Password.Text);
+                                var mainform = Factory.CreateForm_BBS(faktoren, Txt_Sql_Datenbank.Text, Txt_Sql_Server.Text, Txt_Sql_User.Text, Txt_Sql_Password.Text);
                                 // Blocks until the main window closes.
                                 mainform.ShowDialog();
                             }

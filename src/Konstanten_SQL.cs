@@ -323,7 +323,7 @@ namespace TelroVo.DataCube
         /// string + NULL yields NULL.
         /// </summary>
         internal static string KanzleiAusgangsrechnungen_SQL = @"
-insert into [DB_DataCube].KanzRechnungsausgangsbuch(
+insert into [DB_DataCube].dbo.KanzRechnungsausgangsbuch(
 						OrgId
 						, OrgIdName
 						, MandantId
@@ -373,7 +373,7 @@ SELECT
 	where vr.pbStorno<>-1
 	;
 	
-	update [DB_DataCube].KanzRechnungsausgangsbuch set Brutto =steuer+Postpauschale+Netto
+	update [DB_DataCube].dbo.KanzRechnungsausgangsbuch set Brutto =steuer+Postpauschale+Netto
 	;
 ";
 

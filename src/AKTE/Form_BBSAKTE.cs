@@ -67,6 +67,9 @@ namespace TelroVo.DataCube.AKTE
                         Sql_Server = Lbl_SQL_Server2.Text,
                         Sql_Database = Lbl_SQL_Database2.Text,
                         Sql_Login = Txt_Sql_Login.Text,
+                        // The database user, named like the login; a grid click reads it back
+                        // for DROP USER and the password dialog.
+                        Sql_User = Txt_Sql_User.Text,
                         // LinQ-Struktur fertig
                         Id = Guid.NewGuid().ToString(),
                         ErstelltAm = DateTime.Now,

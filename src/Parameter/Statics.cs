@@ -123,7 +123,7 @@ namespace TelroVo.DataCube.Parameter
 
         // Used when the profile holds no value. Timeouts are in seconds.
 
-        public static int TimeoutConnect { get; set; } = 30;
+        public static int TimeoutConnect { get; set; } = 5;
         public static int TimeoutDelete { get; set; } = 600;
         public static int TimeoutInsert { get; set; } = 600;
         public static int TimeoutShrink { get; set; } = 3600;

@@ -466,6 +466,9 @@ namespace TelroVo.DataCube.WkSoftware
 
         #region Kontenblätter, Salden, Posten
 
+        // Ledgers, balances and open or settled items of the fiscal year the run is at, each with
+        // its Konstanten_SQL statement; they return null like Get_Debitoren.
+
         public DataTable Get_Konten_Debitoren(Faktoren faktoren)
         {
             SQLAusfuehren(Kontoart(KontoBlattSql(faktoren), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "KontenblattDebitoren");
@@ -591,6 +594,9 @@ namespace TelroVo.DataCube.WkSoftware
             SQLAusfuehren(StammKost(Konstanten_SQL.Kost_SQL, 2), faktoren, faktoren.AlterWjMax, faktoren.JahrVon.Year, 2, 0, "StammKost2");
             return null;
         }
+
+        // Cost-centre movements and plans of the fiscal year the run is at, read from the source
+        // and bulk copied; they return the rows written.
 
         public DataTable Get_Kost1_Bewegung(Faktoren faktoren)
         {

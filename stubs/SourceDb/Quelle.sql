@@ -941,7 +941,7 @@ BEGIN
         FROM dbo.tTempMandantenBrowser m
         WHERE m.dbKanzlei = 0 AND m.diPapierkorb = 0 AND m.dsZustKanzleiKurzname IS NOT NULL
             AND m.dlNr IN (SELECT Id FROM @MandantNr)';
-    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY', @MandantNr;
+    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY', @MandantNr = @MandantNr;
 END;
 GO
 CREATE PROCEDURE dbo.S_DC_WirtschaftsJahre
@@ -961,7 +961,7 @@ BEGIN
             INNER JOIN dbo.Person_Wirtschaftsjahr wj ON wj.WJ_Id = mwj.WJ_Id
             LEFT OUTER JOIN dbo.Kontenrahmen kr ON kr.Kr_Id = wj.Kr_Id
         WHERE mwj.dlNr IN (SELECT Id FROM @MandantNr)';
-    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT', @MandantNr, @WJJahrVon, @WJJahrBis;
+    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT', @MandantNr = @MandantNr, @WJJahrVon = @WJJahrVon, @WJJahrBis = @WJJahrBis;
 END;
 GO
 CREATE PROCEDURE dbo.S_DC_StammSachkonten
@@ -982,7 +982,7 @@ BEGIN
             INNER JOIN dbo.FU_ADD_DC_Mandanten_Wirtschaftsjahre(0, 2147483647, @WJJahrVon, @WJJahrBis, NULL) mwj ON mwj.WJ_Id = sk.WJ_Id
         WHERE ISNULL(sk.Sk_Art, rk.Rk_Art) = 0
             AND mwj.dlNr IN (SELECT Id FROM @MandantNr)';
-    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT', @MandantNr, @WJJahrVon, @WJJahrBis;
+    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT', @MandantNr = @MandantNr, @WJJahrVon = @WJJahrVon, @WJJahrBis = @WJJahrBis;
 END;
 GO
 CREATE PROCEDURE dbo.S_DC_StammUnterkonten
@@ -1001,7 +1001,7 @@ BEGIN
             INNER JOIN dbo.FU_ADD_DC_Mandanten_Wirtschaftsjahre(0, 2147483647, @WJJahrVon, @WJJahrBis, NULL) mwj ON mwj.WJ_Id = uk.flWjId
         WHERE uk.dlArt = 1
             AND mwj.dlNr IN (SELECT Id FROM @MandantNr)';
-    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT', @MandantNr, @WJJahrVon, @WJJahrBis;
+    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT', @MandantNr = @MandantNr, @WJJahrVon = @WJJahrVon, @WJJahrBis = @WJJahrBis;
 END;
 GO
 -- @Art 1 = debtors (StammDebitoren, customer list), 2 = creditors (StammKreditoren, supplier list).
@@ -1029,7 +1029,7 @@ BEGIN
             LEFT OUTER JOIN dbo.tGeschaeftspartner gp ON gp.flIdPs = mwj.idPerson AND gp.dlArt = @Art AND gp.dlNummer = sk.Sk_Nr
         WHERE ISNULL(sk.Sk_Art, rk.Rk_Art) = @Art
             AND mwj.dlNr IN (SELECT Id FROM @MandantNr)';
-    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT, @Art INT', @MandantNr, @WJJahrVon, @WJJahrBis, @Art;
+    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT, @Art INT', @MandantNr = @MandantNr, @WJJahrVon = @WJJahrVon, @WJJahrBis = @WJJahrBis, @Art = @Art;
 END;
 GO
 -- @Art 0 = general ledger, 1 = debtors, 2 = creditors.
@@ -1056,7 +1056,7 @@ BEGIN
             AND adc.dlNr IN (SELECT Id FROM @MandantNr)
         GROUP BY adc.OrgIdName, adc.MandantId, adc.WjId, adc.Mandant, adc.Wirtschaftsjahr, adc.WirtschaftsjahrAnfang,
             adc.BUCHUNGSKREIS, adc.KONTO, adc.BEZEICHNUNG, adc.Konto_Bezeichnung, adc.Art';
-    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT, @Art INT', @MandantNr, @WJJahrVon, @WJJahrBis, @Art;
+    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT, @Art INT', @MandantNr = @MandantNr, @WJJahrVon = @WJJahrVon, @WJJahrBis = @WJJahrBis, @Art = @Art;
 END;
 GO
 -- @Art 1 = debtors, 2 = creditors; @Offen 1 = open items, 0 = settled items.
@@ -1089,7 +1089,7 @@ BEGIN
             AND ((@Offen = 1 AND op.OP_Ausgleichsjahr IS NULL) OR (@Offen = 0 AND op.OP_Ausgleichsjahr IS NOT NULL))
             AND mwj.dlNr IN (SELECT Id FROM @MandantNr)';
     EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT, @Art INT, @Offen INT',
-        @MandantNr, @WJJahrVon, @WJJahrBis, @Art, @Offen;
+        @MandantNr = @MandantNr, @WJJahrVon = @WJJahrVon, @WJJahrBis = @WJJahrBis, @Art = @Art, @Offen = @Offen;
 END;
 GO
 -- @Art 0 = general ledger, 1 = debtors, 2 = creditors.
@@ -1123,7 +1123,7 @@ BEGIN
             LEFT OUTER JOIN dbo.tBuchungskreis bukr ON bukr.idBukreis = bus.flBukreisId
         WHERE ISNULL(sk.Sk_Art, rk.Rk_Art) = @Art
             AND mwj.dlNr IN (SELECT Id FROM @MandantNr)';
-    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT, @Art INT', @MandantNr, @WJJahrVon, @WJJahrBis, @Art;
+    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @WJJahrVon INT, @WJJahrBis INT, @Art INT', @MandantNr = @MandantNr, @WJJahrVon = @WJJahrVon, @WJJahrBis = @WJJahrBis, @Art = @Art;
 END;
 GO
 -- @Art 1 = cost centres (StammKost1), 2 = cost objects (StammKost2).
@@ -1148,7 +1148,7 @@ BEGIN
             INNER JOIN dbo.kostkks kks ON kks.KKk_Id = kkk.KKk_Id
         WHERE m.dbKanzlei = 0 AND m.diPapierkorb = 0 AND m.dsZustKanzleiKurzname IS NOT NULL
             AND m.dlNr IN (SELECT Id FROM @MandantNr)';
-    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @Art INT', @MandantNr, @Art;
+    EXEC sp_executesql @sql, N'@MandantNr dbo.IntList READONLY, @Art INT', @MandantNr = @MandantNr, @Art = @Art;
 END;
 GO
 -------------------------------------------------------------------------------------------------------
