@@ -5,7 +5,7 @@
 set -u
 cd "$(dirname "$0")/.."
 work=$(mktemp -d)
-export XDG_CONFIG_HOME="$work/config" HOME="$work/home" LANG=de_DE.UTF-8
+export XDG_CONFIG_HOME="$work/config" HOME="$work/home" LANG=de_DE.UTF-8 DOTNET_CLI_UI_LANGUAGE=en VSLANG=1033
 mkdir -p "$XDG_CONFIG_HOME" "$HOME"
 port=${STANDIN_PORT:-14330}
 export DATACUBE_TEST_SQLSERVER="127.0.0.1,$port" DATACUBE_TEST_SA_PASSWORD='Test#1234'

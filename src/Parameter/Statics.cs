@@ -40,9 +40,11 @@ namespace TelroVo.DataCube.Parameter
 
         /// <summary>
         /// AKTE connection string that replaces the one of the AKTE installation when it is not
-        /// empty. Passed to Factory_WK.DatenbankVerbinden.
+        /// empty. Read once from the appSetting "OverrideConnectionStringAkte" in
+        /// datacube.exe.config; without it the AKTE installation's own connection is used. Passed
+        /// to Factory_WK.DatenbankVerbinden.
         /// </summary>
-        public static string OverrideConnectionStringAkte { get; set; }
+        public static string OverrideConnectionStringAkte { get; set; } = ConfigurationManager.AppSettings["OverrideConnectionStringAkte"];
 
         #endregion
 

@@ -155,6 +155,23 @@ namespace TelroVo.DataCube.Tests
             }
         }
 
+        /// <summary>
+        /// Shows the main window connected as the given login and chooses the database in its
+        /// list, which makes it apply the login's rights (SQL_BBS).
+        /// </summary>
+        private static void Anmelden(FormMain main, string login, string passwort, string db)
+        {
+            main.Show();
+            Application.DoEvents();
+            main.Ts_Sql_Server.Text = Server;
+            ((ToolStripTextBox)Wert(main, "Ts_Sql_User")).Text = login;
+            Setze(main, "SqlUserPassword", passwort);
+            ToolStripComboBox datenbanken = (ToolStripComboBox)Wert(main, "Ts_Txt_SqlDB");
+            datenbanken.Items.Add(db);
+            datenbanken.SelectedItem = db;
+            Application.DoEvents();
+        }
+
         [Fact]
         public void HauptfensterOeffnetRechteverwaltungNachDemLogin()
         {
@@ -185,20 +202,15 @@ namespace TelroVo.DataCube.Tests
                         }
                     };
 
-                    main.Show();
-                    Application.DoEvents();
-                    main.Ts_Sql_Server.Text = Server;
-                    ((ToolStripTextBox)Wert(main, "Ts_Sql_User")).Text = User;
-                    ((ToolStripComboBox)Wert(main, "Ts_Txt_SqlDB")).Text = db;
-                    Setze(main, "SqlUserPassword", Password);
-
-                    // The main window learns from the server whether the login is sysadmin. The
-                    // AKTE edition's rights dialog is asked for after the (standard) main window
-                    // is up, because the AKTE main window needs its own source connection.
-                    Aufruf(main, "SQL_BBS");
+                    // Choosing the database lets the main window learn whether the login is
+                    // sysadmin. The AKTE edition's rights dialog is asked for after the
+                    // (standard) main window is up, because the AKTE main window needs its own
+                    // source connection.
+                    Anmelden(main, User, Password, db);
                     Statics.DataCubeEnvironment = DataCubeEnvironment.AKTE;
                     Klick(main, "Ts_SQL_BBS_Click");
                     main.Close();
+                    Assert.True(geoeffnet.Count == 2, string.Join(" | ", dialoge.Meldungen));
                 }
 
                 Assert.IsType<Form_BBS_Login>(geoeffnet[0]);
@@ -392,19 +404,12 @@ namespace TelroVo.DataCube.Tests
                 using (Dialoge dialoge = new Dialoge())
                 using (FormMain main = Factory.CreateFormMain())
                 {
-                    main.Show();
-                    Application.DoEvents();
-                    main.Ts_Sql_Server.Text = Server;
-                    ((ToolStripTextBox)Wert(main, "Ts_Sql_User")).Text = login;
-                    ((ToolStripComboBox)Wert(main, "Ts_Txt_SqlDB")).Text = db;
-                    Setze(main, "SqlUserPassword", Passwort);
+                    Anmelden(main, login, Passwort, db);
 
-                    Aufruf(main, "SQL_BBS");
-
-                    Assert.False((bool)Wert(main, "SqlSysadmin"));
-                    Assert.False(main.Chk_BilanzGuv.Enabled);
-                    Assert.False(main.Chk_BilanzGuv.Checked);
-                    Assert.True(main.Chk_Auto_Kblatt_Sachkonten.Enabled);
+                    Assert.False((bool)Wert(main, "SqlSysadmin"), "sysadmin");
+                    Assert.False(main.Chk_BilanzGuv.Enabled, "BilanzGuv");
+                    Assert.False(main.Chk_BilanzGuv.Checked, "BilanzGuv");
+                    Assert.True(main.Chk_Auto_Kblatt_Sachkonten.Enabled, "Kontenblatt");
                     Assert.Empty(dialoge.Meldungen);
                     main.Close();
                 }
