@@ -16,7 +16,7 @@ namespace TelroVo.DataCube.Parameter
     /// exactly this column order (50 columns, index: name):
     /// 0 Id nvarchar (GUID text), 1 ErstelltAm datetime, 2 GeaendertAm datetime,
     /// 3 Sql_Server nvarchar, 4 Sql_Database nvarchar, 5 Sql_Login nvarchar, 6 Sql_User nvarchar
-    /// (nullable, nothing sets it), 7 srvrolemember nvarchar, then 42 bit columns:
+    /// (the database user, named like the login), 7 srvrolemember nvarchar, then 42 bit columns:
     /// 8 AusgeziffertePostenDebitoren, 9 AusgeziffertePostenKreditoren, 10 BilanzGuv,
     /// 11 FreieFelderMandant, 12 FreieFelderStamm, 13 KanzLeistungen, 14 KanzMitarbeiter,
     /// 15 KanzRechnungsausgangsbuch, 16 KanzRechnungspositionen, 17 KanzVorgaenge,
@@ -54,7 +54,8 @@ namespace TelroVo.DataCube.Parameter
         public string Sql_Login { get; set; }
 
         /// <summary>
-        /// Mapped by the bulk copy but set by no caller, so it reaches WkBBS as NULL.
+        /// The database user, named like the login; a grid click reads it back for DROP USER and
+        /// the password dialog.
         /// </summary>
         public string Sql_User { get; set; }
 

@@ -156,19 +156,21 @@ namespace TelroVo.DataCube.Tests
         }
 
         /// <summary>
-        /// Shows the main window connected as the given login and chooses the database in its
-        /// list, which makes it apply the login's rights (SQL_BBS).
+        /// Shows the main window connected as the given login and chooses the database, which
+        /// makes it apply the login's rights (SQL_BBS).
         /// </summary>
-        private static void Anmelden(FormMain main, string login, string passwort, string db)
+        private static void Anmelden(FormMain main, Dialoge dialoge, string login, string passwort, string db)
         {
             main.Show();
             Application.DoEvents();
+            // The start's own notes (e.g. the missing aconnect setup) are not part of the test.
+            dialoge.Meldungen.Clear();
             main.Ts_Sql_Server.Text = Server;
             ((ToolStripTextBox)Wert(main, "Ts_Sql_User")).Text = login;
             Setze(main, "SqlUserPassword", passwort);
-            ToolStripComboBox datenbanken = (ToolStripComboBox)Wert(main, "Ts_Txt_SqlDB");
-            datenbanken.Items.Add(db);
-            datenbanken.SelectedItem = db;
+            // What the main window does after its connect dialog, with the list read anew.
+            Aufruf(main, "SQL_Auslesen_Datenbanken_Runtime", true);
+            Aufruf(main, "UebernehmeDatenbankAuswahl", db);
             Application.DoEvents();
         }
 
@@ -192,13 +194,15 @@ namespace TelroVo.DataCube.Tests
                         }
 
                         geoeffnet.Add(form);
+                        // Clicked after the timer's tick, so the dialog that OK opens is seen by
+                        // later ticks.
                         if (form is Form_BBS_Login)
                         {
-                            ((Button)Wert(form, "Btn_BBS_Ok")).PerformClick();
+                            form.BeginInvoke(new Action(() => ((Button)Wert(form, "Btn_BBS_Ok")).PerformClick()));
                         }
                         else
                         {
-                            form.Close();
+                            form.BeginInvoke(new Action(form.Close));
                         }
                     };
 
@@ -206,7 +210,7 @@ namespace TelroVo.DataCube.Tests
                     // sysadmin. The AKTE edition's rights dialog is asked for after the
                     // (standard) main window is up, because the AKTE main window needs its own
                     // source connection.
-                    Anmelden(main, User, Password, db);
+                    Anmelden(main, dialoge, User, Password, db);
                     Statics.DataCubeEnvironment = DataCubeEnvironment.AKTE;
                     Klick(main, "Ts_SQL_BBS_Click");
                     main.Close();
@@ -404,13 +408,13 @@ namespace TelroVo.DataCube.Tests
                 using (Dialoge dialoge = new Dialoge())
                 using (FormMain main = Factory.CreateFormMain())
                 {
-                    Anmelden(main, login, Passwort, db);
+                    Anmelden(main, dialoge, login, Passwort, db);
 
+                    Assert.Empty(dialoge.Meldungen);
                     Assert.False((bool)Wert(main, "SqlSysadmin"), "sysadmin");
                     Assert.False(main.Chk_BilanzGuv.Enabled, "BilanzGuv");
                     Assert.False(main.Chk_BilanzGuv.Checked, "BilanzGuv");
                     Assert.True(main.Chk_Auto_Kblatt_Sachkonten.Enabled, "Kontenblatt");
-                    Assert.Empty(dialoge.Meldungen);
                     main.Close();
                 }
             }
