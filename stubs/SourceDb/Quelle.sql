@@ -1868,3 +1868,15 @@ INSERT INTO dbo.tLeistung (idLeistung, flAuftrag, flMitarbeiter, ddDatum, dwStun
     (3, 2, 3, '2024-02-05', 20.00, 35.00, 65.00),
     (4, 3, 2, '2025-03-03', 5.00, 30.00, 80.00);
 GO
+
+-- Alternative cost plans (Controlling export, tab "Alternativpläne")
+CREATE TABLE dbo.kostkap (KAp_Id INT NOT NULL PRIMARY KEY, PS_Id INT NOT NULL, KAp_Nr INT NOT NULL, KAp_Bez NVARCHAR(100) NULL);
+GO
+CREATE TABLE dbo.kostkapl (KAp_Id INT NOT NULL, KKs_Id INT NOT NULL, WJ_Id INT NOT NULL, Sk_Id INT NOT NULL, KApl_Monat INT NOT NULL, KApl_Euro DECIMAL(18, 2) NOT NULL);
+GO
+INSERT INTO dbo.kostkap (KAp_Id, PS_Id, KAp_Nr, KAp_Bez) VALUES (1, 101, 1, N'Budget optimistisch'), (2, 101, 2, N'Budget vorsichtig'), (3, 102, 1, N'Hochrechnung');
+GO
+INSERT INTO dbo.kostkapl (KAp_Id, KKs_Id, WJ_Id, Sk_Id, KApl_Monat, KApl_Euro) VALUES
+    (1, 10111, 1012, 10123, 3, 500.00), (1, 10111, 1012, 10123, 9, 500.00), (2, 10111, 1012, 10123, 3, 400.00),
+    (2, 10121, 1012, 10123, 9, 120.00), (3, 10211, 1022, 10223, 6, 900.00);
+GO
