@@ -219,11 +219,13 @@ namespace TelroVo.DataCube.Parameter
         /// <summary>
         /// Opens a connection to the database. verbindungOk tells whether it is open. The
         /// connection is returned in both cases, so callers can always dispose it; a failure is
-        /// only logged, never shown.
+        /// only logged, never shown. One exception: when the server refuses the login itself
+        /// (wrong login or password), the closed connection comes back with verbindungOk true, so
+        /// a caller that opens it, as the login dialogs do, gets the server's refusal and shows it.
         /// </summary>
         public static SqlConnection ErstelleVerbindung_Datenbank(string server, string database, string user, string password, out bool verbindungOk)
         {
-            return Verbinden(server, database, user, password, out verbindungOk);
+            return Verbinden(server, database, user, password, out verbindungOk, true);
         }
 
         /// <summary>
@@ -232,10 +234,20 @@ namespace TelroVo.DataCube.Parameter
         /// </summary>
         public static SqlConnection ErstelleVerbindung_Server(string server, string database, string user, string password, out bool verbindungOk)
         {
-            return Verbinden(server, database, user, password, out verbindungOk);
+            return Verbinden(server, database, user, password, out verbindungOk, true);
         }
 
-        private static SqlConnection Verbinden(string server, string database, string user, string password, out bool verbindungOk)
+        /// <summary>
+        /// SQL Server's error number for "Login failed for user".
+        /// </summary>
+        private const int AnmeldungFehlgeschlagen = 18456;
+
+        /// <summary>
+        /// Opens the connection; verbindungOk is true only when it is open, unless
+        /// abweisungWeitergeben lets a refused login through as described at
+        /// ErstelleVerbindung_Datenbank. Sql_Helper's own work uses it without.
+        /// </summary>
+        private static SqlConnection Verbinden(string server, string database, string user, string password, out bool verbindungOk, bool abweisungWeitergeben = false)
         {
             verbindungOk = false;
             SqlConnection connection = new SqlConnection();
@@ -244,6 +256,11 @@ namespace TelroVo.DataCube.Parameter
             {
                 connection = new SqlConnection(BuildConnectionString(server, database, user, password));
                 connection.Open();
+                verbindungOk = true;
+            }
+            catch (SqlException ex) when (abweisungWeitergeben && ex.Number == AnmeldungFehlgeschlagen)
+            {
+                ErrorLogger.Log("Anmeldung an Server " + server + ", Datenbank " + database + ", Benutzer " + user + " abgelehnt: ", ex);
                 verbindungOk = true;
             }
             catch (Exception ex)
@@ -271,7 +288,7 @@ namespace TelroVo.DataCube.Parameter
         /// </summary>
         public static bool IsSysAdmin(string server, string database, string user, string password)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
@@ -299,7 +316,7 @@ namespace TelroVo.DataCube.Parameter
         /// </summary>
         public static void SQL_Server_Information(string server, string user, string password)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Server(server, "master", user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, "master", user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
@@ -375,7 +392,7 @@ namespace TelroVo.DataCube.Parameter
         {
             List<SqlDatabases> liste = new List<SqlDatabases>();
 
-            using (SqlConnection conn = ErstelleVerbindung_Server(server, "master", user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, "master", user, password, out bool verbindungOk))
             {
                 ServerVerbindungFehlgeschlagen = !verbindungOk;
 
@@ -472,7 +489,7 @@ namespace TelroVo.DataCube.Parameter
         {
             try
             {
-                using (SqlConnection conn = ErstelleVerbindung_Server(server, "master", user, password, out bool verbindungOk))
+                using (SqlConnection conn = Verbinden(server, "master", user, password, out bool verbindungOk))
                 {
                     if (!verbindungOk)
                     {
@@ -497,7 +514,7 @@ namespace TelroVo.DataCube.Parameter
                     }
                 }
 
-                using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+                using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
                 {
                     if (!verbindungOk)
                     {
@@ -539,7 +556,7 @@ namespace TelroVo.DataCube.Parameter
         /// </summary>
         public static void AlterTablesForAKTE(string server, string database, string user, string password)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
@@ -655,7 +672,7 @@ namespace TelroVo.DataCube.Parameter
         /// </summary>
         public static void ClearDatabase(string server, string database, string user, string password, Faktoren faktoren)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
@@ -715,7 +732,7 @@ namespace TelroVo.DataCube.Parameter
         public static void Clear_Tables_Before_Export(List<int> mandanten, List<string> jahreIds, List<string> jahreAusgezifferte, Faktoren faktoren,
             string server, string user, string password, string database)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
@@ -745,7 +762,7 @@ namespace TelroVo.DataCube.Parameter
         public static void ClearTablesForAkte(List<int> mandanten, int[] kanzleiMandanten, string kanzleiName, List<string> jahreIds, List<string> jahreAusgezifferte,
             Faktoren faktoren, string server, string user, string password, string database)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
@@ -829,7 +846,7 @@ namespace TelroVo.DataCube.Parameter
         /// </summary>
         public static void ClearTableValues_ByOrgId_Batched(string server, string database, string user, string password, string orgIdName)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
@@ -862,7 +879,7 @@ namespace TelroVo.DataCube.Parameter
         /// </summary>
         public static void ClearTableValues_ById_And_OrgIdName(string server, string database, string user, string password, string tabelle, string spalte, string id)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
@@ -1142,7 +1159,7 @@ namespace TelroVo.DataCube.Parameter
         /// </summary>
         public static void Insert_WkDatenbank(Faktoren faktoren, string server, string database, string user, string password)
         {
-            using (SqlConnection conn = ErstelleVerbindung_Datenbank(server, database, user, password, out bool verbindungOk))
+            using (SqlConnection conn = Verbinden(server, database, user, password, out bool verbindungOk))
             {
                 if (!verbindungOk)
                 {
