@@ -1337,8 +1337,8 @@ namespace TelroVo.DataCube
         private void ts_Check_Excel_Click(object sender, EventArgs e)
         {
             var lines = new List<string>();
-            string mandantId = dgv_Check_Differences.Rows[0].Cells[0].Value.ToString();
-            string wjAnfang = dgv_Check_Differences.Rows[0].Cells[1].Value.ToString();
+            string mandantId = dgv_Check_Differences.Rows[0].Cells[1].Value.ToString();
+            string wjAnfang = dgv_Check_Differences.Rows[0].Cells[3].Value.ToString();
             // The name comes from the first row's client and year, so a new export of the same
             // pair overwrites the old file.
             string fileName = "Differenzen_" + mandantId + "_" + wjAnfang + ".csv";
@@ -1354,13 +1354,13 @@ namespace TelroVo.DataCube
                 {
                     // Cells are written by position, so the header above must follow the grid's
                     // column order.
-                    lines.Add(dgv_Check_Differences.Rows[i].Cells[0].Value.ToString() + ";" +
-                              dgv_Check_Differences.Rows[i].Cells[1].Value.ToString() + ";" +
-                              dgv_Check_Differences.Rows[i].Cells[2].Value.ToString() + ";" +
+                    lines.Add(dgv_Check_Differences.Rows[i].Cells[2].Value.ToString() + ";" +
                               dgv_Check_Differences.Rows[i].Cells[3].Value.ToString() + ";" +
                               dgv_Check_Differences.Rows[i].Cells[4].Value.ToString() + ";" +
                               dgv_Check_Differences.Rows[i].Cells[5].Value.ToString() + ";" +
-                              dgv_Check_Differences.Rows[i].Cells[6].Value.ToString());
+                              dgv_Check_Differences.Rows[i].Cells[6].Value.ToString() + ";" +
+                              dgv_Check_Differences.Rows[i].Cells[7].Value.ToString() + ";" +
+                              dgv_Check_Differences.Rows[i].Cells[8].Value.ToString());
                 }
                 // Encoding.Default is the system's ANSI code page on .NET Framework.
                 File.WriteAllLines(Path.Combine(basePath, fileName), lines.ToArray(), Encoding.Default);

@@ -768,6 +768,8 @@ namespace TelroVo.DataCube
 
                 // File.Delete does not throw when the file is already gone.
                 File.Delete(ProfileDeletePath);
+                // The fallback below clears ProfileDelete, so the name for the message is kept here.
+                string geloeschtesProfil = ProfileDelete;
 
 
                 // The list is reloaded first so the deleted file cannot be picked as the fallback.
@@ -796,7 +798,7 @@ namespace TelroVo.DataCube
                     SQL_NeuesDashboard();
                 }
 
-                MessageBox.Show("Profil " + ProfileDelete + " gelöscht.", "Profil löschen", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Profil " + geloeschtesProfil + " gelöscht.", "Profil löschen", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
             catch (Exception ex)

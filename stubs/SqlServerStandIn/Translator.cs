@@ -109,6 +109,7 @@ public sealed class Translator
     Dictionary<string, bool> stringCols;                 // column name -> is a string column (for `+`)
     Dictionary<string, bool> fracCols;                   // column name -> decimal/float column (CAST to int truncates)
     Dictionary<string, bool> boolCols;                   // column name -> bit column
+    Dictionary<string, bool> dateCols;                   // column name -> date/time column (a string compared with it is a date)
     int noname;
     public Translator(Session s) { ses = s; srv = s.Srv; }
     string Db => ses.Db;
@@ -190,6 +191,7 @@ public sealed class Translator
             case LeftFunctionCall lf: return $"left({string.Join(", ", lf.Parameters.Select(E))})";
             case RightFunctionCall rf: return $"right({string.Join(", ", rf.Parameters.Select(E))})";
             case BinaryExpression be: return Binary(be);
+            case BooleanComparisonExpression bc when IsDate(bc.FirstExpression) || IsDate(bc.SecondExpression): return DateComparison(bc);
             case LikePredicate lp: return $"({E(lp.FirstExpression)} {(lp.NotDefined ? "NOT " : "")}ILIKE {E(lp.SecondExpression)}{(lp.EscapeExpression != null ? " ESCAPE " + E(lp.EscapeExpression) : "")})";
             case SelectScalarExpression sse: return SelectElement(sse);
             case SelectSetVariable: throw new TranslateError("a SELECT that assigns variables cannot be mixed with a result set");
@@ -388,6 +390,22 @@ public sealed class Translator
         return false;
     }
 
+    bool IsDate(ScalarExpression e) => e is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null && dateCols != null &&
+        dateCols.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value, out var d) && d;
+
+    /// <summary>
+    /// A date column compared with a string parameter: T-SQL converts the string to a date in the session's DATEFORMAT,
+    /// so '01.01.2024' reads like the literal (dmy); DuckDB would only cast ISO text.
+    /// </summary>
+    string DateComparison(BooleanComparisonExpression bc)
+    {
+        string Side(ScalarExpression e) => e is VariableReference v && (ParamMap == null || !ParamMap.ContainsKey(v.Name.ToLowerInvariant())) &&
+            ses.GetVar(v.Name) is SqlVal sv && sv.Value is string s && Tsql.IsStringType(sv.Type) ? Tsql.Str(FixDateLiteral(s)) : E(e);
+        var sb = new StringBuilder("(").Append(Side(bc.FirstExpression));
+        Tokens(sb, bc, bc.FirstExpression.LastTokenIndex + 1, bc.SecondExpression.FirstTokenIndex - 1);
+        return sb.Append(Side(bc.SecondExpression)).Append(')').ToString();
+    }
+
     bool IsBool(ScalarExpression e) => e is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null && boolCols != null &&
         boolCols.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value, out var b) && b;
 
@@ -431,6 +449,7 @@ public sealed class Translator
         stringCols = new(StringComparer.OrdinalIgnoreCase);
         fracCols = new(StringComparer.OrdinalIgnoreCase);
         boolCols = new(StringComparer.OrdinalIgnoreCase);
+        dateCols = new(StringComparer.OrdinalIgnoreCase);
         var byDb = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
         foreach (var n in v.Names)
         {
@@ -445,6 +464,7 @@ public sealed class Translator
             bool frac = dt.StartsWith("DECIMAL") || dt is "DOUBLE" or "FLOAT" or "REAL";
             fracCols[cn] = fracCols.TryGetValue(cn, out var pf) ? pf || frac : frac;
             boolCols[cn] = (!boolCols.TryGetValue(cn, out var pb) || pb) && dt == "BOOLEAN";
+            dateCols[cn] = (!dateCols.TryGetValue(cn, out var pd) || pd) && (dt.StartsWith("TIMESTAMP", StringComparison.OrdinalIgnoreCase) || dt == "DATE");
         }
         foreach (var (db, names) in byDb)
             foreach (var r in srv.Rows($"SELECT column_name, data_type FROM information_schema.columns WHERE table_catalog = {Tsql.Str(db)} AND table_schema = 'dbo' AND lower(table_name) IN ({string.Join(",", names.Select(x => Tsql.Str(x.ToLowerInvariant())))})"))
