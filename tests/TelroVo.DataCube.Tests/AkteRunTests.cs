@@ -21,6 +21,7 @@ namespace TelroVo.DataCube.Tests
     /// clients 10001, 10002 (active) and 10003 (mandate ended), each with the fiscal years 2023
     /// and 2024, and no licence rows.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class AkteRunTests
     {
         private const string Kanzlei = "Kanzlei Nord";

@@ -18,6 +18,7 @@ namespace TelroVo.DataCube.Tests
     /// The calls follow FormMain.Action_Run_Intern: BeginRun, PrepareMandant per client,
     /// RunWorkerPool, FlushRun, then the run's error text, LogFehler, FlushTrace and Dispose.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class ControllingTests
     {
         /// <summary>Two clients of the source database that have cost postings and plan values.</summary>

@@ -13,6 +13,7 @@ namespace TelroVo.DataCube.Tests
     /// the databases, write and read the protocol, clear before an export, delete and empty data.
     /// Each test creates its own database on the SQL Server stand-in.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class DatabaseAdminTests
     {
         private static string Server => TestServer.Server;

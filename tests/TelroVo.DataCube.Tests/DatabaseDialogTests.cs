@@ -14,6 +14,7 @@ namespace TelroVo.DataCube.Tests
     /// server information, creating a database with FormDboNew, deleting, emptying and shrinking
     /// with FormDboTools and the backup with FormDboBackup, against the SQL Server stand-in.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class DatabaseDialogTests
     {
         private const BindingFlags Alle = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

@@ -47,6 +47,30 @@ namespace TelroVo.DataCube.Tests
         }
     }
 
+    /// <summary>
+    /// Puts the program's static settings (Statics) back as they were before each test of the
+    /// class, since the program's own code changes them (timeouts, licence flags, edition).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class StaticsZuruecksetzenAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        private Dictionary<PropertyInfo, object> werte;
+
+        public override void Before(MethodInfo methodUnderTest)
+        {
+            werte = typeof(Parameter.Statics).GetProperties(BindingFlags.Public | BindingFlags.Static)
+                .Where(p => p.CanRead && p.CanWrite).ToDictionary(p => p, p => p.GetValue(null));
+        }
+
+        public override void After(MethodInfo methodUnderTest)
+        {
+            foreach (KeyValuePair<PropertyInfo, object> wert in werte)
+            {
+                wert.Key.SetValue(null, wert.Value);
+            }
+        }
+    }
+
     /// <summary>The SQL Server stand-in that tests/run.sh starts.</summary>
     public static class TestServer
     {

@@ -3,6 +3,7 @@ using Xunit;
 
 namespace TelroVo.DataCube.Tests
 {
+    [StaticsZuruecksetzen]
     public class MainWindowTests
     {
         [Fact]

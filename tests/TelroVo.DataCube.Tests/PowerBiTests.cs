@@ -14,6 +14,7 @@ namespace TelroVo.DataCube.Tests
     /// template options and a new report made from a template. The data folder
     /// (Statics.Path_PowerBI_Data) is a temporary folder of each test.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class PowerBiTests : IDisposable
     {
         private const BindingFlags Felder = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

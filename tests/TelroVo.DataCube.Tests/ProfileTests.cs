@@ -12,6 +12,7 @@ namespace TelroVo.DataCube.Tests
     /// Profile files and the DORRINEX ini reader. The profile folder lives under a temporary
     /// %APPDATA% (XDG_CONFIG_HOME under mono) and HOME, so the tests never touch real profiles.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class ProfileTests : IDisposable
     {
         private readonly string tempOrdner = Path.Combine(Path.GetTempPath(), "DataCubeProfileTests_" + Guid.NewGuid().ToString("N"));

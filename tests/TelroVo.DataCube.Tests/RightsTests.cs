@@ -16,6 +16,7 @@ namespace TelroVo.DataCube.Tests
     /// and deleting a DataCube user, changing its password, and the main window applying the
     /// rights of a logged-in user. Each test works on its own DataCube database on the stand-in.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class RightsTests
     {
         private const BindingFlags Alle = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

@@ -10,6 +10,7 @@ namespace TelroVo.DataCube.Tests
     /// template in the window's template list (cbx_Vorlage → Vorlagen_SetControls →
     /// Factory.CreateTemplateConfigurator), or through the Factory with the window's own controls.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class TemplateTests
     {
         private const BindingFlags Felder = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

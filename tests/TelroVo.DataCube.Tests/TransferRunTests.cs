@@ -17,6 +17,7 @@ namespace TelroVo.DataCube.Tests
     /// Sql_Helper.CreateDatabase. The source holds the firm "Kanzlei Nord" with the clients 10001,
     /// 10002 (active) and 10003 (mandate ended), each with the fiscal years 2023 and 2024.
     /// </summary>
+    [StaticsZuruecksetzen]
     public class TransferRunTests
     {
         private const string Standort = "Kanzlei Nord";

@@ -23,6 +23,7 @@ namespace TelroVo.DataCube.Tests
     /// main window from the source database "Quelle" (clients 10001 and 10002, fiscal years 2023
     /// and 2024).
     /// </summary>
+    [StaticsZuruecksetzen]
     public class ViewerTests : IClassFixture<ViewerTests.GefuellteDataCube>
     {
         private const string Standort = "Kanzlei Nord";
