@@ -2,8 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
+using System.Windows.Forms;
 using TelroVo.DataCube.Parameter;
 using TelroVo.DataCube.WkSoftware;
 using TelroVo.DataCube.WkSoftware.Controlling;
@@ -216,6 +221,133 @@ namespace TelroVo.DataCube.Tests
             }
         }
 
+        /// <summary>
+        /// The main window with the Controlling export on (Kost1 and Kost2, all IPS, all years, the
+        /// original plan) for the clients 10001 and 10002 and no other area.
+        /// </summary>
+        private sealed class LaufFenster : FormMain
+        {
+            internal void Einstellen(string dataCube)
+            {
+                Ts_Sql_Server.Text = Server;
+                Ts_Sql_User.Text = TestServer.User;
+                SqlUserPassword = TestServer.Password;
+                SetzeDatenbankAuswahlOhneEvent(dataCube);
+                IsDatabaseCube = true;
+                txt_standort.Text = OrgIdName;
+
+                string ordner = Path.Combine(Path.GetTempPath(), "datacube-lauf");
+                Directory.CreateDirectory(ordner);
+                Txt_Profil_DataPath.Text = ordner;
+                Txt_Profil_PowerBI_Ablage.Text = ordner;
+                Txt_Profil_Logfile.Text = ordner;
+                foreach (TextBox txt in new[] { Txt_Timeout_Batchsize, Txt_Timeout_Delete, Txt_Timeout_Insert, Txt_Timeout_Shrink })
+                {
+                    txt.Text = "600";
+                }
+                Txt_Timeout_Connect.Text = "30";
+                Txt_Batchsize_Value_Delete.Text = "500";
+                Txt_Batchsize_Value_Insert.Text = "500";
+
+                foreach (CheckBox chk in new[]
+                {
+                    Chk_Auto_Mandant, Chk_Auto_Debitoren, Chk_Auto_Kreditoren, Chk_Auto_Sachkonten, Chk_Auto_Unterkonten,
+                    Chk_Auto_SslZkd, Chk_Auto_Kblatt_Debitoren, Chk_Auto_Kblatt_Kreditoren, Chk_Auto_Kblatt_Sachkonten,
+                    Chk_Auto_Salden_Debitoren, Chk_Auto_Salden_Kreditoren, Chk_Auto_Salden_Sachkonten,
+                    Chk_Auto_Op_Debitoren, Chk_Auto_Op_Kreditoren, Chk_Auto_Ausgez_Debitoren, Chk_Auto_Ausgez_Kreditoren,
+                    Chk_BilanzGuv, Chk_Auto_Kost1, Chk_Kost1_Bewegungen, Chk_Auto_Kost2, Chk_Kost2_Bewegungen,
+                    Chk_Lohn_Personalstamm, Chk_Lohn_Krankenkassen, Chk_Lohn_Lohnarten, Chk_Lohn_Lohnbewegungen,
+                    Chk_Lohn_Lohnkonten, Chk_Lohn_Lohnstatus, Chk_Lohn_Dls, Chk_Auto_Kanzlei, Chk_Tax_Elster, chk_Batchsize
+                })
+                {
+                    chk.Checked = false;
+                }
+                rdoSME.Checked = false;
+                chkKost1.Checked = true;
+                chkKost2.Checked = true;
+                chkAlleIps.Checked = true;
+                chkAlleJahre.Checked = true;
+
+                Ts_Cbx_Sql_Aktualisieren.SelectedIndex = 1;
+                Cbx_AktiveMandanten.SelectedIndex = 0;
+                Opt_Automatik_Mandanten_Auswahl.Checked = true;
+                dgv_WK_Mandanten_VonBis.Rows.Clear();
+                dgv_WK_Mandanten_VonBis.Rows.Add(Mandanten[0].ToString(CultureInfo.InvariantCulture), Mandanten[1].ToString(CultureInfo.InvariantCulture));
+            }
+
+            internal ToolStripItem Statusfeld(string name)
+            {
+                return (ToolStripItem)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+            }
+
+            internal void Starten()
+            {
+                Action_Run_Intern();
+            }
+
+            /// <summary>Escape as the window's key handling gets it.</summary>
+            internal void EscapeDruecken()
+            {
+                Message msg = Message.Create(Handle, 0x0100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                ProcessCmdKey(ref msg, Keys.Escape);
+            }
+        }
+
+        private sealed class FensterErgebnis
+        {
+            public List<string> Meldungen;
+            public readonly List<string> Fortschritt = new List<string>();
+            public readonly List<string> Speicher = new List<string>();
+            public int FortschrittWert;
+        }
+
+        /// <summary>
+        /// One run of the main window against the source "Quelle", with DorrinexDebug.ini in the
+        /// program folder switching the Controlling export on (one worker at a time). Message
+        /// boxes are answered with Yes; escapeBeimZweitenWorker presses Escape when the second
+        /// worker has started.
+        /// </summary>
+        private static FensterErgebnis ImFensterExportieren(string dataCube, bool escapeBeimZweitenWorker)
+        {
+            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DorrinexDebug.ini");
+            File.WriteAllText(ini, "[DataCube]\r\nControlling=1\r\nMaxWorker=1\r\n");
+            string vorher = Statics.OverrideConnectionStringAkte;
+            Statics.OverrideConnectionStringAkte = Verbindung(Quelle);
+            try
+            {
+                var ergebnis = new FensterErgebnis();
+                using (var dialoge = new Dialoge { Antwort = DialogResult.Yes })
+                using (var fenster = new LaufFenster())
+                {
+                    fenster.Show();
+                    fenster.Einstellen(dataCube);
+                    ToolStripItem fortschritt = fenster.Statusfeld("_ctrlProgressBar");
+                    ToolStripItem speicher = fenster.Statusfeld("_ctrlMemLabel");
+                    fortschritt.TextChanged += (s, e) =>
+                    {
+                        ergebnis.Fortschritt.Add(fortschritt.Text);
+                        if (escapeBeimZweitenWorker && fortschritt.Text.StartsWith("Worker 2 gestartet", StringComparison.Ordinal))
+                        {
+                            fenster.BeginInvoke((Action)fenster.EscapeDruecken);
+                        }
+                    };
+                    speicher.TextChanged += (s, e) => ergebnis.Speicher.Add(speicher.Text);
+
+                    fenster.Starten();
+                    ergebnis.FortschrittWert = (int)fortschritt.GetType().GetProperty("Value").GetValue(fortschritt);
+                    ergebnis.Meldungen = dialoge.Meldungen;
+                    fenster.Close();
+                }
+
+                return ergebnis;
+            }
+            finally
+            {
+                Statics.OverrideConnectionStringAkte = vorher;
+                File.Delete(ini);
+            }
+        }
+
         [Fact]
         public void ExportZweierMandantenSchreibtDieControllingTabellen()
         {
@@ -333,6 +465,81 @@ namespace TelroVo.DataCube.Tests
                 Assert.Equal(0L, Anzahl(dataCube, ControllingSchemaDefinition.TabelleIst, "Mandant = @m", new SqlParameter("@m", Mandanten[1])));
                 KeineLadezeilen(dataCube, zweiter.LaufId);
                 Assert.Empty(Process.GetProcessesByName("Common.Business.Controlling.Export.Worker").Where(p => !p.HasExited));
+            }
+            finally
+            {
+                Loeschen(dataCube);
+            }
+        }
+
+        [Fact]
+        public void LaufImHauptfensterFuelltDieControllingTabellenUndZeigtFortschritt()
+        {
+            string dataCube = NeueDataCube();
+            try
+            {
+                FensterErgebnis lauf = ImFensterExportieren(dataCube, false);
+
+                Assert.Equal(new[] { "Aktualisierung der Daten abgeschlossen" }, lauf.Meldungen);
+                foreach (int mandant in Mandanten)
+                {
+                    Assert.True(Anzahl(dataCube, ControllingSchemaDefinition.TabelleWirtschaftsjahre, "Mandant = @m", new SqlParameter("@m", mandant)) > 0);
+                    Assert.True(Anzahl(dataCube, ControllingSchemaDefinition.TabelleIst, "Mandant = @m", new SqlParameter("@m", mandant)) > 0);
+                    Assert.True(Anzahl(dataCube, ControllingSchemaDefinition.TabellePlan, "Mandant = @m", new SqlParameter("@m", mandant)) > 0);
+                }
+
+                foreach (ControllingSchemaDefinition.Tabelle tabelle in ControllingSchemaDefinition.Tabellen)
+                {
+                    Assert.Equal(0L, Anzahl(dataCube, tabelle.LadeTabelle));
+                }
+
+                // The status strip: the phases and the workers' messages without their memory
+                // tags, the bar at its end, the memory label in megabytes.
+                Assert.Contains("Lese Controlling-Werte...", lauf.Fortschritt);
+                Assert.Contains(lauf.Fortschritt, t => t.StartsWith("Worker 2 gestartet", StringComparison.Ordinal));
+                Assert.Contains("Controlling-Daten werden gespeichert...", lauf.Fortschritt);
+                Assert.DoesNotContain(lauf.Fortschritt, t => Regex.IsMatch(t, @"\[\s*\d+\s*MB\]"));
+                Assert.Equal(1000, lauf.FortschrittWert);
+                Assert.NotEmpty(lauf.Speicher);
+                Assert.All(lauf.Speicher, t => Assert.Matches(@"^RAM: [\d.,]+ MB$", t));
+            }
+            finally
+            {
+                Loeschen(dataCube);
+            }
+        }
+
+        [Fact]
+        public void EscapeImHauptfensterLaesstDieControllingTabellenUnveraendert()
+        {
+            string dataCube = NeueDataCube();
+            try
+            {
+                // The state of a first, complete run.
+                Ergebnis erster = Exportieren(NeueFaktoren(dataCube), Mandanten, 2, false);
+                Assert.False(erster.HasError, erster.Fehlertext);
+                var vorher = ControllingSchemaDefinition.Tabellennamen.ToDictionary(t => t, t => Anzahl(dataCube, t));
+                decimal summeVorher = Summe(dataCube, ControllingSchemaDefinition.TabelleIst, Mandanten[0]);
+                Assert.True(vorher[ControllingSchemaDefinition.TabelleIst] > 0);
+
+                FensterErgebnis lauf = ImFensterExportieren(dataCube, true);
+
+                Assert.Contains(lauf.Meldungen, m => m.StartsWith("Controlling-Export abbrechen?", StringComparison.Ordinal));
+                Assert.Contains(lauf.Meldungen, m => m.Contains("Der Controlling-Export wurde abgebrochen"));
+                Assert.Contains("Abbruch angefordert...", lauf.Fortschritt);
+                Assert.DoesNotContain("Controlling-Daten werden gespeichert...", lauf.Fortschritt);
+                foreach (KeyValuePair<string, long> tabelle in vorher)
+                {
+                    Assert.Equal(tabelle.Value, Anzahl(dataCube, tabelle.Key));
+                }
+
+                Assert.Equal(summeVorher, Summe(dataCube, ControllingSchemaDefinition.TabelleIst, Mandanten[0]));
+                foreach (ControllingSchemaDefinition.Tabelle tabelle in ControllingSchemaDefinition.Tabellen)
+                {
+                    Assert.Equal(0L, Anzahl(dataCube, tabelle.LadeTabelle));
+                }
+
+                Assert.DoesNotContain(Process.GetProcessesByName("Common.Business.Controlling.Export.Worker"), p => !p.HasExited);
             }
             finally
             {
