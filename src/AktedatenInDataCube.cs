@@ -304,11 +304,129 @@ namespace TelroVo.DataCube
 
             if (_Faktoren.Chk_Auto_Kblatt_Sachkonten || _Faktoren.Chk_Auto_Kblatt_Debitoren || _Faktoren.Chk_Auto_Kblatt_Kreditoren)
             {
-                // Block spliced in for [Expand]: it sums the rows with BU_FREIESFELD18 > 0 into
-                // one row per account, period and month, with day 1, counter-account 0 and the
-                // text 'verdichtung', and then deletes those rows. The insert must come before the
-                // delete, or the amounts are lost.
-                string expand = @"
+                string expand = Verdichtung_SQL;
+                // Daten auch an das StammDatum hängen falls noch Vorabgaben
+                sql = KontoBlatt_SQL.Replace("[Expand]", _Faktoren.Cbx_Expandieren == 0 ? expand : "").Replace("[DB_DataCube]", Profile.Base64Decode(_Faktoren.SqlDbo));
+
+                // Sachkonten
+                if (_Faktoren.Chk_Auto_Kblatt_Sachkonten)
+                {
+                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kontoblatt Sachkonten"; Application.DoEvents(); }
+                    art = 0;
+                    // Kontoart runs per branch on the shared template, so one template yields the
+                    // Sachkonten, Debitoren and Kreditoren statements.
+                    SQLAusfuehren(Kontoart(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
+                }
+                // Debitoren
+                if (_Faktoren.Chk_Auto_Kblatt_Debitoren)
+                {
+                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kontoblatt Debitoren"; Application.DoEvents(); }
+                    art = 1;
+                    SQLAusfuehren(Kontoart(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
+                }
+                // Kreditoren
+                if (_Faktoren.Chk_Auto_Kblatt_Kreditoren)
+                {
+                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kontoblatt Kreditoren"; Application.DoEvents(); }
+                    art = 2;
+                    SQLAusfuehren(Kontoart(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
+                }
+            }
+            #endregion Kontenblätter
+
+            #region Kostenstruktur
+
+            if (_Faktoren.Chk_Auto_Kost1 || _Faktoren.Chk_Auto_Kost2)
+            {
+                // Stammkost (Kost1/Kost2) hinzufügen
+                sql = Kost_SQL.Replace("[DB_DataCube]", Profile.Base64Decode(_Faktoren.SqlDbo));
+
+                // Kostenstellen
+                if (_Faktoren.Chk_Auto_Kost1)
+                {
+                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kostenstellen"; Application.DoEvents(); }
+                    art = 1;
+                    SQLAusfuehren(StammKost(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
+                }
+                // Kostenträger
+                if (_Faktoren.Chk_Auto_Kost2)
+                {
+                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kostenträger"; Application.DoEvents(); }
+                    art = 2;
+                    SQLAusfuehren(StammKost(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
+                }
+            }
+
+            #endregion Kostenstruktur
+        }
+
+        /// <summary>
+        /// Any art other than 2 gives cost centres (1, "Kst").
+        /// </summary>
+        internal static string StammKost(string sql, int art)
+        {
+            if (art == 2)
+            {
+                return sql.Replace("[KostArt]", "2").Replace("[KostTyp]", "Ktr");
+            }
+            else
+            {
+                return sql.Replace("[KostArt]", "1").Replace("[KostTyp]", "Kst");
+            }
+        }
+
+        /// <summary>
+        /// Any art other than 1 or 2 gives "Sachkonten".
+        /// </summary>
+        internal static string Kontoart(string sql, int art)
+        {
+            if (art == 1)
+            {
+                return sql.Replace("[Kontoart]", "Debitoren");
+            }
+            else if (art == 2)
+            {
+                return sql.Replace("[Kontoart]", "Kreditoren");
+            }
+            else
+            {
+                return sql.Replace("[Kontoart]", "Sachkonten");
+            }
+        }
+
+        internal static string KundeLieferant(string sql, int art)
+        {
+            if (art == 2)
+            {
+                return sql.Replace("[KundeLieferantart]", "Lieferanten");
+            }
+            else
+            {
+                return sql.Replace("[KundeLieferantart]", "Kunden");
+            }
+        }
+
+        /// <summary>
+        /// Only 0 means cleared items; any other value means open items.
+        /// </summary>
+        internal static string OPAusgl(string sql, int offen)
+        {
+            if (offen == 0)
+            {
+                return sql.Replace("[OPAusgl]", "Ausgezifferte");
+            }
+            else
+            {
+                return sql.Replace("[OPAusgl]", "Offene");
+            }
+        }
+
+        /// <summary>
+        /// Block spliced in for [Expand]: it sums the rows with BU_FREIESFELD18 &gt; 0 into one row per
+        /// account, period and month, with day 1, counter-account 0 and the text 'verdichtung', and
+        /// then deletes those rows. The insert must come before the delete, or the amounts are lost.
+        /// </summary>
+        internal const string Verdichtung_SQL = @"
 insert into 
   [DB_DataCube].[dbo].[Kontenblatt[Kontoart]] (
 [OrgIdName]
@@ -369,121 +487,6 @@ insert into
   FROM [DB_DataCube].dbo.Kontenblatt[Kontoart]
   where BU_FREIESFELD18>0
   ;";
-                // Daten auch an das StammDatum hängen falls noch Vorabgaben
-                sql = KontoBlatt_SQL.Replace("[Expand]", _Faktoren.Cbx_Expandieren == 0 ? expand : "").Replace("[DB_DataCube]", Profile.Base64Decode(_Faktoren.SqlDbo));
-
-                // Sachkonten
-                if (_Faktoren.Chk_Auto_Kblatt_Sachkonten)
-                {
-                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kontoblatt Sachkonten"; Application.DoEvents(); }
-                    art = 0;
-                    // Kontoart runs per branch on the shared template, so one template yields the
-                    // Sachkonten, Debitoren and Kreditoren statements.
-                    SQLAusfuehren(Kontoart(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
-                }
-                // Debitoren
-                if (_Faktoren.Chk_Auto_Kblatt_Debitoren)
-                {
-                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kontoblatt Debitoren"; Application.DoEvents(); }
-                    art = 1;
-                    SQLAusfuehren(Kontoart(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
-                }
-                // Kreditoren
-                if (_Faktoren.Chk_Auto_Kblatt_Kreditoren)
-                {
-                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kontoblatt Kreditoren"; Application.DoEvents(); }
-                    art = 2;
-                    SQLAusfuehren(Kontoart(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
-                }
-            }
-            #endregion Kontenblätter
-
-            #region Kostenstruktur
-
-            if (_Faktoren.Chk_Auto_Kost1 || _Faktoren.Chk_Auto_Kost2)
-            {
-                // Stammkost (Kost1/Kost2) hinzufügen
-                sql = Kost_SQL.Replace("[DB_DataCube]", Profile.Base64Decode(_Faktoren.SqlDbo));
-
-                // Kostenstellen
-                if (_Faktoren.Chk_Auto_Kost1)
-                {
-                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kostenstellen"; Application.DoEvents(); }
-                    art = 1;
-                    SQLAusfuehren(StammKost(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
-                }
-                // Kostenträger
-                if (_Faktoren.Chk_Auto_Kost2)
-                {
-                    if (form != null) { form.Ts_Status_Lbl_4.Text = "Ausgabe Kostenträger"; Application.DoEvents(); }
-                    art = 2;
-                    SQLAusfuehren(StammKost(sql, art), mdtNummer, mdtNummer, wjvon, wjbis, art, offen);
-                }
-            }
-
-            #endregion Kostenstruktur
-        }
-
-        /// <summary>
-        /// Any art other than 2 gives cost centres (1, "Kst").
-        /// </summary>
-        private string StammKost(string sql, int art)
-        {
-            if (art == 2)
-            {
-                return sql.Replace("[KostArt]", "2").Replace("[KostTyp]", "Ktr");
-            }
-            else
-            {
-                return sql.Replace("[KostArt]", "1").Replace("[KostTyp]", "Kst");
-            }
-        }
-
-        /// <summary>
-        /// Any art other than 1 or 2 gives "Sachkonten".
-        /// </summary>
-        private string Kontoart(string sql, int art)
-        {
-            if (art == 1)
-            {
-                return sql.Replace("[Kontoart]", "Debitoren");
-            }
-            else if (art == 2)
-            {
-                return sql.Replace("[Kontoart]", "Kreditoren");
-            }
-            else
-            {
-                return sql.Replace("[Kontoart]", "Sachkonten");
-            }
-        }
-
-        private string KundeLieferant(string sql, int art)
-        {
-            if (art == 2)
-            {
-                return sql.Replace("[KundeLieferantart]", "Lieferanten");
-            }
-            else
-            {
-                return sql.Replace("[KundeLieferantart]", "Kunden");
-            }
-        }
-
-        /// <summary>
-        /// Only 0 means cleared items; any other value means open items.
-        /// </summary>
-        private string OPAusgl(string sql, int offen)
-        {
-            if (offen == 0)
-            {
-                return sql.Replace("[OPAusgl]", "Ausgezifferte");
-            }
-            else
-            {
-                return sql.Replace("[OPAusgl]", "Offene");
-            }
-        }
 
         /// <summary>
         /// Runs one statement on a fresh connection with no timeout. Errors are shown in a message

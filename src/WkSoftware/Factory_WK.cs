@@ -429,7 +429,7 @@ namespace TelroVo.DataCube.WkSoftware
         /// </summary>
         public DataTable Get_Debitoren(Faktoren faktoren)
         {
-            SQLAusfuehren(KundeLieferant(Kontoart(Konstanten_SQL.StammDebKred_SQL, 1), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "StammDebitoren");
+            SQLAusfuehren(AktedatenInDataCube.KundeLieferant(AktedatenInDataCube.Kontoart(Konstanten_SQL.StammDebKred_SQL, 1), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "StammDebitoren");
             return null;
         }
 
@@ -439,7 +439,7 @@ namespace TelroVo.DataCube.WkSoftware
         /// </summary>
         public DataTable Get_Kreditoren(Faktoren faktoren)
         {
-            SQLAusfuehren(KundeLieferant(Kontoart(Konstanten_SQL.StammDebKred_SQL, 2), 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 0, "StammKreditoren");
+            SQLAusfuehren(AktedatenInDataCube.KundeLieferant(AktedatenInDataCube.Kontoart(Konstanten_SQL.StammDebKred_SQL, 2), 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 0, "StammKreditoren");
             return null;
         }
 
@@ -471,61 +471,61 @@ namespace TelroVo.DataCube.WkSoftware
 
         public DataTable Get_Konten_Debitoren(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(KontoBlattSql(faktoren), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "KontenblattDebitoren");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(KontoBlattSql(faktoren), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "KontenblattDebitoren");
             return null;
         }
 
         public DataTable Get_Konten_Kreditoren(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(KontoBlattSql(faktoren), 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 0, "KontenblattKreditoren");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(KontoBlattSql(faktoren), 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 0, "KontenblattKreditoren");
             return null;
         }
 
         public DataTable Get_Konten_Sachkonten(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(KontoBlattSql(faktoren), 0), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 0, 0, "KontenblattSachkonten");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(KontoBlattSql(faktoren), 0), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 0, 0, "KontenblattSachkonten");
             return null;
         }
 
         public DataTable Get_SaldenlisteDebitoren(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(Konstanten_SQL.Salden_SQL, 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "SaldenDebitoren");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(Konstanten_SQL.Salden_SQL, 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "SaldenDebitoren");
             return null;
         }
 
         public DataTable Get_SaldenlisteKreditoren(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(Konstanten_SQL.Salden_SQL, 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 0, "SaldenKreditoren");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(Konstanten_SQL.Salden_SQL, 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 0, "SaldenKreditoren");
             return null;
         }
 
         public DataTable Get_SaldenlisteSachkonten(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(Konstanten_SQL.Salden_SQL, 0), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 0, 0, "SaldenSachkonten");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(Konstanten_SQL.Salden_SQL, 0), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 0, 0, "SaldenSachkonten");
             return null;
         }
 
         public DataTable Get_Op_Debitoren(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(OPAusgl(Konstanten_SQL.OffenePosten_SQL, 1), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 1, "OffenePostenDebitoren");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(AktedatenInDataCube.OPAusgl(Konstanten_SQL.OffenePosten_SQL, 1), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 1, "OffenePostenDebitoren");
             return null;
         }
 
         public DataTable Get_Op_Kreditoren(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(OPAusgl(Konstanten_SQL.OffenePosten_SQL, 1), 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 1, "OffenePostenKreditoren");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(AktedatenInDataCube.OPAusgl(Konstanten_SQL.OffenePosten_SQL, 1), 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 1, "OffenePostenKreditoren");
             return null;
         }
 
         public DataTable Get_Ausgezifferte_Debitoren(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(OPAusgl(Konstanten_SQL.OffenePosten_SQL, 0), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "AusgeziffertePostenDebitoren");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(AktedatenInDataCube.OPAusgl(Konstanten_SQL.OffenePosten_SQL, 0), 1), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 1, 0, "AusgeziffertePostenDebitoren");
             return null;
         }
 
         public DataTable Get_Ausgezifferte_Kreditoren(Faktoren faktoren)
         {
-            SQLAusfuehren(Kontoart(OPAusgl(Konstanten_SQL.OffenePosten_SQL, 0), 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 0, "AusgeziffertePostenKreditoren");
+            SQLAusfuehren(AktedatenInDataCube.Kontoart(AktedatenInDataCube.OPAusgl(Konstanten_SQL.OffenePosten_SQL, 0), 2), faktoren, JahrDesLaufs(faktoren), JahrDesLaufs(faktoren), 2, 0, "AusgeziffertePostenKreditoren");
             return null;
         }
 
@@ -581,7 +581,7 @@ namespace TelroVo.DataCube.WkSoftware
         /// </summary>
         public DataTable Get_Kost1_Stamm(Faktoren faktoren)
         {
-            SQLAusfuehren(StammKost(Konstanten_SQL.Kost_SQL, 1), faktoren, faktoren.AlterWjMax, faktoren.JahrVon.Year, 1, 0, "StammKost1");
+            SQLAusfuehren(AktedatenInDataCube.StammKost(Konstanten_SQL.Kost_SQL, 1), faktoren, faktoren.AlterWjMax, faktoren.JahrVon.Year, 1, 0, "StammKost1");
             return null;
         }
 
@@ -591,7 +591,7 @@ namespace TelroVo.DataCube.WkSoftware
         /// </summary>
         public DataTable Get_Kost2_Stamm(Faktoren faktoren)
         {
-            SQLAusfuehren(StammKost(Konstanten_SQL.Kost_SQL, 2), faktoren, faktoren.AlterWjMax, faktoren.JahrVon.Year, 2, 0, "StammKost2");
+            SQLAusfuehren(AktedatenInDataCube.StammKost(Konstanten_SQL.Kost_SQL, 2), faktoren, faktoren.AlterWjMax, faktoren.JahrVon.Year, 2, 0, "StammKost2");
             return null;
         }
 
@@ -1017,118 +1017,7 @@ namespace TelroVo.DataCube.WkSoftware
         /// </summary>
         private static string KontoBlattSql(Faktoren faktoren)
         {
-            return Konstanten_SQL.KontoBlatt_SQL.Replace("[Expand]", faktoren.Cbx_Expandieren == 0 ? Verdichtung_SQL : string.Empty);
-        }
-
-        /// <summary>
-        /// Sums the rows with BU_FREIESFELD18 &gt; 0 into one row per account, period and month,
-        /// with day 1, counter-account 0 and the text 'verdichtung', and then deletes those rows.
-        /// The insert must come before the delete, or the amounts are lost.
-        /// </summary>
-        private const string Verdichtung_SQL = @"
-insert into 
-  [DB_DataCube].[dbo].[Kontenblatt[Kontoart]] (
-[OrgIdName]
-      ,[MandantId]
-      ,[WjId]
-      ,[Mandant]
-      ,[Wirtschaftsjahr]
-      ,[WirtschaftsjahrAnfang]
-      ,[Exportdatum]
-      ,[KONTO]
-      ,[UktoKONTO]
-      ,[BUCHUNGSKREIS]
-      ,[BELEGDATUM_Jahr]
-      ,[BELEGDATUM_Monat]
-      ,[BELEGDATUM_Tag]
-      ,[GEGENKONTO]
-	  ,betrag
-	  ,betrag_haben
-	  ,betrag_soll
-      ,[BUCHUNGSTEXT]
-      ,[HERKUNFT]
-      ,[HerkunftText]
-      ,[Periode]
-      ,[BuchungsJahr]
-      ,[BuchungsMonat]
-      ,[JournalSeite])
-  SELECT 
-[OrgIdName]
-      ,[MandantId]
-      ,[WjId]
-      ,[Mandant]
-      ,[Wirtschaftsjahr]
-      ,[WirtschaftsjahrAnfang]
-      , getdate() as [Exportdatum]
-      ,[KONTO]
-      ,[UktoKONTO]
-      ,[BUCHUNGSKREIS]
-      ,[BELEGDATUM_Jahr]
-      ,[BELEGDATUM_Monat]
-      , 1 as [BELEGDATUM_Tag]
-      ,0 as [GEGENKONTO]
-	  ,sum(betrag) as betrag
-	  ,sum(BETRAG_HABEN) as betrag_haben
-	  ,sum(BETRAG_soll) as betrag_soll
-      ,'verdichtung' as [BUCHUNGSTEXT]
-      ,0 as [HERKUNFT]
-      ,'unbekannt' as [HerkunftText]
-      ,[Periode]
-      ,[BuchungsJahr]
-      ,[BuchungsMonat]
-      ,0 as [JournalSeite]
-  FROM [DB_DataCube].dbo.Kontenblatt[Kontoart]
-  where BU_FREIESFELD18>0
-  group by konto, WjId, Periode, orgidname,mandantid, mandant, wirtschaftsjahr, WirtschaftsjahrAnfang, UktoKONTO,BUCHUNGSKREIS, BELEGDATUM_Jahr, BELEGDATUM_Monat,BuchungsJahr, BuchungsMonat
-  ;
-
-  delete
-  FROM [DB_DataCube].dbo.Kontenblatt[Kontoart]
-  where BU_FREIESFELD18>0
-  ;";
-
-        /// <summary>
-        /// Any art other than 1 or 2 gives "Sachkonten".
-        /// </summary>
-        private static string Kontoart(string sql, int art)
-        {
-            if (art == 1)
-            {
-                return sql.Replace("[Kontoart]", "Debitoren");
-            }
-            else if (art == 2)
-            {
-                return sql.Replace("[Kontoart]", "Kreditoren");
-            }
-            else
-            {
-                return sql.Replace("[Kontoart]", "Sachkonten");
-            }
-        }
-
-        private static string KundeLieferant(string sql, int art)
-        {
-            return sql.Replace("[KundeLieferantart]", art == 2 ? "Lieferanten" : "Kunden");
-        }
-
-        /// <summary>
-        /// Only 0 means cleared items; any other value means open items.
-        /// </summary>
-        private static string OPAusgl(string sql, int offen)
-        {
-            return sql.Replace("[OPAusgl]", offen == 0 ? "Ausgezifferte" : "Offene");
-        }
-
-        /// <summary>
-        /// Any art other than 2 gives cost centres (1, "Kst").
-        /// </summary>
-        private static string StammKost(string sql, int art)
-        {
-            if (art == 2)
-            {
-                return sql.Replace("[KostArt]", "2").Replace("[KostTyp]", "Ktr");
-            }
-            return sql.Replace("[KostArt]", "1").Replace("[KostTyp]", "Kst");
+            return Konstanten_SQL.KontoBlatt_SQL.Replace("[Expand]", faktoren.Cbx_Expandieren == 0 ? AktedatenInDataCube.Verdichtung_SQL : string.Empty);
         }
 
         /// <summary>
