@@ -417,6 +417,7 @@ namespace TelroVo.DataCube
                     Chk_Lohn_Lohnarten.Checked = faktoren.Chk_Lohn_Lohnarten;
                     Chk_Lohn_Krankenkassen.Checked = faktoren.Chk_Lohn_Krankenkassen;
                     Chk_Lohn_Lohnstatus.Checked = faktoren.Chk_Lohn_LohnStatus;
+                    Chk_Lohn_Dls.Checked = faktoren.Chk_Lohn_Dls;
                     Grp_Lohnbewegungen.Enabled = true;
 
                 }
@@ -736,6 +737,7 @@ namespace TelroVo.DataCube
 
                         Get_Profildateien(Factory.CreateProfile());
                         SyncProfilCombobox(FirstFile.Name);
+                        Profil_DeleteButton_Aktualisieren(FirstFile.Name);
                     }
                 }
                 catch (Exception ex)

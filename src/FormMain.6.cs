@@ -221,7 +221,7 @@ namespace TelroVo.DataCube
                 }
             }
 
-            Cbx_Expandieren.SelectedIndex = faktoren.Cbx_Expandieren;
+            faktoren.Cbx_Expandieren = Cbx_Expandieren.SelectedIndex;
             faktoren.Cbx_Kostaufteilung = Cbx_Kostaufteilung.SelectedIndex;
             faktoren.Cbx_Sql_Aktualisieren = Ts_Cbx_Sql_Aktualisieren.SelectedIndex;
             faktoren.Cbx_AktiveMandanten = Cbx_AktiveMandanten.SelectedIndex;

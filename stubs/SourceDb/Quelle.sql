@@ -1188,11 +1188,13 @@ INSERT INTO dbo.Mitarbeiter_Zeit_v4 (Pl_Id, Zt_Id, diDeleteFlag, dlType) VALUES
     (3, 8, 0, 1);
 GO
 -- Client browser: the firm record (dbKanzlei -1) and the clients; 10003 has a mandate end and counts as inactive
+-- The responsible firm's short name (dsZustKanzleiKurzname) is "dbkanz": the location the program gives the
+-- single DORRINEX database of a standard installation, and the @Standort the functions above filter on.
 INSERT INTO dbo.tTempMandantenBrowser (idPerson, dlNr, dsKurzname, dsRechtsform, dsMandantentyp, dlMandantentyp, ddManSeit, ddManBis, diPapierkorb, dbKanzlei, dsZustKanzleiKurzname, flZustKanzlei, ZustMitarbKurzname, dsHAStrasse, dsHAPlz, dsHAOrt, dsHALand, dsTelefon, dsFax, dsEMail, dsSteuernummer, dcPortalLogin) VALUES
-    (1, 1, N'Kanzlei Nord', N'GmbH', N'Kanzlei', 9, '2005-01-01', NULL, 0, -1, N'Kanzlei Nord', 1, N'BSchmidt', N'Hafenstraße 1', N'20457', N'Hamburg', N'DE', N'040 123450', NULL, N'info@kanzlei-nord.example', NULL, NULL),
-    (101, 10001, N'Bäckerei Korn', N'GmbH', N'Kapitalgesellschaft', 2, '2015-03-01', NULL, 0, 0, N'Kanzlei Nord', 1, N'AMüller', N'Mühlenweg 3', N'21073', N'Hamburg', N'DE', N'040 555101', N'040 555109', N'info@baeckerei-korn.example', N'22/123/45678', N'korn01'),
-    (102, 10002, N'Holzbau Stein', N'KG', N'Personengesellschaft', 3, '2018-07-01', NULL, 0, 0, N'Kanzlei Nord', 1, N'BSchmidt', N'Waldring 12', N'25421', N'Pinneberg', N'DE', N'04101 7788', NULL, N'post@holzbau-stein.example', N'18/222/33333', NULL),
-    (103, 10003, N'Weiss Beratung', N'Einzelunternehmen', N'Natürliche Person', 0, '2012-01-01', '2024-12-31', 0, 0, N'Kanzlei Nord', 1, N'AMüller', N'Lindenallee 7', N'22085', N'Hamburg', N'DE', N'040 998877', NULL, N'h.weiss@example.org', N'43/111/22222', NULL);
+    (1, 1, N'Kanzlei Nord', N'GmbH', N'Kanzlei', 9, '2005-01-01', NULL, 0, -1, N'dbkanz', 1, N'BSchmidt', N'Hafenstraße 1', N'20457', N'Hamburg', N'DE', N'040 123450', NULL, N'info@kanzlei-nord.example', NULL, NULL),
+    (101, 10001, N'Bäckerei Korn', N'GmbH', N'Kapitalgesellschaft', 2, '2015-03-01', NULL, 0, 0, N'dbkanz', 1, N'AMüller', N'Mühlenweg 3', N'21073', N'Hamburg', N'DE', N'040 555101', N'040 555109', N'info@baeckerei-korn.example', N'22/123/45678', N'korn01'),
+    (102, 10002, N'Holzbau Stein', N'KG', N'Personengesellschaft', 3, '2018-07-01', NULL, 0, 0, N'dbkanz', 1, N'BSchmidt', N'Waldring 12', N'25421', N'Pinneberg', N'DE', N'04101 7788', NULL, N'post@holzbau-stein.example', N'18/222/33333', NULL),
+    (103, 10003, N'Weiss Beratung', N'Einzelunternehmen', N'Natürliche Person', 0, '2012-01-01', '2024-12-31', 0, 0, N'dbkanz', 1, N'AMüller', N'Lindenallee 7', N'22085', N'Hamburg', N'DE', N'040 998877', NULL, N'h.weiss@example.org', N'43/111/22222', NULL);
 GO
 INSERT INTO dbo.tTempMandantenZustaend (flIDPs, AA_ID_1, AA_ID_2, AA_ID_3, AA_ID_4, AA_ID_5, AA_ID_6) VALUES
     (101, N'AMüller', N'AMüller', N'BSchmidt', N'BSchmidt', N'BSchmidt', NULL),

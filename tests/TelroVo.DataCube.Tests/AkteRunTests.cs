@@ -17,14 +17,14 @@ namespace TelroVo.DataCube.Tests
     /// DataCubeRunService and AKTE.AktedatenInDataCube, and the AKTE new-database dialog. The
     /// edition is chosen by Statics.DataCubeEnvironment and the source database "Quelle"
     /// (stubs/SourceDb/Quelle.sql) is reached through Statics.OverrideConnectionStringAkte, as on
-    /// a machine without the AKTE installation. The source holds the firm "Kanzlei Nord" with the
-    /// clients 10001, 10002 (active) and 10003 (mandate ended), each with the fiscal years 2023
-    /// and 2024, and no licence rows.
+    /// a machine without the AKTE installation. The source holds the firm "Kanzlei Nord" (short
+    /// name "dbkanz") with the clients 10001, 10002 (active) and 10003 (mandate ended), each with
+    /// the fiscal years 2023 and 2024, and no licence rows.
     /// </summary>
     [StaticsZuruecksetzen]
     public class AkteRunTests
     {
-        private const string Kanzlei = "Kanzlei Nord";
+        private const string Kanzlei = "dbkanz";
 
         private static string Server => TestServer.Server;
         private static string User => TestServer.User;
@@ -275,7 +275,7 @@ namespace TelroVo.DataCube.Tests
                 Assert.True(quelle > 0, paar.Key);
                 Assert.Equal(quelle, Anzahl(db, "SELECT COUNT(*) FROM dbo." + paar.Key));
             }
-            Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM dbo.KOrgMandant WHERE ManNr = 10001 AND ManName = N'Bäckerei Korn' AND KanzleiName = N'" + Kanzlei + "'"));
+            Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM dbo.KOrgMandant WHERE ManNr = 10001 AND ManName = N'Bäckerei Korn' AND KanzleiName = N'Kanzlei Nord'"));
 
             Assert.Equal(new List<string> { "onpremise/start", "onpremise/erfolgreich" }, Protokoll(db));
         }

@@ -14,13 +14,14 @@ namespace TelroVo.DataCube.Tests
     /// The transfer run of the standard edition: the main window's own run (Action_Run_Intern)
     /// reads the source database "Quelle" (stubs/SourceDb/Quelle.sql, loaded into the SQL Server
     /// stand-in) through Factory_WK and writes a DataCube database created by
-    /// Sql_Helper.CreateDatabase. The source holds the firm "Kanzlei Nord" with the clients 10001,
-    /// 10002 (active) and 10003 (mandate ended), each with the fiscal years 2023 and 2024.
+    /// Sql_Helper.CreateDatabase. The source holds the clients 10001, 10002 (active) and 10003
+    /// (mandate ended) of the firm "dbkanz", each with the fiscal years 2023 and 2024. No location
+    /// is typed in: the run is on the window's own one, "dbkanz" of single-database mode.
     /// </summary>
     [StaticsZuruecksetzen]
     public class TransferRunTests
     {
-        private const string Standort = "Kanzlei Nord";
+        private const string Standort = "dbkanz";
 
         private static string Server => TestServer.Server;
         private static string User => TestServer.User;
@@ -49,7 +50,7 @@ namespace TelroVo.DataCube.Tests
                 SqlUserPassword = Password;
                 SetzeDatenbankAuswahlOhneEvent(datenbank);
                 IsDatabaseCube = true;
-                txt_standort.Text = Standort;
+                Assert.Equal(Standort, txt_standort.Text);
 
                 string ordner = Path.Combine(Path.GetTempPath(), "datacube-lauf");
                 Directory.CreateDirectory(ordner);

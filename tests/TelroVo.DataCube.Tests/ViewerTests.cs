@@ -26,7 +26,7 @@ namespace TelroVo.DataCube.Tests
     [StaticsZuruecksetzen]
     public class ViewerTests : IClassFixture<ViewerTests.GefuellteDataCube>
     {
-        private const string Standort = "Kanzlei Nord";
+        private const string Standort = "dbkanz";
         private const BindingFlags Alle = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         private static string Server => TestServer.Server;
@@ -481,8 +481,8 @@ namespace TelroVo.DataCube.Tests
                 DataTable konten = Tabelle(@"SELECT s.KONTO, s.BEZEICHNUNG, s.EndSaldo - ISNULL(k.Summe, 0)
                     FROM dbo.SaldenSachkonten s
                     LEFT JOIN (SELECT KONTO, SUM(BETRAG) AS Summe FROM dbo.KontenblattSachkonten
-                               WHERE MandantId = N'Kanzlei Nord_10001' AND WirtschaftsjahrAnfang = '2024-01-01' GROUP BY KONTO) k ON k.KONTO = s.KONTO
-                    WHERE s.MandantId = N'Kanzlei Nord_10001' AND s.WirtschaftsjahrAnfang = '2024-01-01' AND s.EndSaldo <> ISNULL(k.Summe, 0)
+                               WHERE MandantId = N'dbkanz_10001' AND WirtschaftsjahrAnfang = '2024-01-01' GROUP BY KONTO) k ON k.KONTO = s.KONTO
+                    WHERE s.MandantId = N'dbkanz_10001' AND s.WirtschaftsjahrAnfang = '2024-01-01' AND s.EndSaldo <> ISNULL(k.Summe, 0)
                     ORDER BY s.KONTO");
                 Assert.NotEmpty(konten.Rows);
                 Assert.Equal(
@@ -493,7 +493,7 @@ namespace TelroVo.DataCube.Tests
                 string hinweis = dialoge.Meldungen[meldungenVorExport];
                 string pfad = hinweis.Substring(hinweis.LastIndexOf('\n') + 1);
                 Assert.StartsWith("Datei gespeichert unter", hinweis);
-                Assert.Equal("Differenzen_Kanzlei Nord_10001_" + new DateTime(2024, 1, 1).ToShortDateString() + ".csv", Path.GetFileName(pfad));
+                Assert.Equal("Differenzen_dbkanz_10001_" + new DateTime(2024, 1, 1).ToShortDateString() + ".csv", Path.GetFileName(pfad));
                 string[] zeilen = File.ReadAllLines(pfad, System.Text.Encoding.Default);
                 File.Delete(pfad);
                 Assert.Equal("Mandant;Wj_Beginn;Konto;Bezeichnung;Differenz;Summe_Buchungen;Summe_Saldenliste", zeilen[0]);
@@ -612,7 +612,7 @@ namespace TelroVo.DataCube.Tests
                     "KontenblattSachkonten", "KontenblattDebitoren", "KontenblattKreditoren", "SaldenDebitoren", "SaldenKreditoren",
                     "SaldenSachkonten", "OffenePostenDebitoren", "OffenePostenKreditoren", "AusgeziffertePostenDebitoren", "AusgeziffertePostenKreditoren"
                 };
-                List<string[]> erwartet = new[] { "Kanzlei Nord_10001", "Kanzlei Nord_10002" }.Select(m =>
+                List<string[]> erwartet = new[] { "dbkanz_10001", "dbkanz_10002" }.Select(m =>
                 {
                     Func<string, long> zahl = t => Anzahl("SELECT COUNT(*) FROM dbo." + t + " WHERE MandantId = N'" + m + "'");
                     return new[]
@@ -631,7 +631,7 @@ namespace TelroVo.DataCube.Tests
         {
             string jahr = new DateTime(2024, 1, 1).ToShortDateString();
             using (Dialoge dialoge = new Dialoge())
-            using (FormMandant_Jahre_KontenEinzelnCount f = new FormMandant_Jahre_KontenEinzelnCount(db, Server, User, Password, "Kanzlei Nord_10001", jahr))
+            using (FormMandant_Jahre_KontenEinzelnCount f = new FormMandant_Jahre_KontenEinzelnCount(db, Server, User, Password, "dbkanz_10001", jahr))
             {
                 f.Show();
                 Application.DoEvents();
@@ -643,7 +643,7 @@ namespace TelroVo.DataCube.Tests
                         (SELECT SUM(s.EndSaldo) FROM dbo.SaldenSachkonten s WHERE s.MandantId = k.MandantId AND s.WirtschaftsjahrAnfang = k.WirtschaftsjahrAnfang AND s.KONTO = k.KONTO AND s.BUCHUNGSKREIS = 0)
                     FROM dbo.KontenblattSachkonten k
                     LEFT JOIN dbo.StammSachkonten st ON st.MandantId = k.MandantId AND st.WirtschaftsjahrAnfang = k.WirtschaftsjahrAnfang AND st.KONTO = k.KONTO
-                    WHERE k.MandantId = N'Kanzlei Nord_10001' AND k.WirtschaftsjahrAnfang = '2024-01-01'
+                    WHERE k.MandantId = N'dbkanz_10001' AND k.WirtschaftsjahrAnfang = '2024-01-01'
                     GROUP BY k.MandantId, k.WirtschaftsjahrAnfang, k.KONTO, st.BEZEICHNUNG ORDER BY k.KONTO");
                 Assert.NotEmpty(erwartet.Rows);
                 Assert.Equal(
@@ -659,8 +659,11 @@ namespace TelroVo.DataCube.Tests
             }
         }
 
-        [Fact]
-        public void ProfilSpeichernUnterNeuemNamenUndLoeschen()
+        /// <summary>
+        /// Runs test with the profile folder of the program under a temporary %APPDATA%
+        /// (XDG_CONFIG_HOME under mono) and HOME, and hands it the folder.
+        /// </summary>
+        private static void ImProfilordner(Action<string> test)
         {
             string tempOrdner = Path.Combine(Path.GetTempPath(), "DataCubeViewerProfile_" + Guid.NewGuid().ToString("N"));
             string altXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
@@ -674,7 +677,35 @@ namespace TelroVo.DataCube.Tests
             {
                 string ordner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DORRINEX", "DorrinexDataCube");
                 Assert.StartsWith(tempOrdner, ordner);
+                test(ordner);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", altXdg);
+                Environment.SetEnvironmentVariable("APPDATA", altAppData);
+                Environment.SetEnvironmentVariable("HOME", altHome);
+                try { Directory.Delete(tempOrdner, true); } catch (IOException) { }
+            }
+        }
 
+        /// <summary>
+        /// Confirms the save dialog of "Speichern unter" with the file name neu.
+        /// </summary>
+        private static Action<Form> SpeichernAls(string neu)
+        {
+            return d =>
+            {
+                ComboBox name = d.Controls.Cast<Control>().SelectMany(AlleSteuerelemente).OfType<ComboBox>().First(c => c.Text.EndsWith(".json", StringComparison.Ordinal));
+                name.Text = neu;
+                d.AcceptButton.PerformClick();
+            };
+        }
+
+        [Fact]
+        public void ProfilSpeichernUnterNeuemNamenUndLoeschen()
+        {
+            ImProfilordner(ordner =>
+            {
                 using (Dialoge dialoge = new Dialoge())
                 {
                     using (Fenster fenster = Fenster.Oeffnen())
@@ -692,12 +723,7 @@ namespace TelroVo.DataCube.Tests
                         // Save as: the save dialog is confirmed with another name; the master
                         // file then names the new profile.
                         fenster.Standortname = "Filiale West";
-                        dialoge.Andere = d =>
-                        {
-                            ComboBox name = d.Controls.Cast<Control>().SelectMany(AlleSteuerelemente).OfType<ComboBox>().First(c => c.Text == "kanzlei.json");
-                            name.Text = "filiale.json";
-                            d.AcceptButton.PerformClick();
-                        };
+                        dialoge.Andere = SpeichernAls("filiale.json");
                         fenster.SpeichernUnter.PerformClick();
                         dialoge.Andere = null;
                         Assert.Equal("filiale.json", fenster.Profil);
@@ -740,14 +766,79 @@ namespace TelroVo.DataCube.Tests
                         fenster.Close();
                     }
                 }
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void LoeschenNachSpeichernUnterLoeschtDasNeueProfil()
+        {
+            ImProfilordner(ordner =>
             {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", altXdg);
-                Environment.SetEnvironmentVariable("APPDATA", altAppData);
-                Environment.SetEnvironmentVariable("HOME", altHome);
-                try { Directory.Delete(tempOrdner, true); } catch (IOException) { }
-            }
+                using (Dialoge dialoge = new Dialoge())
+                using (Fenster fenster = Fenster.Oeffnen())
+                {
+                    fenster.WkAnmeldung("admin", "geheim");
+                    fenster.Profil = "kunde_b.json";
+                    fenster.Speichern.PerformClick();
+                    fenster.Profile.SelectedItem = "standard.json";
+                    fenster.Profile.SelectedItem = "kunde_b.json";
+
+                    dialoge.Andere = SpeichernAls("kunde_c.json");
+                    fenster.SpeichernUnter.PerformClick();
+                    dialoge.Andere = null;
+                    Assert.Equal("kunde_c.json", fenster.Profil);
+
+                    dialoge.Antwort = DialogResult.Yes;
+                    fenster.Loeschen.PerformClick();
+                    Assert.Equal("Profil kunde_c.json gelöscht.", dialoge.Meldungen.Last());
+                    Assert.False(File.Exists(Path.Combine(ordner, "kunde_c.json")));
+                    Assert.True(File.Exists(Path.Combine(ordner, "kunde_b.json")));
+                    fenster.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void ExpandierenUndDlsBleibenImGespeichertenProfil()
+        {
+            // DLS is loaded behind the payroll licence, as its neighbours.
+            Statics.Datacube_Lizenz_Lohn = true;
+            ImProfilordner(ordner =>
+            {
+                using (Dialoge dialoge = new Dialoge())
+                {
+                    using (Fenster fenster = Fenster.Oeffnen())
+                    {
+                        fenster.WkAnmeldung("admin", "geheim");
+                        fenster.Cbx_Expandieren.SelectedIndex = 1;
+                        fenster.Chk_Lohn_Dls.Checked = true;
+                        fenster.Profil = "kunde.json";
+                        fenster.Speichern.PerformClick();
+
+                        Faktoren gespeichert = JsonSerializer.Deserialize<Faktoren>(File.ReadAllText(Path.Combine(ordner, "kunde.json")));
+                        Assert.Equal(1, gespeichert.Cbx_Expandieren);
+                        Assert.True(gespeichert.Chk_Lohn_Dls);
+                        Assert.Equal(1, fenster.Cbx_Expandieren.SelectedIndex);
+
+                        fenster.Profile.SelectedItem = "standard.json";
+                        Assert.Equal(0, fenster.Cbx_Expandieren.SelectedIndex);
+                        Assert.False(fenster.Chk_Lohn_Dls.Checked);
+                        fenster.Profile.SelectedItem = "kunde.json";
+                        Assert.Equal(1, fenster.Cbx_Expandieren.SelectedIndex);
+                        Assert.True(fenster.Chk_Lohn_Dls.Checked);
+                        fenster.Close();
+                    }
+
+                    // The next start opens the saved profile with both values.
+                    using (Fenster fenster = Fenster.Oeffnen())
+                    {
+                        Assert.Equal("kunde.json", fenster.Profil);
+                        Assert.Equal(1, fenster.Cbx_Expandieren.SelectedIndex);
+                        Assert.True(fenster.Chk_Lohn_Dls.Checked);
+                        fenster.Close();
+                    }
+                }
+            });
         }
     }
 }
