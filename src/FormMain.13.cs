@@ -350,6 +350,7 @@ namespace TelroVo.DataCube
             this.Ts_Main_Txt_Profil.BackColor = SystemColors.ButtonFace;
             this.Ts_Main_Txt_Profil.BorderStyle = BorderStyle.None;
             resources.ApplyResources(this.Ts_Main_Txt_Profil, "Ts_Main_Txt_Profil");
+            this.Ts_Main_Txt_Profil.TextBox.MinimumSize = new Size(this.Ts_Main_Txt_Profil.Width, 0);
             this.Ts_Main_Txt_Profil.Margin = new Padding(5, 0, 1, 0);
             this.Ts_Main_Txt_Profil.Name = "Ts_Main_Txt_Profil";
             this.Ts_Main_Txt_Profil.ReadOnly = true;
@@ -1529,6 +1530,7 @@ namespace TelroVo.DataCube
             // 
             this.Ts_Sql_Server.BorderStyle = BorderStyle.None;
             resources.ApplyResources(this.Ts_Sql_Server, "Ts_Sql_Server");
+            this.Ts_Sql_Server.TextBox.MinimumSize = new Size(this.Ts_Sql_Server.Width, 0);
             this.Ts_Sql_Server.Name = "Ts_Sql_Server";
             this.Ts_Sql_Server.ReadOnly = true;
             this.Ts_Sql_Server.TextChanged += new EventHandler(this.Ts_Sql_Server_TextChanged);
@@ -1603,6 +1605,7 @@ namespace TelroVo.DataCube
             // 
             this.Ts_Sql_User.BorderStyle = BorderStyle.None;
             resources.ApplyResources(this.Ts_Sql_User, "Ts_Sql_User");
+            this.Ts_Sql_User.TextBox.MinimumSize = new Size(this.Ts_Sql_User.Width, 0);
             this.Ts_Sql_User.Name = "Ts_Sql_User";
             this.Ts_Sql_User.ReadOnly = true;
             this.Ts_Sql_User.TextChanged += new EventHandler(this.Ts_Sql_User_TextChanged);

@@ -458,9 +458,9 @@ namespace TelroVo.DataCube
             // 
             // Ts_Txt_ErrorLog_Filter
             // 
-            this.Ts_Txt_ErrorLog_Filter.AutoSize = false;
             this.Ts_Txt_ErrorLog_Filter.Name = "Ts_Txt_ErrorLog_Filter";
             this.Ts_Txt_ErrorLog_Filter.Size = new System.Drawing.Size(220, 25);
+            this.Ts_Txt_ErrorLog_Filter.TextBox.MinimumSize = new System.Drawing.Size(220, 0);
             this.Ts_Txt_ErrorLog_Filter.TextChanged += new System.EventHandler(this.Ts_Txt_ErrorLog_Filter_TextChanged);
             // 
             // Ts_Lbl_ErrorLog_Anzahl
