@@ -383,15 +383,16 @@ public sealed class Translator
             case GlobalVariableExpression g: return g.Name.Equals("@@VERSION", StringComparison.OrdinalIgnoreCase) || g.Name.Equals("@@SERVERNAME", StringComparison.OrdinalIgnoreCase);
             case ParameterlessCall pc: return pc.ParameterlessCallType != ParameterlessCallType.CurrentTimestamp;
             case ScalarSubquery sq when sq.QueryExpression is QuerySpecification q && q.SelectElements.Count == 1 && q.SelectElements[0] is SelectScalarExpression s1: return IsStringy(s1.Expression);
-            case ColumnReferenceExpression cr when cr.MultiPartIdentifier != null:
-                var name = cr.MultiPartIdentifier.Identifiers.Last().Value;
-                return stringCols != null && stringCols.TryGetValue(name, out var isStr) && isStr;
+            case ColumnReferenceExpression: return IsColumnOf(stringCols, e);
         }
         return false;
     }
 
-    bool IsDate(ScalarExpression e) => e is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null && dateCols != null &&
-        dateCols.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value, out var d) && d;
+    /// <summary>True when e is a column that the map (one of the column-type maps above) marks.</summary>
+    static bool IsColumnOf(Dictionary<string, bool> cols, ScalarExpression e) => e is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null &&
+        cols != null && cols.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value, out var marked) && marked;
+
+    bool IsDate(ScalarExpression e) => IsColumnOf(dateCols, e);
 
     /// <summary>
     /// A date column compared with a string parameter: T-SQL converts the string to a date in the session's DATEFORMAT,
@@ -406,8 +407,7 @@ public sealed class Translator
         return sb.Append(Side(bc.SecondExpression)).Append(')').ToString();
     }
 
-    bool IsBool(ScalarExpression e) => e is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null && boolCols != null &&
-        boolCols.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value, out var b) && b;
+    bool IsBool(ScalarExpression e) => IsColumnOf(boolCols, e);
 
     bool IsNumeric(ScalarExpression e) => e switch
     {
@@ -436,8 +436,7 @@ public sealed class Translator
             case UnaryExpression u: return IsFractional(u.Expression);
             case FunctionCall f: return f.FunctionName.Value.ToUpperInvariant() is "SUM" or "ABS" or "ROUND" or "ISNULL" or "MAX" or "MIN" or "AVG" or "FLOOR" or "CEILING" && f.Parameters.Any(IsFractional);
             case VariableReference v: { var sv = ses.GetVar(v.Name); return sv != null && (sv.Type is "decimal" or "numeric" or "float" or "real" or "money" || sv.Value is decimal or double); }
-            case ColumnReferenceExpression cr when cr.MultiPartIdentifier != null:
-                return fracCols != null && fracCols.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value, out var f2) && f2;
+            case ColumnReferenceExpression: return IsColumnOf(fracCols, e);
         }
         return false;
     }

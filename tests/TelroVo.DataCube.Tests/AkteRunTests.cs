@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using TelroVo.DataCube.AKTE;
 using TelroVo.DataCube.Parameter;
 using Xunit;
+using static TelroVo.DataCube.Tests.TestServer;
 
 namespace TelroVo.DataCube.Tests
 {
@@ -30,7 +31,7 @@ namespace TelroVo.DataCube.Tests
         private static string User => TestServer.User;
         private static string Password => TestServer.Password;
 
-        private static string Quelle => Sql_Helper.BuildConnectionString(Server, "Quelle", User, Password);
+        private static string Quelle => Verbindung("Quelle");
 
         #region Hilfen
 
@@ -139,10 +140,9 @@ namespace TelroVo.DataCube.Tests
         /// </summary>
         private static string NeueAkteDataCube()
         {
-            string name = "Akte_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string name = NeueDataCube("Akte");
             using (Dialoge dialoge = new Dialoge())
             {
-                Assert.True(Sql_Helper.CreateDatabase(Server, name, User, Password, 2, 0, 0, 1), string.Join(" | ", dialoge.Meldungen));
                 Sql_Helper.AlterTablesForAKTE(Server, name, User, Password);
                 Assert.Empty(dialoge.Meldungen);
             }
@@ -150,49 +150,15 @@ namespace TelroVo.DataCube.Tests
             return name;
         }
 
-        private static object Wert(string connectionString, string sql)
-        {
-            using (SqlConnection conn = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
-            {
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static long Anzahl(string datenbank, string sql)
-        {
-            return Convert.ToInt64(Wert(Sql_Helper.BuildConnectionString(Server, datenbank, User, Password), sql));
-        }
-
         private static long QuellAnzahl(string sql)
         {
-            return Convert.ToInt64(Wert(Quelle, sql));
-        }
-
-        private static List<long> Mandanten(string datenbank, string tabelle)
-        {
-            List<long> liste = new List<long>();
-            using (SqlConnection conn = new SqlConnection(Sql_Helper.BuildConnectionString(Server, datenbank, User, Password)))
-            using (SqlCommand cmd = new SqlCommand("SELECT DISTINCT Mandant FROM dbo." + tabelle + " ORDER BY Mandant", conn))
-            {
-                conn.Open();
-                using (SqlDataReader reader = cmd.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        liste.Add(Convert.ToInt64(reader.GetValue(0), CultureInfo.InvariantCulture));
-                    }
-                }
-            }
-
-            return liste;
+            return Anzahl("Quelle", sql);
         }
 
         private static List<string> Protokoll(string datenbank)
         {
             List<string> liste = new List<string>();
-            using (SqlConnection conn = new SqlConnection(Sql_Helper.BuildConnectionString(Server, datenbank, User, Password)))
+            using (SqlConnection conn = new SqlConnection(Verbindung(datenbank)))
             using (SqlCommand cmd = new SqlCommand("SELECT ISNULL(ApplicationRun, N'') + N'/' + Status FROM dbo.Protocol WHERE Status <> N'Tabelle befüllt' ORDER BY Exportdatum", conn))
             {
                 conn.Open();

@@ -13,6 +13,7 @@ using TelroVo.DataCube.Parameter;
 using TelroVo.DataCube.WkSoftware;
 using TelroVo.DataCube.WkSoftware.Controlling;
 using Xunit;
+using static TelroVo.DataCube.Tests.TestServer;
 
 namespace TelroVo.DataCube.Tests
 {
@@ -34,40 +35,14 @@ namespace TelroVo.DataCube.Tests
 
         private static string Server => TestServer.Server;
 
-        private static string Verbindung(string datenbank)
-        {
-            return Sql_Helper.BuildConnectionString(Server, datenbank, TestServer.User, TestServer.Password);
-        }
-
-        private static void Ausfuehren(string datenbank, string sql)
-        {
-            using (var cnn = new SqlConnection(Verbindung(datenbank)))
-            using (var cmd = new SqlCommand(sql, cnn))
-            {
-                cnn.Open();
-                cmd.ExecuteNonQuery();
-            }
-        }
-
-        private static object Wert(string datenbank, string sql, params SqlParameter[] parameter)
-        {
-            using (var cnn = new SqlConnection(Verbindung(datenbank)))
-            using (var cmd = new SqlCommand(sql, cnn))
-            {
-                cnn.Open();
-                cmd.Parameters.AddRange(parameter);
-                return cmd.ExecuteScalar();
-            }
-        }
-
         private static long Anzahl(string datenbank, string tabelle, string where = null, params SqlParameter[] parameter)
         {
-            return Convert.ToInt64(Wert(datenbank, "SELECT COUNT(*) FROM dbo.[" + tabelle + "]" + (where == null ? string.Empty : " WHERE " + where), parameter));
+            return Convert.ToInt64(Abfrage(datenbank, "SELECT COUNT(*) FROM dbo.[" + tabelle + "]" + (where == null ? string.Empty : " WHERE " + where), parameter));
         }
 
         private static decimal Summe(string datenbank, string tabelle, int mandant)
         {
-            object wert = Wert(datenbank, "SELECT SUM(Betrag) FROM dbo.[" + tabelle + "] WHERE Mandant = @m", new SqlParameter("@m", mandant));
+            object wert = Abfrage(datenbank, "SELECT SUM(Betrag) FROM dbo.[" + tabelle + "] WHERE Mandant = @m", new SqlParameter("@m", mandant));
             return wert == DBNull.Value ? 0m : Convert.ToDecimal(wert);
         }
 
@@ -77,20 +52,13 @@ namespace TelroVo.DataCube.Tests
         /// </summary>
         private static string NeueDataCube(bool mitSchema = true)
         {
-            string name = "DC_Ctrl_" + Guid.NewGuid().ToString("N").Substring(0, 8);
             if (mitSchema)
             {
-                using (var dialoge = new Dialoge())
-                {
-                    Assert.True(Sql_Helper.CreateDatabase(Server, name, TestServer.User, TestServer.Password, 2, 0, 0, 1),
-                        string.Join(" | ", dialoge.Meldungen));
-                }
-            }
-            else
-            {
-                Ausfuehren("master", "CREATE DATABASE [" + name + "]");
+                return TestServer.NeueDataCube("DC_Ctrl");
             }
 
+            string name = "DC_Ctrl_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Ausfuehren("master", "CREATE DATABASE [" + name + "]");
             return name;
         }
 
@@ -249,16 +217,7 @@ namespace TelroVo.DataCube.Tests
                 Txt_Batchsize_Value_Delete.Text = "500";
                 Txt_Batchsize_Value_Insert.Text = "500";
 
-                foreach (CheckBox chk in new[]
-                {
-                    Chk_Auto_Mandant, Chk_Auto_Debitoren, Chk_Auto_Kreditoren, Chk_Auto_Sachkonten, Chk_Auto_Unterkonten,
-                    Chk_Auto_SslZkd, Chk_Auto_Kblatt_Debitoren, Chk_Auto_Kblatt_Kreditoren, Chk_Auto_Kblatt_Sachkonten,
-                    Chk_Auto_Salden_Debitoren, Chk_Auto_Salden_Kreditoren, Chk_Auto_Salden_Sachkonten,
-                    Chk_Auto_Op_Debitoren, Chk_Auto_Op_Kreditoren, Chk_Auto_Ausgez_Debitoren, Chk_Auto_Ausgez_Kreditoren,
-                    Chk_BilanzGuv, Chk_Auto_Kost1, Chk_Kost1_Bewegungen, Chk_Auto_Kost2, Chk_Kost2_Bewegungen,
-                    Chk_Lohn_Personalstamm, Chk_Lohn_Krankenkassen, Chk_Lohn_Lohnarten, Chk_Lohn_Lohnbewegungen,
-                    Chk_Lohn_Lohnkonten, Chk_Lohn_Lohnstatus, Chk_Lohn_Dls, Chk_Auto_Kanzlei, Chk_Tax_Elster, chk_Batchsize
-                })
+                foreach (CheckBox chk in Bereiche.Alle(this).Concat(new[] { Chk_Lohn_Dls, Chk_Auto_Kanzlei, Chk_Tax_Elster, chk_Batchsize }))
                 {
                     chk.Checked = false;
                 }
@@ -370,7 +329,7 @@ namespace TelroVo.DataCube.Tests
                     Assert.True(Anzahl(dataCube, ControllingSchemaDefinition.TabelleWirtschaftsjahre, "Mandant = @m", m) > 0);
                     Assert.True(Anzahl(dataCube, ControllingSchemaDefinition.TabelleIst, "Mandant = @m", new SqlParameter("@m", mandant)) > 0);
                     Assert.True(Anzahl(dataCube, ControllingSchemaDefinition.TabellePlan, "Mandant = @m AND Ips = 2", new SqlParameter("@m", mandant)) > 0);
-                    Assert.Equal(1L, Convert.ToInt64(Wert(dataCube,
+                    Assert.Equal(1L, Convert.ToInt64(Abfrage(dataCube,
                         "SELECT COUNT(DISTINCT OrgIdName) FROM dbo.ControllingIst WHERE Mandant = @m", new SqlParameter("@m", mandant))));
                 }
 

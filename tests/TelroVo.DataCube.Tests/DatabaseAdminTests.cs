@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using TelroVo.DataCube.Parameter;
 using Xunit;
+using static TelroVo.DataCube.Tests.TestServer;
 
 namespace TelroVo.DataCube.Tests
 {
@@ -20,44 +21,12 @@ namespace TelroVo.DataCube.Tests
         private static string User => TestServer.User;
         private static string Password => TestServer.Password;
 
-        /// <summary>
-        /// Creates a DataCube database with the options FormDboNew preselects (recovery Simple,
-        /// fulltext True, autoshrink True, indexing Nein) and returns its name.
-        /// </summary>
-        private static string NeueDataCube(string praefix)
+        /// <summary>An open connection to the database as sa.</summary>
+        private static SqlConnection Geoeffnet(string datenbank)
         {
-            string name = praefix + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (Dialoge dialoge = new Dialoge())
-            {
-                Assert.True(Sql_Helper.CreateDatabase(Server, name, User, Password, 2, 0, 0, 1), string.Join(" | ", dialoge.Meldungen));
-            }
-
-            return name;
-        }
-
-        private static SqlConnection Verbindung(string datenbank)
-        {
-            SqlConnection conn = new SqlConnection(Sql_Helper.BuildConnectionString(Server, datenbank, User, Password));
+            SqlConnection conn = new SqlConnection(Verbindung(datenbank));
             conn.Open();
             return conn;
-        }
-
-        private static void Ausfuehren(string datenbank, string sql)
-        {
-            using (SqlConnection conn = Verbindung(datenbank))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
-            {
-                cmd.ExecuteNonQuery();
-            }
-        }
-
-        private static long Anzahl(string datenbank, string sql)
-        {
-            using (SqlConnection conn = Verbindung(datenbank))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
-            {
-                return Convert.ToInt64(cmd.ExecuteScalar());
-            }
         }
 
         /// <summary>
@@ -88,7 +57,7 @@ namespace TelroVo.DataCube.Tests
         {
             string db = NeueDataCube("DcNeu");
 
-            using (SqlConnection conn = Verbindung(db))
+            using (SqlConnection conn = Geoeffnet(db))
             {
                 List<string> tabellen = new List<string>();
                 using (SqlCommand cmd = new SqlCommand("SELECT name FROM sys.tables", conn))
@@ -185,7 +154,7 @@ namespace TelroVo.DataCube.Tests
             }
 
             // The page query and the overview query of FormProtokoll.
-            using (SqlConnection conn = Verbindung(db))
+            using (SqlConnection conn = Geoeffnet(db))
             using (SqlCommand cmd = new SqlCommand("SELECT * FROM Protocol WHERE OrgIdName = @OrgIdName ORDER BY Exportdatum DESC OFFSET @Offset ROWS FETCH NEXT @Anzahl ROWS ONLY", conn))
             using (SqlDataAdapter adapter = new SqlDataAdapter(cmd))
             {
@@ -210,7 +179,7 @@ namespace TelroVo.DataCube.Tests
                 Assert.Equal(1L, Convert.ToInt64(befuellt["SqlTableClear"]));
             }
 
-            using (SqlConnection conn = Verbindung(db))
+            using (SqlConnection conn = Geoeffnet(db))
             using (SqlDataAdapter adapter = new SqlDataAdapter("SELECT t.ADD_Beschreibung AS Tabelle, t.Exportdatum AS LetzteAktualisierung, t.SqlTableClear AS Zeilen"
                 + " FROM (SELECT ADD_Beschreibung, Exportdatum, SqlTableClear, ROW_NUMBER() OVER (PARTITION BY ADD_Beschreibung ORDER BY Exportdatum DESC) AS rn"
                 + " FROM Protocol WHERE Status = N'Tabelle befüllt' AND ADD_Beschreibung <> '-') t WHERE t.rn = 1 ORDER BY t.ADD_Beschreibung", conn))

@@ -1,11 +1,11 @@
 using System;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TelroVo.DataCube.Parameter;
 using Xunit;
+using static TelroVo.DataCube.Tests.Reflektion;
+using static TelroVo.DataCube.Tests.TestServer;
 
 namespace TelroVo.DataCube.Tests
 {
@@ -17,8 +17,6 @@ namespace TelroVo.DataCube.Tests
     [StaticsZuruecksetzen]
     public class DatabaseDialogTests
     {
-        private const BindingFlags Alle = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
         private static string Server => TestServer.Server;
         private static string User => TestServer.User;
         private static string Password => TestServer.Password;
@@ -45,68 +43,6 @@ namespace TelroVo.DataCube.Tests
 
             internal void ServerInformation() => btn_SqlServer_information_Click(this, EventArgs.Empty);
         }
-
-        private static string NeueDataCube(string praefix)
-        {
-            string name = praefix + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (Dialoge dialoge = new Dialoge())
-            {
-                Assert.True(Sql_Helper.CreateDatabase(Server, name, User, Password, 2, 0, 0, 1), string.Join(" | ", dialoge.Meldungen));
-            }
-
-            return name;
-        }
-
-        private static object Abfrage(string datenbank, string sql)
-        {
-            using (SqlConnection conn = new SqlConnection(Sql_Helper.BuildConnectionString(Server, datenbank, User, Password)))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
-            {
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static long Anzahl(string datenbank, string sql) => Convert.ToInt64(Abfrage(datenbank, sql));
-
-        private static object Wert(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo feld = t.GetField(name, Alle | BindingFlags.DeclaredOnly);
-                if (feld != null)
-                {
-                    return feld.GetValue(o);
-                }
-
-                PropertyInfo eigenschaft = t.GetProperty(name, Alle | BindingFlags.DeclaredOnly);
-                if (eigenschaft != null)
-                {
-                    return eigenschaft.GetValue(o);
-                }
-            }
-
-            throw new MissingMemberException(o.GetType().Name, name);
-        }
-
-        private static void Aufruf(object o, string name, params object[] argumente)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo methode = t.GetMethod(name, Alle | BindingFlags.DeclaredOnly);
-                if (methode != null)
-                {
-                    methode.Invoke(o, argumente);
-                    return;
-                }
-            }
-
-            throw new MissingMethodException(o.GetType().Name, name);
-        }
-
-        private static void Klick(object o, string handler) => Aufruf(o, handler, o, EventArgs.Empty);
-
-        private static T Element<T>(object o, string name) => (T)Wert(o, name);
 
         /// <summary>
         /// Clicks the row of a grid whose cell in the given column holds the value.

@@ -9,39 +9,22 @@ using Xunit;
 namespace TelroVo.DataCube.Tests
 {
     /// <summary>
-    /// Profile files and the DORRINEX ini reader. The profile folder lives under a temporary
-    /// %APPDATA% (XDG_CONFIG_HOME under mono) and HOME, so the tests never touch real profiles.
+    /// Profile files and the DORRINEX ini reader, in a temporary profile folder (Profilordner).
     /// </summary>
     [StaticsZuruecksetzen]
     public class ProfileTests : IDisposable
     {
-        private readonly string tempOrdner = Path.Combine(Path.GetTempPath(), "DataCubeProfileTests_" + Guid.NewGuid().ToString("N"));
-        private readonly string altXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string altAppData = Environment.GetEnvironmentVariable("APPDATA");
-        private readonly string altHome = Environment.GetEnvironmentVariable("HOME");
-
-        public ProfileTests()
-        {
-            Directory.CreateDirectory(tempOrdner);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", tempOrdner);
-            Environment.SetEnvironmentVariable("APPDATA", tempOrdner);
-            // Listing the profiles also creates Documents\Datacube; HOME is Documents under mono.
-            Environment.SetEnvironmentVariable("HOME", tempOrdner);
-        }
+        private readonly Profilordner profilordner = new Profilordner();
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", altXdg);
-            Environment.SetEnvironmentVariable("APPDATA", altAppData);
-            Environment.SetEnvironmentVariable("HOME", altHome);
-            try { Directory.Delete(tempOrdner, true); } catch (IOException) { }
+            profilordner.Dispose();
         }
 
         [Fact]
         public void GespeichertesProfilWirdBeimStartGleichGeladen()
         {
-            string ordner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DORRINEX", "DorrinexDataCube");
-            Assert.StartsWith(tempOrdner, ordner);
+            string ordner = profilordner.Profile;
 
             // First start: the profile list creates standard.json and the master file.
             Profile profil = Factory.CreateProfile();
@@ -93,13 +76,13 @@ namespace TelroVo.DataCube.Tests
         [Fact]
         public void IniLiefertWertOderBeiFehlendemSchluesselDenStandard()
         {
-            string ini = Path.Combine(tempOrdner, "DorrinexDebug.ini");
+            string ini = Path.Combine(profilordner.Wurzel, "DorrinexDebug.ini");
             File.WriteAllLines(ini, new[] { "; Schalter", "[Andere]", "MaxWorker=9", "[DataCube]", "Controlling = 1", "MaxWorker=4 ; Kerne" });
 
             Assert.Equal(1, DorrinexIniAccess.GetKonfigurationsWert("DataCube", "Controlling", 0, ini));
             Assert.Equal(4, DorrinexIniAccess.GetKonfigurationsWert("datacube", "maxworker", 0, ini));
             Assert.Equal(7, DorrinexIniAccess.GetKonfigurationsWert("DataCube", "SerialPerClient", 7, ini));
-            Assert.Equal(0, DorrinexIniAccess.GetKonfigurationsWert("DataCube", "Controlling", 0, Path.Combine(tempOrdner, "fehlt.ini")));
+            Assert.Equal(0, DorrinexIniAccess.GetKonfigurationsWert("DataCube", "Controlling", 0, Path.Combine(profilordner.Wurzel, "fehlt.ini")));
         }
     }
 }

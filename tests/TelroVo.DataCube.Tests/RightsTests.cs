@@ -8,6 +8,8 @@ using System.Text.Json;
 using System.Windows.Forms;
 using TelroVo.DataCube.Parameter;
 using Xunit;
+using static TelroVo.DataCube.Tests.Reflektion;
+using static TelroVo.DataCube.Tests.TestServer;
 
 namespace TelroVo.DataCube.Tests
 {
@@ -27,38 +29,7 @@ namespace TelroVo.DataCube.Tests
         private static string User => TestServer.User;
         private static string Password => TestServer.Password;
 
-        private static string NeueDataCube(string praefix)
-        {
-            string name = praefix + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (Dialoge dialoge = new Dialoge())
-            {
-                Assert.True(Sql_Helper.CreateDatabase(Server, name, User, Password, 2, 0, 0, 1), string.Join(" | ", dialoge.Meldungen));
-            }
-
-            return name;
-        }
-
         private static string NeuerName(string praefix) => praefix + Guid.NewGuid().ToString("N").Substring(0, 6);
-
-        private static object Wert(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo feld = t.GetField(name, Alle | BindingFlags.DeclaredOnly);
-                if (feld != null)
-                {
-                    return feld.GetValue(o);
-                }
-
-                PropertyInfo eigenschaft = t.GetProperty(name, Alle | BindingFlags.DeclaredOnly);
-                if (eigenschaft != null)
-                {
-                    return eigenschaft.GetValue(o);
-                }
-            }
-
-            throw new MissingMemberException(o.GetType().Name, name);
-        }
 
         private static void Setze(object o, string name, object wert)
         {
@@ -75,36 +46,7 @@ namespace TelroVo.DataCube.Tests
             throw new MissingMemberException(o.GetType().Name, name);
         }
 
-        private static void Aufruf(object o, string name, params object[] argumente)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo methode = t.GetMethod(name, Alle | BindingFlags.DeclaredOnly);
-                if (methode != null)
-                {
-                    methode.Invoke(o, argumente);
-                    return;
-                }
-            }
-
-            throw new MissingMethodException(o.GetType().Name, name);
-        }
-
-        private static void Klick(object o, string handler) => Aufruf(o, handler, o, EventArgs.Empty);
-
         private static TextBox Text(object o, string name) => (TextBox)Wert(o, name);
-
-        private static object Abfrage(string datenbank, string sql, string login = null, string passwort = null)
-        {
-            using (SqlConnection conn = new SqlConnection(Sql_Helper.BuildConnectionString(Server, datenbank, login ?? User, passwort ?? Password)))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
-            {
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static long Anzahl(string datenbank, string sql) => Convert.ToInt64(Abfrage(datenbank, sql));
 
         private static Form_BBS OeffneRechte(string db)
         {
@@ -241,8 +183,8 @@ namespace TelroVo.DataCube.Tests
             Assert.Equal(1L, Anzahl(db, "SELECT COUNT(*) FROM WkBBS WHERE Sql_Login = '" + login + "' AND Sql_Database = '" + db + "' AND srvrolemember = 'public' AND BilanzGuv = 0 AND KontenblattSachkonten = 1"));
 
             // The new login reads the areas it was granted and is refused the one it was denied.
-            Assert.Equal(0L, Convert.ToInt64(Abfrage(db, "SELECT COUNT(*) FROM KontenblattSachkonten", login, Passwort)));
-            SqlException verweigert = Assert.Throws<SqlException>(() => Abfrage(db, "SELECT COUNT(*) FROM BilanzGuv", login, Passwort));
+            Assert.Equal(0L, Convert.ToInt64(Skalar(Verbindung(db, login, Passwort), "SELECT COUNT(*) FROM KontenblattSachkonten")));
+            SqlException verweigert = Assert.Throws<SqlException>(() => Skalar(Verbindung(db, login, Passwort), "SELECT COUNT(*) FROM BilanzGuv"));
             Assert.Contains("denied", verweigert.Message);
         }
 
@@ -323,7 +265,7 @@ namespace TelroVo.DataCube.Tests
             }
 
             Assert.Equal(1L, Anzahl(db, "SELECT COUNT(*) FROM WkBBS WHERE Sql_Login = '" + login + "' AND KontenblattSachkonten = 0 AND SaldenSachkonten = 1"));
-            Assert.Throws<SqlException>(() => Abfrage(db, "SELECT COUNT(*) FROM KontenblattSachkonten", login, Passwort));
+            Assert.Throws<SqlException>(() => Skalar(Verbindung(db, login, Passwort), "SELECT COUNT(*) FROM KontenblattSachkonten"));
             Assert.False(JsonSerializer.Deserialize<Faktoren>(File.ReadAllText(profil)).Chk_Auto_Kblatt_Sachkonten);
             Assert.True(JsonSerializer.Deserialize<Faktoren>(File.ReadAllText(anderes)).Chk_Auto_Kblatt_Sachkonten);
         }
@@ -391,8 +333,8 @@ namespace TelroVo.DataCube.Tests
 
             // Pooled connections of the old password would log in without asking the server.
             SqlConnection.ClearAllPools();
-            Assert.Equal(0L, Convert.ToInt64(Abfrage(db, "SELECT COUNT(*) FROM Wirtschaftsjahre", login, neu)));
-            Assert.Throws<SqlException>(() => Abfrage(db, "SELECT COUNT(*) FROM Wirtschaftsjahre", login, Passwort));
+            Assert.Equal(0L, Convert.ToInt64(Skalar(Verbindung(db, login, neu), "SELECT COUNT(*) FROM Wirtschaftsjahre")));
+            Assert.Throws<SqlException>(() => Skalar(Verbindung(db, login, Passwort), "SELECT COUNT(*) FROM Wirtschaftsjahre"));
             Assert.Equal(neu, Profile.Base64Decode(JsonSerializer.Deserialize<Faktoren>(File.ReadAllText(profil)).SqlPassword));
         }
 

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using TelroVo.DataCube.Parameter;
 using TelroVo.DataCube.WkSoftware;
 using Xunit;
+using static TelroVo.DataCube.Tests.TestServer;
 
 namespace TelroVo.DataCube.Tests
 {
@@ -27,7 +27,7 @@ namespace TelroVo.DataCube.Tests
         private static string User => TestServer.User;
         private static string Password => TestServer.Password;
 
-        private static string Quelle => Sql_Helper.BuildConnectionString(Server, "Quelle", User, Password);
+        private static string Quelle => Verbindung("Quelle");
 
         #region Hilfen
 
@@ -75,16 +75,7 @@ namespace TelroVo.DataCube.Tests
                 Txt_Batchsize_Value_Delete.Text = "500";
                 Txt_Batchsize_Value_Insert.Text = "7";
 
-                foreach (var chk in new[]
-                {
-                    Chk_Auto_Mandant, Chk_Auto_Debitoren, Chk_Auto_Kreditoren, Chk_Auto_Sachkonten, Chk_Auto_Unterkonten,
-                    Chk_Auto_SslZkd, Chk_Auto_Kblatt_Debitoren, Chk_Auto_Kblatt_Kreditoren, Chk_Auto_Kblatt_Sachkonten,
-                    Chk_Auto_Salden_Debitoren, Chk_Auto_Salden_Kreditoren, Chk_Auto_Salden_Sachkonten,
-                    Chk_Auto_Op_Debitoren, Chk_Auto_Op_Kreditoren, Chk_Auto_Ausgez_Debitoren, Chk_Auto_Ausgez_Kreditoren,
-                    Chk_BilanzGuv, Chk_Auto_Kost1, Chk_Kost1_Bewegungen, Chk_Auto_Kost2, Chk_Kost2_Bewegungen,
-                    Chk_Lohn_Personalstamm, Chk_Lohn_Krankenkassen, Chk_Lohn_Lohnarten, Chk_Lohn_Lohnbewegungen,
-                    Chk_Lohn_Lohnkonten, Chk_Lohn_Lohnstatus
-                })
+                foreach (var chk in Bereiche.Alle(this))
                 {
                     chk.Checked = true;
                 }
@@ -147,53 +138,10 @@ namespace TelroVo.DataCube.Tests
             }
         }
 
-        private static string NeueDataCube()
+        private static decimal Summe(string datenbank, string sql)
         {
-            string name = "Lauf_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            using (Dialoge dialoge = new Dialoge())
-            {
-                Assert.True(Sql_Helper.CreateDatabase(Server, name, User, Password, 2, 0, 0, 1), string.Join(" | ", dialoge.Meldungen));
-            }
-            return name;
-        }
-
-        private static object Wert(string connectionString, string sql)
-        {
-            using (SqlConnection conn = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
-            {
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static long Anzahl(string datenbank, string sql)
-        {
-            return Convert.ToInt64(Wert(Sql_Helper.BuildConnectionString(Server, datenbank, User, Password), sql));
-        }
-
-        private static decimal Summe(string connectionString, string sql)
-        {
-            object wert = Wert(connectionString, sql);
+            object wert = Abfrage(datenbank, sql);
             return wert == null || wert == DBNull.Value ? 0m : Convert.ToDecimal(wert, CultureInfo.InvariantCulture);
-        }
-
-        private static List<long> Mandanten(string datenbank, string tabelle)
-        {
-            List<long> liste = new List<long>();
-            using (SqlConnection conn = new SqlConnection(Sql_Helper.BuildConnectionString(Server, datenbank, User, Password)))
-            using (SqlCommand cmd = new SqlCommand("SELECT DISTINCT Mandant FROM dbo." + tabelle + " ORDER BY Mandant", conn))
-            {
-                conn.Open();
-                using (SqlDataReader reader = cmd.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        liste.Add(Convert.ToInt64(reader.GetValue(0), CultureInfo.InvariantCulture));
-                    }
-                }
-            }
-            return liste;
         }
 
         /// <summary>
@@ -202,7 +150,7 @@ namespace TelroVo.DataCube.Tests
         /// </summary>
         private static decimal QuellSaldo(int mandant, int jahr, int art)
         {
-            return Summe(Quelle, @"SELECT SUM(CASE WHEN bu.Bu_Haben = 0 THEN bu.Bu_EuroBetrag ELSE -1 * bu.Bu_EuroBetrag END)
+            return Summe("Quelle", @"SELECT SUM(CASE WHEN bu.Bu_Haben = 0 THEN bu.Bu_EuroBetrag ELSE -1 * bu.Bu_EuroBetrag END)
                 FROM dbo.Buchung bu
                     INNER JOIN dbo.Buchungssatz bus ON bus.Bus_Id = bu.Bus_Id
                     INNER JOIN dbo.Stammkonto sk ON sk.Sk_Id = bu.Sk_Id_Konto
@@ -215,7 +163,7 @@ namespace TelroVo.DataCube.Tests
 
         private static long QuellAnzahl(string sql)
         {
-            return Convert.ToInt64(Wert(Quelle, sql));
+            return Anzahl("Quelle", sql);
         }
 
         private static string WjId(int mandant, int jahr)
@@ -228,7 +176,7 @@ namespace TelroVo.DataCube.Tests
         [Fact]
         public void LaufFuerZweiMandantenFuelltDieTabellenAusDenQuelldaten()
         {
-            string db = NeueDataCube();
+            string db = NeueDataCube("Lauf");
 
             List<string> meldungen = Lauf(db, 0, 1, 2023, false, true, "10001;10002");
 
@@ -259,15 +207,14 @@ namespace TelroVo.DataCube.Tests
                     Assert.True(zeilen > 0);
                     Assert.Equal(zeilen, Anzahl(db, "SELECT COUNT(*) FROM dbo.KontenblattSachkonten WHERE WjId = N'" + WjId(mandant, jahr) + "'"));
                     string wj = "WjId = N'" + WjId(mandant, jahr) + "'";
-                    string dataCube = Sql_Helper.BuildConnectionString(Server, db, User, Password);
                     // The ledger statement takes the amounts of the bookings that carry one of two
                     // arbitrary cost rows (TOP 2 without ORDER BY) from those cost rows, so only the
                     // debtor ledger, whose bookings have no cost rows, is compared by amount.
-                    Assert.Equal(QuellSaldo(mandant, jahr, 1), Summe(dataCube, "SELECT SUM(BETRAG) FROM dbo.KontenblattDebitoren WHERE " + wj));
+                    Assert.Equal(QuellSaldo(mandant, jahr, 1), Summe(db, "SELECT SUM(BETRAG) FROM dbo.KontenblattDebitoren WHERE " + wj));
 
                     // Balances per account add up to the same figures.
-                    Assert.Equal(QuellSaldo(mandant, jahr, 0), Summe(dataCube, "SELECT SUM(EndSaldo) FROM dbo.SaldenSachkonten WHERE " + wj));
-                    Assert.Equal(QuellSaldo(mandant, jahr, 2), Summe(dataCube, "SELECT SUM(EndSaldo) FROM dbo.SaldenKreditoren WHERE " + wj));
+                    Assert.Equal(QuellSaldo(mandant, jahr, 0), Summe(db, "SELECT SUM(EndSaldo) FROM dbo.SaldenSachkonten WHERE " + wj));
+                    Assert.Equal(QuellSaldo(mandant, jahr, 2), Summe(db, "SELECT SUM(EndSaldo) FROM dbo.SaldenKreditoren WHERE " + wj));
                 }
             }
 
@@ -288,7 +235,7 @@ namespace TelroVo.DataCube.Tests
         [Fact]
         public void ZweiterLaufErsetztDieZeilenStattSieZuVerdoppeln()
         {
-            string db = NeueDataCube();
+            string db = NeueDataCube("Lauf");
             string[] tabellen =
             {
                 "StammMandant", "Wirtschaftsjahre", "StammSachkonten", "StammDebitoren", "KontenblattSachkonten",
@@ -320,18 +267,18 @@ namespace TelroVo.DataCube.Tests
         public void BereicheUndNurAktiveMandantenBestimmenDieAuswahl()
         {
             // 10002 to 10003 with only active clients: 10003 has a mandate end, 10001 is outside.
-            string db = NeueDataCube();
+            string db = NeueDataCube("Lauf");
             Lauf(db, 0, 0, 2023, true, "10002;10003");
             Assert.Equal(new List<long> { 10002 }, Mandanten(db, "StammMandant"));
             Assert.Equal(new List<long> { 10002 }, Mandanten(db, "Wirtschaftsjahre"));
 
             // "Alle" with all clients takes the three clients of the source.
-            string alle = NeueDataCube();
+            string alle = NeueDataCube("Lauf");
             Lauf(alle, 0, 0, 2023, false);
             Assert.Equal(new List<long> { 10001, 10002, 10003 }, Mandanten(alle, "StammMandant"));
 
             // A range without any known client ends the run before anything is written.
-            string leer = NeueDataCube();
+            string leer = NeueDataCube("Lauf");
             List<string> meldungen = Lauf(leer, 0, 0, 2023, false, "20000;20010");
             Assert.Contains("Es wurden keine Mandanten ausgewählt.", meldungen);
             Assert.Equal(0, Anzahl(leer, "SELECT COUNT(*) FROM dbo.StammMandant"));
@@ -341,20 +288,20 @@ namespace TelroVo.DataCube.Tests
         public void JahresfensterBegrenztDieWirtschaftsjahre()
         {
             // No prior years: only the newest fiscal year (2024).
-            string db = NeueDataCube();
+            string db = NeueDataCube("Lauf");
             Lauf(db, 0, 0, 2023, false, "10001;10001");
             Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM dbo.Wirtschaftsjahre"));
             Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM dbo.Wirtschaftsjahre WHERE WjId = N'" + WjId(10001, 2024) + "'"));
             Assert.Equal(0, Anzahl(db, "SELECT COUNT(*) FROM dbo.KontenblattSachkonten WHERE WjId = N'" + WjId(10001, 2023) + "'"));
 
             // One prior year, but the oldest year to export is 2024: 2023 is skipped.
-            string ab2024 = NeueDataCube();
+            string ab2024 = NeueDataCube("Lauf");
             Lauf(ab2024, 0, 1, 2024, false, "10001;10001");
             Assert.Equal(0, Anzahl(ab2024, "SELECT COUNT(*) FROM dbo.KontenblattSachkonten WHERE WjId = N'" + WjId(10001, 2023) + "'"));
             Assert.True(Anzahl(ab2024, "SELECT COUNT(*) FROM dbo.KontenblattSachkonten WHERE WjId = N'" + WjId(10001, 2024) + "'") > 0);
 
             // One prior year from 2023 on: both years.
-            string beide = NeueDataCube();
+            string beide = NeueDataCube("Lauf");
             Lauf(beide, 0, 1, 2023, false, "10001;10001");
             Assert.Equal(2, Anzahl(beide, "SELECT COUNT(*) FROM dbo.Wirtschaftsjahre"));
         }
@@ -394,7 +341,7 @@ namespace TelroVo.DataCube.Tests
 
             // A source that cannot be reached leaves the lists empty.
             Factory_WK ohne = new Factory_WK();
-            ohne.DatenbankVerbinden(faktoren, Sql_Helper.BuildConnectionString(Server, "GibtEsNicht", User, Password));
+            ohne.DatenbankVerbinden(faktoren, Verbindung("GibtEsNicht"));
             Assert.Empty(ohne.List_Mandanten_Alle);
         }
     }

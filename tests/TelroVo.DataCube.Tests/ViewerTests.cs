@@ -11,6 +11,8 @@ using System.Text.Json;
 using System.Windows.Forms;
 using TelroVo.DataCube.Parameter;
 using Xunit;
+using static TelroVo.DataCube.Tests.Reflektion;
+using static TelroVo.DataCube.Tests.TestServer;
 
 namespace TelroVo.DataCube.Tests
 {
@@ -52,11 +54,7 @@ namespace TelroVo.DataCube.Tests
 
             public GefuellteDataCube()
             {
-                Datenbank = "Viewer_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                using (Dialoge dialoge = new Dialoge())
-                {
-                    Assert.True(Sql_Helper.CreateDatabase(Server, Datenbank, User, Password, 2, 0, 0, 1), string.Join(" | ", dialoge.Meldungen));
-                }
+                Datenbank = NeueDataCube("Viewer");
 
                 using (Dialoge dialoge = new Dialoge())
                 using (Fenster fenster = Fenster.Oeffnen())
@@ -81,7 +79,7 @@ namespace TelroVo.DataCube.Tests
             internal static Fenster Oeffnen()
             {
                 string vorher = Statics.OverrideConnectionStringAkte;
-                Statics.OverrideConnectionStringAkte = Sql_Helper.BuildConnectionString(Server, "Quelle", User, Password);
+                Statics.OverrideConnectionStringAkte = Verbindung("Quelle");
                 try
                 {
                     Fenster fenster = new Fenster();
@@ -139,16 +137,7 @@ namespace TelroVo.DataCube.Tests
                 Txt_VorJahre_Lohn.Text = (DateTime.Now.Year - 2023).ToString(CultureInfo.InvariantCulture);
                 chk_Batchsize.Checked = false;
 
-                foreach (var chk in new[]
-                {
-                    Chk_Auto_Mandant, Chk_Auto_Debitoren, Chk_Auto_Kreditoren, Chk_Auto_Sachkonten, Chk_Auto_Unterkonten,
-                    Chk_Auto_SslZkd, Chk_Auto_Kblatt_Debitoren, Chk_Auto_Kblatt_Kreditoren, Chk_Auto_Kblatt_Sachkonten,
-                    Chk_Auto_Salden_Debitoren, Chk_Auto_Salden_Kreditoren, Chk_Auto_Salden_Sachkonten,
-                    Chk_Auto_Op_Debitoren, Chk_Auto_Op_Kreditoren, Chk_Auto_Ausgez_Debitoren, Chk_Auto_Ausgez_Kreditoren,
-                    Chk_BilanzGuv, Chk_Auto_Kost1, Chk_Kost1_Bewegungen, Chk_Auto_Kost2, Chk_Kost2_Bewegungen,
-                    Chk_Lohn_Personalstamm, Chk_Lohn_Krankenkassen, Chk_Lohn_Lohnarten, Chk_Lohn_Lohnbewegungen,
-                    Chk_Lohn_Lohnkonten, Chk_Lohn_Lohnstatus
-                })
+                foreach (var chk in Bereiche.Alle(this))
                 {
                     chk.Checked = true;
                 }
@@ -234,20 +223,6 @@ namespace TelroVo.DataCube.Tests
             fehler?.Throw();
         }
 
-        private static T Element<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo feld = t.GetField(name, Alle | BindingFlags.DeclaredOnly);
-                if (feld != null)
-                {
-                    return (T)feld.GetValue(o);
-                }
-            }
-
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
         /// <summary>
         /// A click on a grid cell, as the grid raises it.
         /// </summary>
@@ -272,13 +247,8 @@ namespace TelroVo.DataCube.Tests
 
         private object Wert(string sql)
         {
-            using (SqlConnection conn = new SqlConnection(Sql_Helper.BuildConnectionString(Server, db, User, Password)))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
-            {
-                conn.Open();
-                object wert = cmd.ExecuteScalar();
-                return wert == DBNull.Value ? null : wert;
-            }
+            object wert = Abfrage(db, sql);
+            return wert == DBNull.Value ? null : wert;
         }
 
         private long Anzahl(string sql) => Convert.ToInt64(Wert(sql), CultureInfo.InvariantCulture);
@@ -287,7 +257,7 @@ namespace TelroVo.DataCube.Tests
 
         private DataTable Tabelle(string sql)
         {
-            using (SqlConnection conn = new SqlConnection(Sql_Helper.BuildConnectionString(Server, db, User, Password)))
+            using (SqlConnection conn = new SqlConnection(Verbindung(db)))
             using (SqlDataAdapter adapter = new SqlDataAdapter(sql, conn))
             {
                 DataTable tabelle = new DataTable();
@@ -660,35 +630,6 @@ namespace TelroVo.DataCube.Tests
         }
 
         /// <summary>
-        /// Runs test with the profile folder of the program under a temporary %APPDATA%
-        /// (XDG_CONFIG_HOME under mono) and HOME, and hands it the folder.
-        /// </summary>
-        private static void ImProfilordner(Action<string> test)
-        {
-            string tempOrdner = Path.Combine(Path.GetTempPath(), "DataCubeViewerProfile_" + Guid.NewGuid().ToString("N"));
-            string altXdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            string altAppData = Environment.GetEnvironmentVariable("APPDATA");
-            string altHome = Environment.GetEnvironmentVariable("HOME");
-            Directory.CreateDirectory(tempOrdner);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", tempOrdner);
-            Environment.SetEnvironmentVariable("APPDATA", tempOrdner);
-            Environment.SetEnvironmentVariable("HOME", tempOrdner);
-            try
-            {
-                string ordner = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DORRINEX", "DorrinexDataCube");
-                Assert.StartsWith(tempOrdner, ordner);
-                test(ordner);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", altXdg);
-                Environment.SetEnvironmentVariable("APPDATA", altAppData);
-                Environment.SetEnvironmentVariable("HOME", altHome);
-                try { Directory.Delete(tempOrdner, true); } catch (IOException) { }
-            }
-        }
-
-        /// <summary>
         /// Confirms the save dialog of "Speichern unter" with the file name neu.
         /// </summary>
         private static Action<Form> SpeichernAls(string neu)
@@ -704,8 +645,9 @@ namespace TelroVo.DataCube.Tests
         [Fact]
         public void ProfilSpeichernUnterNeuemNamenUndLoeschen()
         {
-            ImProfilordner(ordner =>
+            using (Profilordner profilordner = new Profilordner())
             {
+                string ordner = profilordner.Profile;
                 using (Dialoge dialoge = new Dialoge())
                 {
                     using (Fenster fenster = Fenster.Oeffnen())
@@ -766,14 +708,15 @@ namespace TelroVo.DataCube.Tests
                         fenster.Close();
                     }
                 }
-            });
+            }
         }
 
         [Fact]
         public void LoeschenNachSpeichernUnterLoeschtDasNeueProfil()
         {
-            ImProfilordner(ordner =>
+            using (Profilordner profilordner = new Profilordner())
             {
+                string ordner = profilordner.Profile;
                 using (Dialoge dialoge = new Dialoge())
                 using (Fenster fenster = Fenster.Oeffnen())
                 {
@@ -795,7 +738,7 @@ namespace TelroVo.DataCube.Tests
                     Assert.True(File.Exists(Path.Combine(ordner, "kunde_b.json")));
                     fenster.Close();
                 }
-            });
+            }
         }
 
         [Fact]
@@ -803,8 +746,9 @@ namespace TelroVo.DataCube.Tests
         {
             // DLS is loaded behind the payroll licence, as its neighbours.
             Statics.Datacube_Lizenz_Lohn = true;
-            ImProfilordner(ordner =>
+            using (Profilordner profilordner = new Profilordner())
             {
+                string ordner = profilordner.Profile;
                 using (Dialoge dialoge = new Dialoge())
                 {
                     using (Fenster fenster = Fenster.Oeffnen())
@@ -838,7 +782,7 @@ namespace TelroVo.DataCube.Tests
                         fenster.Close();
                     }
                 }
-            });
+            }
         }
     }
 }
