@@ -410,6 +410,7 @@ namespace TelroVo.DataCube
                 Chk_BilanzGuv.Enabled = true;
 
                 /* Lohn */
+                Chk_Lohn_Dls.Checked = faktoren.Chk_Lohn_Dls;
                 if (Statics.Datacube_Lizenz_Lohn)
                 {
                     Chk_Lohn_Lohnbewegungen.Checked = faktoren.Chk_Lohn_Lohnbewegung;
@@ -417,7 +418,6 @@ namespace TelroVo.DataCube
                     Chk_Lohn_Lohnarten.Checked = faktoren.Chk_Lohn_Lohnarten;
                     Chk_Lohn_Krankenkassen.Checked = faktoren.Chk_Lohn_Krankenkassen;
                     Chk_Lohn_Lohnstatus.Checked = faktoren.Chk_Lohn_LohnStatus;
-                    Chk_Lohn_Dls.Checked = faktoren.Chk_Lohn_Dls;
                     Grp_Lohnbewegungen.Enabled = true;
 
                 }

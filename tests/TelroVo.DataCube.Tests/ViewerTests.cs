@@ -744,8 +744,6 @@ namespace TelroVo.DataCube.Tests
         [Fact]
         public void ExpandierenUndDlsBleibenImGespeichertenProfil()
         {
-            // DLS is loaded behind the payroll licence, as its neighbours.
-            Statics.Datacube_Lizenz_Lohn = true;
             using (Profilordner profilordner = new Profilordner())
             {
                 string ordner = profilordner.Profile;
