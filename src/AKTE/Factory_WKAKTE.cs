@@ -212,6 +212,7 @@ and idIA in (1, 2, 16, 512, 16777216, 33554432, 67108864)
             }
             catch (Exception exc)
             {
+                ErrorLogger.Log("Fehler:" + exc.Message);
                 _Mandanten.Clear();
             }
 
