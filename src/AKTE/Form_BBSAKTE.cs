@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using TelroVo.DataCube.Parameter;
@@ -268,7 +269,7 @@ namespace TelroVo.DataCube.AKTE
                             }
                             else
                             {
-                                server_Roll = "EXEC sp_addsrvrolemember [" + EscapeIdentifier(Txt_Sql_Login.Text) + "]";
+                                server_Roll = "EXEC sp_addsrvrolemember [" + EscapeIdentifier(Txt_Sql_Login.Text) + "],'" + EscapeLiteral(cbx_Server_Role.SelectedItem.ToString()) + "'";
                             }
 
                             // Only index 0 leaves the command empty, which skips the call.
@@ -1256,7 +1257,7 @@ namespace TelroVo.DataCube.AKTE
                                             Zahlungskonditionen = '{41}'
                                             {42} 
                                             WHERE Id = '{43}'",
-                                            item.GeaendertAm,
+                                            string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-ddTHH:mm:ss.fff}", item.GeaendertAm),
                                             item.AusgeziffertePostenDebitoren,
                                             item.AusgeziffertePostenKreditoren,
                                             item.BilanzGuv,
