@@ -109,8 +109,8 @@ namespace TelroVo.DataCube.AKTE
                                     }
                                     else
                                     {
-                                        // A .pbix template is copied under the entered name into
-                                        // the data folder, then opened.
+                                        // A .pbix template is copied under the name chosen in the
+                                        // save dialog, then opened.
                                         using (SaveFileDialog dialog = new SaveFileDialog())
                                         {
                                             dialog.InitialDirectory = Statics.Path_PowerBI_Data;
@@ -128,7 +128,7 @@ namespace TelroVo.DataCube.AKTE
                                                     try
                                                     {
                                                         //copy file to target directory
-                                                        System.IO.File.Copy(@System.IO.Path.Combine(powerbiTemplatePath, powerbiFile), @Path.Combine(pathPowerbiData, importFile));
+                                                        System.IO.File.Copy(@System.IO.Path.Combine(powerbiTemplatePath, powerbiFile), fileName);
                                                     }
                                                     catch (Exception ex)
                                                     {
@@ -136,7 +136,7 @@ namespace TelroVo.DataCube.AKTE
                                                     }
 
                                                     UiHelper.Aktualisieren();
-                                                    System.Diagnostics.Process.Start(@Path.Combine(pathPowerbiData, importFile));
+                                                    System.Diagnostics.Process.Start(fileName);
                                                     UiHelper.Aktualisieren();
 
                                                     // The cursor is reset before closing because the
