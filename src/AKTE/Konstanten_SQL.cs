@@ -28,7 +28,7 @@ namespace TelroVo.DataCube.AKTE
             "INSERT INTO [DB_DataCube].dbo.WkDatenbank (OrgId, OrgIdName,ADD_LfdNummer, ADD_Beschreibung, ADD_Ordner, Path_Dorrinex_Daten, DataPath, Server, ServerPath, AccessPath, Exportdatum)" +
             "\n            \tSELECT DISTINCT dbo.SYS_ConvertIntToUniqueidentifier(0), dsZustKanzleiKurzname, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL , GETDATE() AS ExportDatum " +
 			"\n\t\t\t\tFROM dbo.tTempMandantenBrowser " +
-			"\n\t\t\t\tWHERE not exists( select dsZustKanzleiKurzname from dbo.tTempMandantenBrowser)" +
+			"\n\t\t\t\tWHERE not exists( select 1 from [DB_DataCube].dbo.WkDatenbank wk where wk.OrgIdName = dbo.tTempMandantenBrowser.dsZustKanzleiKurzname)" +
 			"\n\t\t\t\tand diPapierkorb = 0 " +
 			"\n\t\t\t\tAND dlNr > 0 AND dbKanzlei = 0 " +
 			"\n\t\t\t\tAND ISNULL(dsZustKanzleiKurzname, '') <> ''";
