@@ -321,6 +321,8 @@ namespace TelroVo.DataCube
         {
             grp_Check_Results.Enabled = false;
 
+            try
+            {
                 using (var conn = Sql_Helper.ErstelleVerbindung_Datenbank(Server, Database, User, Password, out bool fehler))
             {
                 if (!fehler) return;
@@ -409,6 +411,12 @@ namespace TelroVo.DataCube
             // -------------------------------------------------------------
 
             KonfiguriereDifferenzGrid(list);
+            }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                ErrorLogger.Log("Fehler: ", ex);
             }
 
             Status_Lbl2_Mandant.Text = string.Empty;
