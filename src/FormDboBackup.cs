@@ -86,8 +86,9 @@ namespace TelroVo.DataCube
 				// Name and path go in as parameters, so neither is spliced into the SQL text.
 				cmd.Parameters.AddWithValue("@dbo", Dbo);
 				cmd.Parameters.AddWithValue("@disk", txt);
-				// This blocks the UI thread under the default 30-second CommandTimeout; a longer
-				// backup ends in the catch below.
+				// This blocks the UI thread until the backup ends; CommandTimeout 0 sets no time
+				// limit, so a long backup is not cut off.
+				cmd.CommandTimeout = 0;
 				cmd.ExecuteNonQuery();
 				MessageBox.Show("Backup erstellt.", "Backup Datenbank", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				connection.Close();
@@ -150,7 +151,14 @@ namespace TelroVo.DataCube
 			// The typed folder is created first so the picker can preselect it.
 			if (!Directory.Exists(Txt_Path_Backup.Text))
 			{
-				Directory.CreateDirectory(Txt_Path_Backup.Text);
+				try
+				{
+					Directory.CreateDirectory(Txt_Path_Backup.Text);
+				}
+				catch (Exception r)
+				{
+					MessageBox.Show(r.Message);
+				}
 			}
 			if (Directory.Exists(Txt_Path_Backup.Text))
 			{
