@@ -207,6 +207,10 @@ namespace TelroVo.DataCube
                                 dgv_Delete_OrgId.ClearSelection();
 
                             }
+                            else
+                            {
+                                dgv_Delete_OrgId.DataSource = null;
+                            }
                         }
                     }
                     catch (Exception ex)
