@@ -153,7 +153,8 @@ namespace TelroVo.DataCube
                                 adapter.Fill(dataSet);
 
                                 // Both early returns still pass through finally, so the cursor is
-                                // reset. The grid then keeps whatever it showed before.
+                                // reset. The grid is then left empty.
+                                dgv_Delete_OrgId.DataSource = null;
                                 if (dataSet.Tables.Count <= 0)
                                 {
                                     return;
@@ -568,6 +569,8 @@ namespace TelroVo.DataCube
                 // Cell 0 is the database name whichever cell was clicked. Selecting a database
                 // unlocks location mode and reloads its locations.
                 this.SelectedDatabase = dgv_Delete_Database.Rows[e.RowIndex].Cells[0].Value.ToString();
+                this.SelectedOrgIdName = string.Empty;
+                this.SelectedMandantId = string.Empty;
 
                 Load_OrgIds();
 
