@@ -618,7 +618,11 @@ namespace TelroVo.DataCube
                 if (hasSubsequentData)
                 {
                     // Löscht die aktuelle Zeile, wenn in den folgenden Zeilen noch Daten sind
-                    dgv_WK_Mandanten_VonBis.Rows.RemoveAt(e.RowIndex);
+                    this.BeginInvoke((Action)(() =>
+                    {
+                        if (currentRow.Index >= 0)
+                            dgv_WK_Mandanten_VonBis.Rows.Remove(currentRow);
+                    }));
                 }
             }
 
@@ -726,12 +730,12 @@ namespace TelroVo.DataCube
             // Überprüfen, ob Wert größer ist als im Vorjahren-Fibu
             if (!(string.IsNullOrEmpty(Txt_VorJahre_Ausgezifferte.Text)))
             {
-                if (Convert.ToInt32(Txt_VorJahre_Fibu.Text) < Convert.ToInt32(Txt_VorJahre_Ausgezifferte.Text))
+                if (int.TryParse(Txt_VorJahre_Fibu.Text, out int fibuVergleich) && int.TryParse(Txt_VorJahre_Ausgezifferte.Text, out int ausgezifferte) && fibuVergleich < ausgezifferte)
                 {
                     Txt_VorJahre_Ausgezifferte.Text = Txt_VorJahre_Fibu.Text;
                 }
 
-                if (Convert.ToInt32(Txt_VorJahre_Fibu.Text) > 9)
+                if (int.TryParse(Txt_VorJahre_Fibu.Text, out int fibuJahre) && fibuJahre > 9)
                 {
                     MessageBox.Show("Bitte beachten Sie, dass sich mit einer Anzahl von mehr als 9 Vorjahren" +
                         " die Dauer der Synchronisation erheblich verlängern kann.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -760,7 +764,7 @@ namespace TelroVo.DataCube
         {
             if (!string.IsNullOrEmpty(Txt_BuKrSaldenliste.Text))
             {
-                if (Convert.ToInt32(Txt_BuKrSaldenliste.Text) > 31)
+                if (!int.TryParse(Txt_BuKrSaldenliste.Text, out int saldenliste) || saldenliste > 31)
                 {
                     Txt_BuKrSaldenliste.Text = faktoren.BuKrSaldenliste.ToString();
                     Txt_BuKrSaldenliste.Select();
@@ -792,7 +796,7 @@ namespace TelroVo.DataCube
             // Überprüfen, ob Wert größer ist als im Vorjahren-Fibu
             if (!(string.IsNullOrEmpty(Txt_VorJahre_Ausgezifferte.Text)))
             {
-                if (Convert.ToInt32(Txt_VorJahre_Ausgezifferte.Text) > Convert.ToInt32(Txt_VorJahre_Fibu.Text))
+                if (int.TryParse(Txt_VorJahre_Ausgezifferte.Text, out int ausgezifferte) && int.TryParse(Txt_VorJahre_Fibu.Text, out int fibuJahre) && ausgezifferte > fibuJahre)
                 {
                     MessageBox.Show("Der Wert darf nicht größer sein als bei den Vorjahren der Wirtschaftsjahre.",
                      "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
