@@ -280,6 +280,22 @@ namespace TelroVo.DataCube
 
                         if ((IsDorrinex))
                         {
+                            if (!faktoren.Chk_SBS_Lohn && !int.TryParse(Txt_VorJahre_Fibu.Text, out ZaehlerVJ))
+                            {
+                                MessageBox.Show("Die Anzahl der Vorjahre ist keine gültige Zahl.", "Hinweis");
+                                TStrip_SQL_Main.Enabled = true;
+                                Grp_WK.Enabled = true;
+                                Grp_SQL_Login.Enabled = true;
+                                Grp_SQL_Dbo.Enabled = true;
+                                Ts_Main_Help.Enabled = true;
+                                toolStrip_Profile.Enabled = true;
+                                Ts_Btn_Main_Run_Action.Enabled = true;
+                                Ts_Btn_Main_Run_Action.BackColor = Color.LightGreen;
+                                Cbx_Sql_Aktualisieren.Enabled = true;
+                                this.Cursor = Cursors.Default;
+                                Application.DoEvents();
+                                return;
+                            }
                             // Old year tables are cleared before any export, so an export never
                             // writes next to stale rows of the same year.
                             Prepare_Database_BeforeExport(conn, listMandantExport, faktoren);
@@ -311,8 +327,8 @@ namespace TelroVo.DataCube
                                     if (factory_WK.Liste_Wirtschaftsjahre_String.Count > 0)
                                     {
                                         // The number of prior years is parsed from the text box
-                                        // for every client. A non-numeric entry throws here, in
-                                        // the middle of the run.
+                                        // for every client. It was checked as numeric before any
+                                        // table was cleared.
                                         ZaehlerVJ = Convert.ToInt32(Txt_VorJahre_Fibu.Text);
                                         // h runs from 0 to ZaehlerVJ inclusive, and never past the
                                         // years the client has. With ZaehlerVJ 2 and only two
