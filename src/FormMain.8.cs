@@ -92,9 +92,9 @@ namespace TelroVo.DataCube
 
                 using (SqlConnection conn = Sql_Helper.ErstelleVerbindung_Datenbank(SqlServer, SqlDb, SqlUser, SqlUserPassword, out bool repeat))
                 {
-                    // When repeat is false, nothing is counted or displayed, and the return also
-                    // skips the cursor reset at the end of the method.
-                    if (!repeat) return;
+                    // When repeat is false, nothing is counted or displayed, and the cursor is
+                    // reset before the return.
+                    if (!repeat) { this.Cursor = Cursors.Default; return; }
 
                     //-----------------------------------------------------Kanzlei_GesamtListe
                     CountKanzleiLeistungen = wkMsSQL.Count_TableRows_OrgIdName(conn, "KanzLeistungen", orgidName);
