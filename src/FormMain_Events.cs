@@ -697,7 +697,13 @@ namespace TelroVo.DataCube
 
                 if (hasNonEmptyRowBelow)
                 {
-                    dgv_WK_Mandanten_VonBis.Rows.RemoveAt(e.RowIndex);
+                    BeginInvoke(new Action(() =>
+                    {
+                        if (row.DataGridView == dgv_WK_Mandanten_VonBis)
+                        {
+                            dgv_WK_Mandanten_VonBis.Rows.Remove(row);
+                        }
+                    }));
                 }
             }
         }
