@@ -51,8 +51,8 @@ namespace TelroVo.DataCube
         }
 
         /// <summary>
-        /// Loads the client's distinct fiscal-year start dates, newest first. A failure only shows
-        /// a message box and leaves tableWirtschaftsjahre unset.
+        /// Loads the client's distinct fiscal-year start dates, newest first. A failure shows a
+        /// message box and leaves tableWirtschaftsjahre empty.
         /// </summary>
         private void Get_Mdt_Einzeln()
         {
@@ -81,6 +81,7 @@ namespace TelroVo.DataCube
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                tableWirtschaftsjahre = new DataTable();
             }
         }
 
