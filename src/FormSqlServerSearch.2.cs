@@ -89,7 +89,7 @@ namespace TelroVo.DataCube
                         MessageBox.Show("Obwohl der Dienst läuft, konnte kein Servername identifiziert werden.", "SQL Server-Browser",
                                         MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         Cursor.Current = Cursors.Default;
-                        this.Close();                        
+                        CloseDialog();
                     }
                 }
                 else if (svc.Status == ServiceControllerStatus.Stopped)
@@ -105,7 +105,7 @@ namespace TelroVo.DataCube
                                     "Bitte aktivieren und starten Sie den Dienst SQL Server-Browser in der Diensteverwaltung oder tragen den Namen des Servers manuell ein."
                                     , "SQL Server-Browser", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     Cursor.Current = Cursors.Default;
-                    this.Close();
+                    CloseDialog();
                 }
                 else if (svc.Status == ServiceControllerStatus.Paused)
                 {
@@ -145,7 +145,7 @@ namespace TelroVo.DataCube
                         MessageBox.Show("Es wurde versucht, den Dienst zu starten, aber es konnte kein Servername identifiziert werden.", "SQL Server-Browser",
                                         MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         Cursor.Current = Cursors.Default;
-                        this.Close();                        
+                        CloseDialog();
                     }
 
                 }
@@ -184,7 +184,7 @@ namespace TelroVo.DataCube
                             MessageBox.Show("Es wurde versucht, den Dienst zu starten, aber es konnte kein Servername identifiziert werden.", "SQL Server-Browser",
                                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             Cursor.Current = Cursors.Default;
-                            this.Close();                            
+                            CloseDialog();
                         }
                         
                     }
@@ -214,7 +214,7 @@ namespace TelroVo.DataCube
                             MessageBox.Show("Obwohl der Dienst läuft, konnte kein Servername identifiziert werden.", "SQL Server-Browser",
                                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
                             Cursor.Current = Cursors.Default;
-                            this.Close();
+                            CloseDialog();
                         }
                     }
                 }
@@ -232,11 +232,31 @@ namespace TelroVo.DataCube
                                 "Bitte aktivieren und starten Sie den Dienst SQL Server-Browser in der Diensteverwaltung oder tragen den Namen des Servers manuell ein."
                                 , "SQL Server-Browser", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 Cursor.Current = Cursors.Default;
-                this.Close();
+                CloseDialog();
             }
 
             // Resets the wait cursor on every path, including after the catch.
             Cursor.Current = Cursors.Default;
+        }
+
+        private bool closeOnShown;
+
+        /// <summary>
+        /// Closes the form at once if it is already on screen, otherwise as soon as it is shown.
+        /// </summary>
+        private void CloseDialog()
+        {
+            if (this.IsHandleCreated)
+                this.Close();
+            else
+                closeOnShown = true;
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (closeOnShown)
+                this.Close();
         }
 
 
