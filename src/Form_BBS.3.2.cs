@@ -253,7 +253,7 @@ namespace TelroVo.DataCube
                                 }
                                 else
                                 {
-                                    SQL_SRV_ROLE = "EXEC sp_addsrvrolemember [" + sqlLogin + "]";
+                                    SQL_SRV_ROLE = "EXEC sp_addsrvrolemember [" + sqlLogin + "],'" + comh.srvrolemember.Replace("'", "''") + "'";
                                 }
 
                                 if (!string.IsNullOrEmpty(SQL_SRV_ROLE))
