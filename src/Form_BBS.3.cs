@@ -193,7 +193,17 @@ namespace TelroVo.DataCube
             using (SqlConnection loginConnection = new(Sql_Helper.BuildConnectionString(server,"master", UserSA, PasswordSA)))
             {
                 // SQL Login löschen
-                string del_Command = "DROP LOGIN [" + (Id_Sql_Login ?? string.Empty).Replace("]", "]]") + "]";
+                // The login is only dropped when no other online database maps a user to it.
+                string del_Command =
+                    "DECLARE @sid varbinary(85) = SUSER_SID(@Login), @n int = 0, @name sysname, @sql nvarchar(max); " +
+                    "DECLARE dbs CURSOR LOCAL FAST_FORWARD FOR SELECT name FROM sys.databases WHERE state = 0 AND name <> @Db; " +
+                    "OPEN dbs; FETCH NEXT FROM dbs INTO @name; " +
+                    "WHILE @@FETCH_STATUS = 0 AND @n = 0 BEGIN " +
+                    "SET @sql = N'SELECT @c = COUNT(*) FROM ' + QUOTENAME(@name) + N'.sys.database_principals WHERE sid = @s'; " +
+                    "EXEC sp_executesql @sql, N'@c int OUTPUT, @s varbinary(85)', @c = @n OUTPUT, @s = @sid; " +
+                    "FETCH NEXT FROM dbs INTO @name; END; " +
+                    "CLOSE dbs; DEALLOCATE dbs; " +
+                    "IF @n = 0 DROP LOGIN [" + (Id_Sql_Login ?? string.Empty).Replace("]", "]]") + "]";
 
                 try
                 {
@@ -202,6 +212,8 @@ namespace TelroVo.DataCube
                         loginConnection.Open();
                     }
                     SqlCommand command = new(del_Command, loginConnection);
+                    command.Parameters.AddWithValue("@Login", Id_Sql_Login ?? string.Empty);
+                    command.Parameters.AddWithValue("@Db", database ?? string.Empty);
                     command.ExecuteNonQuery();
                 }
                 catch (Exception ex)
