@@ -9,6 +9,7 @@ namespace TelroVo.DataCube
     public partial class Form_BBS_Login : Form
     {
         private Faktoren faktoren;
+        private bool loginErfolgreich;
 
         private string database { get; set; }
         private string password { get; set; }
@@ -85,7 +86,7 @@ namespace TelroVo.DataCube
             user = Txt_Sql_User.Text;
             password = Txt_Sql_Password.Text;
 
-            // When success is false nothing is shown, yet the dialog still closes after returning.
+            // When success is false a message is shown and the dialog stays open.
             using (var conn = Sql_Helper.ErstelleVerbindung_Datenbank(server, database, user, password, out var success))
             {
                 if (success)
@@ -103,6 +104,7 @@ namespace TelroVo.DataCube
                                 var mainform = Factory.CreateForm_BBS(faktoren, Txt_Sql_Datenbank.Text, Txt_Sql_Server.Text, Txt_Sql_User.Text, Txt_Sql_Password.Text);
                                 // Blocks until the main window closes.
                                 mainform.ShowDialog();
+                                loginErfolgreich = true;
                             }
                             catch (Exception ex)
                             {
@@ -123,6 +125,11 @@ namespace TelroVo.DataCube
                         dgv_Datenbanken.DataSource = null;
                     }
                 }
+                else
+                {
+                    Cursor = Cursors.Default;
+                    MessageBox.Show("Login fehlgeschlagen!", "SQL_BBS_LoginProcedure", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
 
             Cursor = Cursors.Default;
@@ -139,8 +146,11 @@ namespace TelroVo.DataCube
             if (!string.IsNullOrEmpty(Txt_Sql_User.Text))
             {
                 SQL_BBS_LoginProcedure();
-                // Runs whatever the login outcome.
-                Close();
+                // Runs only after a successful login.
+                if (loginErfolgreich)
+                {
+                    Close();
+                }
             }
             else
             {
