@@ -107,6 +107,12 @@ namespace TelroVo.DataCube
         {
             // Clearing user and password raises their TextChanged handlers; with Windows login
             // selected, those handlers enable the server field.
+            // A change of mode invalidates an earlier test, so it must be run again.
+            Erfolgreich = false;
+            Btn_Ok.Enabled = false;
+            Txt_Sql_User.ReadOnly = false;
+            Txt_Sql_Password.ReadOnly = false;
+            Txt_Sql_Server.ReadOnly = false;
             if (WindowsAuthGewaehlt)
             {
                 Txt_Sql_User.Text = string.Empty;
