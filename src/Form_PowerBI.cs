@@ -548,9 +548,9 @@ namespace TelroVo.DataCube
                                             try
                                             {
                                                 // File.Copy without the overwrite flag throws if the
-                                                // target exists. The check above makes that case
-                                                // unreachable unless the file appears in between.
-                                                File.Copy(Path.Combine(PowerBi_PathDefault, PowerBi_Type), Path.Combine(PowerBi_FolderSource, PowerBi_Name));
+                                                // target exists. The check above covers only the
+                                                // default folder and name.
+                                                File.Copy(Path.Combine(PowerBi_PathDefault, PowerBi_Type), fileName);
                                             }
                                             catch (Exception ex)
                                             {
@@ -561,7 +561,7 @@ namespace TelroVo.DataCube
                                             // before the external process starts and again before
                                             // the form closes.
                                             Application.DoEvents();
-                                            Process.Start(Path.Combine(PowerBi_FolderSource, PowerBi_Name));
+                                            Process.Start(fileName);
                                             Application.DoEvents();
                                             this.Cursor = Cursors.Default;
                                             this.Close();
