@@ -700,7 +700,13 @@ namespace TelroVo.DataCube
                         !string.IsNullOrWhiteSpace(r.Cells[0].Value?.ToString()) ||
                         !string.IsNullOrWhiteSpace(r.Cells[1].Value?.ToString())))
                 {
-                    dgv_WK_Mandanten_VonBis.Rows.RemoveAt(e.RowIndex);
+                    BeginInvoke(new Action(() =>
+                    {
+                        if (currentRow.DataGridView != null)
+                        {
+                            dgv_WK_Mandanten_VonBis.Rows.Remove(currentRow);
+                        }
+                    }));
                 }
             }
 
