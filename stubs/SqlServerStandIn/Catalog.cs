@@ -112,14 +112,16 @@ public static class Catalog
                 {
                     var rows = new List<object[]>
                     {
-                        new object[] { "dbo", 1, "S", "SQL_USER", "dbo", false, 1, "INSTANCE", now },
-                        new object[] { "guest", 2, "S", "SQL_USER", "guest", false, 0, "NONE", now },
-                        new object[] { "INFORMATION_SCHEMA", 3, "S", "SQL_USER", null, false, 0, "NONE", now },
-                        new object[] { "sys", 4, "S", "SQL_USER", null, false, 0, "NONE", now },
+                        new object[] { "dbo", 1, "S", "SQL_USER", "dbo", false, 1, "INSTANCE", now, null },
+                        new object[] { "guest", 2, "S", "SQL_USER", "guest", false, 0, "NONE", now, null },
+                        new object[] { "INFORMATION_SCHEMA", 3, "S", "SQL_USER", null, false, 0, "NONE", now, null },
+                        new object[] { "sys", 4, "S", "SQL_USER", null, false, 0, "NONE", now, null },
                     };
-                    rows.AddRange(users.Select(u => new object[] { u[0], UserId((string)u[0]), "S", "SQL_USER", "dbo", false, 1, "INSTANCE", u[2] }));
-                    rows.AddRange(fixedRoles.Select(r => new object[] { r.name, r.id, "R", "DATABASE_ROLE", null, r.id != 0, 0, "NONE", now }));
-                    return Values(new[] { "name VARCHAR", "principal_id INTEGER", "type VARCHAR", "type_desc VARCHAR", "default_schema_name VARCHAR", "is_fixed_role BOOLEAN", "authentication_type INTEGER", "authentication_type_desc VARCHAR", "create_date TIMESTAMP" }, rows);
+                    // A user's sid is its login's, as in sys.sql_logins.
+                    int LoginIndex(object login) => logins.FindIndex(l => ((string)l[0]).Equals(login as string, StringComparison.OrdinalIgnoreCase));
+                    rows.AddRange(users.Select(u => new object[] { u[0], UserId((string)u[0]), "S", "SQL_USER", "dbo", false, 1, "INSTANCE", u[2], LoginIndex(u[1]) < 0 ? null : new byte[] { (byte)LoginIndex(u[1]) } }));
+                    rows.AddRange(fixedRoles.Select(r => new object[] { r.name, r.id, "R", "DATABASE_ROLE", null, r.id != 0, 0, "NONE", now, null }));
+                    return Values(new[] { "name VARCHAR", "principal_id INTEGER", "type VARCHAR", "type_desc VARCHAR", "default_schema_name VARCHAR", "is_fixed_role BOOLEAN", "authentication_type INTEGER", "authentication_type_desc VARCHAR", "create_date TIMESTAMP", "sid BLOB" }, rows);
                 }
             case "database_role_members":
                 return Values(new[] { "role_principal_id INTEGER", "member_principal_id INTEGER" },

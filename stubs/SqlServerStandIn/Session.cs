@@ -1,5 +1,5 @@
 // Stand-in for Microsoft SQL Server, used only to run and test TelroVo DataCube on Linux; not part of the program.
-// One login session: a small T-SQL interpreter (DECLARE/SET/IF/WHILE/EXEC, procedures, sp_executesql),
+// One login session: a small T-SQL interpreter (DECLARE/SET/IF/WHILE/EXEC, cursors, procedures, sp_executesql),
 // server statements kept by the stand-in (databases, logins, users, GRANT/DENY, BACKUP) and DML/DDL run on the engine.
 using System.Collections.Concurrent;
 using System.Globalization;
@@ -178,6 +178,10 @@ public sealed partial class Session
     void Done(long count, bool hasCount, int cmd = 0xC1) => w.Done(doneToken, 0x0001 | (hasCount && !noCount ? 0x0010 : 0), cmd, count);
     bool noCount;
 
+    // Cursors of the session: the SELECT, its rows once opened, and the next row to fetch.
+    readonly Dictionary<string, (SelectStatement sel, List<object[]> rows, int next)> cursors = new(StringComparer.OrdinalIgnoreCase);
+    public int FetchStatus = -1;
+
     public volatile bool Cancel;
     void Exec(TSqlStatement st)
     {
@@ -230,6 +234,30 @@ public sealed partial class Session
             case ReturnStatement rs: throw new ReturnSignal(rs.Expression == null ? 0 : System.Convert.ToInt32(Eval(rs.Expression)));
             case PrintStatement ps: w.Message(false, 0, 1, 0, Tsql.ToText(Eval(ps.Expression)) ?? ""); return;
             case ExecuteStatement ex: ExecStmt(ex); return;
+            case DeclareCursorStatement dc: cursors[dc.Name.Value] = (dc.CursorDefinition.Select, null, 0); return;
+            case OpenCursorStatement oc:
+                {
+                    var sel = cursors[oc.Cursor.Name.Value].sel;
+                    var tr = new Translator(this); tr.LoadColumnTypes(sel);
+                    var sql = tr.E(sel); CheckTouched(tr);
+                    cursors[oc.Cursor.Name.Value] = (sel, Query(sql).Rows, 0);
+                    return;
+                }
+            case FetchCursorStatement fc:
+                {
+                    var c = cursors[fc.Cursor.Name.Value];
+                    FetchStatus = c.next < c.rows.Count ? 0 : -1;
+                    if (FetchStatus != 0) return;
+                    for (int i = 0; i < fc.IntoVariables.Count; i++)
+                    {
+                        var cur = GetVar(fc.IntoVariables[i].Name) ?? throw new SqlError(137, $"Must declare the scalar variable \"{fc.IntoVariables[i].Name}\".", 15);
+                        cur.Value = Coerce(c.rows[c.next][i], cur.Type);
+                    }
+                    cursors[fc.Cursor.Name.Value] = (c.sel, c.rows, c.next + 1);
+                    return;
+                }
+            case CloseCursorStatement: return;
+            case DeallocateCursorStatement dac: cursors.Remove(dac.Cursor.Name.Value); return;
             case UseStatement us: Use(us.DatabaseName.Value); return;
             case PredicateSetStatement pss:
                 if ((pss.Options & SetOptions.FmtOnly) != 0) fmtOnly = pss.IsOn;

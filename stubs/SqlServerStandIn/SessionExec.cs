@@ -45,6 +45,10 @@ public sealed partial class Session
             var scope = BindExecuteSqlArgs(args.Count > 1 ? args[1].val.Value as string : null, args.Skip(2));
             var saved = vars; vars = scope;
             try { RunText(stmt); } catch (ReturnSignal) { } finally { vars = saved; }
+            // OUTPUT arguments ("@c = @n OUTPUT") hand the statement's value back to the caller's variable.
+            foreach (var p in pr.Parameters)
+                if (p.IsOutput && p.Variable != null && p.ParameterValue is VariableReference target && GetVar(target.Name) is SqlVal tv && scope.TryGetValue(p.Variable.Name, out var ov))
+                    tv.Value = Coerce(ov.Value, tv.Type);
             status = 0;
         }
         else status = ExecProc(name, args);

@@ -252,6 +252,7 @@ public sealed class Translator
         "@@SPID" => "CAST(" + ses.Spid + " AS SMALLINT)",
         "@@LANGUAGE" => "'us_english'",
         "@@ERROR" => "0",
+        "@@FETCH_STATUS" => ses.FetchStatus.ToString(),
         "@@DATEFIRST" => "CAST(7 AS UTINYINT)",
         _ => throw new TranslateError("global variable " + name)
     };
@@ -588,6 +589,7 @@ public sealed class Translator
             case "DB_NAME": return args.Count == 0 ? Tsql.Str(Db) : $"(SELECT name FROM {Catalog.View(ses, "master", "sys", "databases")} AS d WHERE d.database_id = {A(0)})";
             case "DB_ID": return args.Count == 0 ? ses.Srv.DbId(Db).ToString() : $"(SELECT database_id FROM {Catalog.View(ses, "master", "sys", "databases")} AS d WHERE d.name = {A(0)})";
             case "SUSER_NAME": case "SUSER_SNAME": case "ORIGINAL_LOGIN": return Tsql.Str(ses.Login);
+            case "SUSER_SID": return $"(SELECT l.sid FROM {Catalog.View(ses, "master", "sys", "sql_logins")} AS l WHERE lower(l.name) = lower({(args.Count == 0 ? Tsql.Str(ses.Login) : A(0))}))";
             case "USER_NAME": return Tsql.Str(srv.UserOf(Db, ses.Login) ?? "guest");
             case "OBJECT_ID": return ses.ObjectIdLiteral(args.Select(a => ses.Constant(a)).ToList());
             case "OBJECT_NAME": return $"(SELECT name FROM {Catalog.View(ses, Db, "sys", "objects")} AS o WHERE o.object_id = {A(0)})";

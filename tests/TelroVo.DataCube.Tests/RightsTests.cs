@@ -274,20 +274,31 @@ namespace TelroVo.DataCube.Tests
         public void BenutzerLoeschenEntferntZeileLoginUndUser()
         {
             string db = NeueDataCube("DcBbsDel");
+            string zweite = NeueDataCube("DcBbsDel2");
             string login = NeuerName("dcdel");
             LegeBenutzerAn(db, login);
-
-            using (Dialoge dialoge = new Dialoge { Antwort = DialogResult.Yes })
-            using (Form_BBS f = OeffneRechte(db))
+            // The same login, taken over as the user of a second database.
+            using (new Dialoge { Antwort = DialogResult.Yes })
+            using (Form_BBS f = OeffneRechte(zweite))
             {
-                Auswaehlen(f, login);
-                Klick(f, "Ts_Btn_Delete_DatacubeUser_Click");
-                Assert.Equal(new[] { "Wollen Sie den Benutzer mit seinen Einschränkungen wirklich löschen?" }, dialoge.Meldungen);
+                NeuerBenutzer(f, login, Passwort, Passwort);
             }
 
-            Assert.Equal(0L, Anzahl(db, "SELECT COUNT(*) FROM WkBBS"));
-            Assert.Equal(0L, Anzahl("master", "SELECT COUNT(*) FROM sys.sql_logins WHERE name = '" + login + "'"));
-            Assert.Equal(0L, Anzahl(db, "SELECT COUNT(*) FROM sys.database_principals WHERE name = '" + login + "'"));
+            foreach (string loeschen in new[] { db, zweite })
+            {
+                using (Dialoge dialoge = new Dialoge { Antwort = DialogResult.Yes })
+                using (Form_BBS f = OeffneRechte(loeschen))
+                {
+                    Auswaehlen(f, login);
+                    Klick(f, "Ts_Btn_Delete_DatacubeUser_Click");
+                    Assert.Equal(new[] { "Wollen Sie den Benutzer mit seinen Einschränkungen wirklich löschen?" }, dialoge.Meldungen);
+                }
+
+                Assert.Equal(0L, Anzahl(loeschen, "SELECT COUNT(*) FROM WkBBS"));
+                Assert.Equal(0L, Anzahl(loeschen, "SELECT COUNT(*) FROM sys.database_principals WHERE name = '" + login + "'"));
+                // The login stays as long as another database still maps a user to it.
+                Assert.Equal(loeschen == db ? 1L : 0L, Anzahl("master", "SELECT COUNT(*) FROM sys.sql_logins WHERE name = '" + login + "'"));
+            }
         }
 
         [Fact]
