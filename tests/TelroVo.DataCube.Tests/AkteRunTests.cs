@@ -225,6 +225,8 @@ namespace TelroVo.DataCube.Tests
 
             Assert.Contains("Aktualisierung der Daten abgeschlossen", meldungen);
             PruefeMandantenUndJahre(db);
+            // The firm's row in the firm-database table.
+            Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM dbo.WkDatenbank WHERE OrgIdName = N'" + Kanzlei + "'"));
 
             // The firm data load the whole source: every client, assignment, invoice, work record
             // and order.
