@@ -18,7 +18,7 @@ namespace TelroVo.DataCube
         internal static string WKDatenbank_SQL = @"INSERT INTO [DB_DataCube].dbo.WkDatenbank (OrgId, OrgIdName,ADD_LfdNummer, ADD_Beschreibung, ADD_Ordner, Path_Dorrinex_Daten, DataPath, Server, ServerPath, AccessPath, Exportdatum)
             	SELECT DISTINCT dbo.SYS_ConvertIntToUniqueidentifier(0), dsZustKanzleiKurzname, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL , GETDATE() AS ExportDatum 
 				FROM dbo.tTempMandantenBrowser 
-				WHERE not exists( select dsZustKanzleiKurzname from dbo.tTempMandantenBrowser)
+				WHERE not exists( select 1 from [DB_DataCube].dbo.WkDatenbank wk where wk.OrgIdName = dbo.tTempMandantenBrowser.dsZustKanzleiKurzname)
 				and diPapierkorb = 0 
 				AND dlNr > 0 AND dbKanzlei = 0 
 				AND ISNULL(dsZustKanzleiKurzname, '') <> ''";
