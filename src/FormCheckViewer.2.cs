@@ -343,91 +343,101 @@ namespace TelroVo.DataCube
             // DoEvents cannot start another.
             grp_Check_Results.Enabled = false;
 
-            using (SqlConnection cn = Sql_Helper.ErstelleVerbindung_Datenbank(Server, Database, User, Password, out bool conn))
+            // A failing procedure or an account number that is not numeric is reported, and the
+            // results grid is enabled again below.
+            try
             {
-                if (!conn) return;
-                Cursor.Current = Cursors.WaitCursor;
-                var list = new List<CheckVDiffData>();
-
-                var konten = new DataTable();
-                using (SqlCommand cmd = new SqlCommand("Check_Differences_Mandant_Jahr", cn))
+                using (SqlConnection cn = Sql_Helper.ErstelleVerbindung_Datenbank(Server, Database, User, Password, out bool conn))
                 {
-                    cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.AddWithValue("@MandantId", CheckMandantId);
-                    cmd.Parameters.AddWithValue("@WirtschaftsjahrAnfang", WjAnfang);
-                    using (SqlDataReader dr = cmd.ExecuteReader())
+                    if (!conn) return;
+                    Cursor.Current = Cursors.WaitCursor;
+                    var list = new List<CheckVDiffData>();
+
+                    var konten = new DataTable();
+                    using (SqlCommand cmd = new SqlCommand("Check_Differences_Mandant_Jahr", cn))
                     {
-                        konten.Load(dr);
-                    }
-                }
-
-                // Row order only affects the status display while looping; the grid sorts again by
-                // numeric account number.
-                konten.DefaultView.Sort = "KONTO ASC";
-                konten = konten.DefaultView.ToTable();
-
-                Status_Lbl2_Mandant.Text = CheckMandant;
-                Status_Lbl4_Jahr.Text = WjAnfang;
-
-                foreach (DataRow r in konten.Rows)
-                {
-                    // Each account has its own try, so one failing account shows a message and the
-                    // loop goes on with the next one.
-                    try
-                    {
-                        var result = new CheckVDiffData
+                        cmd.CommandType = CommandType.StoredProcedure;
+                        cmd.Parameters.AddWithValue("@MandantId", CheckMandantId);
+                        cmd.Parameters.AddWithValue("@WirtschaftsjahrAnfang", WjAnfang);
+                        using (SqlDataReader dr = cmd.ExecuteReader())
                         {
-                            OrgIdName = OrgIdName,
-                            MandantId = CheckMandantId,
-                            Mandant = CheckMandant,
-                            Wj_Beginn = WjAnfang,
-                            Konto = r.ItemArray[0].ToString()
-                        };
-
-                        Status_Lbl5_Bereich.Text = result.Konto;
-                        Application.DoEvents();
-
-                        Cursor.Current = Cursors.WaitCursor;
-                        result.Sum_Buchung = new WkMsSQL().Summe_Konto_Kontenblatt(cn, "KontenblattSachkonten", CheckMandantId, WjAnfang, result.Konto, OrgIdName);
-                        result.Sum_Susa_Sach = new WkMsSQL().Summe_Konto_Saldenliste(cn, "SaldenSachkonten", CheckMandantId, WjAnfang, result.Konto, OrgIdName);
-                        // The difference is trial balance minus postings, rounded to cents so that
-                        // floating residue does not count. For example, 1,250.00 - 1,200.00 =
-                        // 50.00 is listed, while 100.10 - 100.0999999 rounds to 0 and is dropped.
-                        result.Sum_Diff = Math.Round(result.Sum_Susa_Sach - result.Sum_Buchung, 2);
-
-                        // Only accounts with a difference are listed, and only those need their
-                        // description loaded.
-                        if (result.Sum_Diff != 0)
-                        {
-                            using (SqlDataAdapter custAdap = new SqlDataAdapter("SELECT BEZEICHNUNG FROM SaldenSachkonten WHERE MandantId = @MandantId AND WirtschaftsjahrAnfang = @WirtschaftsjahrAnfang AND KONTO = @Konto AND OrgIdName = @OrgIdName", cn))
-                            {
-                                // A null argument is sent as an empty string, so the parameter
-                                // always carries a value.
-                                custAdap.SelectCommand.Parameters.AddWithValue("@MandantId", (object)CheckMandantId ?? string.Empty);
-                                custAdap.SelectCommand.Parameters.AddWithValue("@WirtschaftsjahrAnfang", (object)WjAnfang ?? string.Empty);
-                                custAdap.SelectCommand.Parameters.AddWithValue("@Konto", (object)result.Konto ?? string.Empty);
-                                custAdap.SelectCommand.Parameters.AddWithValue("@OrgIdName", (object)OrgIdName ?? string.Empty);
-                                DataSet dS = new DataSet();
-                                custAdap.Fill(dS);
-                                // Rows[0] assumes the account exists in SaldenSachkonten for this
-                                // client, year and location. If there is no such row the indexer
-                                // throws, the per-account catch reports it, and that account is
-                                // left out of the list.
-                                result.Bezeichnung = dS.Tables[0].Rows[0].ItemArray[0].ToString();
-                            }
-
-                            list.Add(result);
+                            konten.Load(dr);
                         }
                     }
-                    catch (Exception e)
+
+                    // Row order only affects the status display while looping; the grid sorts again by
+                    // numeric account number.
+                    konten.DefaultView.Sort = "KONTO ASC";
+                    konten = konten.DefaultView.ToTable();
+
+                    Status_Lbl2_Mandant.Text = CheckMandant;
+                    Status_Lbl4_Jahr.Text = WjAnfang;
+
+                    foreach (DataRow r in konten.Rows)
                     {
-                        MessageBox.Show(e.Message, "Hinweis");
-                        ErrorLogger.Log("Fehler: ", e);
-                        Cursor.Current = Cursors.Default;
-                        Application.DoEvents();
+                        // Each account has its own try, so one failing account shows a message and the
+                        // loop goes on with the next one.
+                        try
+                        {
+                            var result = new CheckVDiffData
+                            {
+                                OrgIdName = OrgIdName,
+                                MandantId = CheckMandantId,
+                                Mandant = CheckMandant,
+                                Wj_Beginn = WjAnfang,
+                                Konto = r.ItemArray[0].ToString()
+                            };
+
+                            Status_Lbl5_Bereich.Text = result.Konto;
+                            Application.DoEvents();
+
+                            Cursor.Current = Cursors.WaitCursor;
+                            result.Sum_Buchung = new WkMsSQL().Summe_Konto_Kontenblatt(cn, "KontenblattSachkonten", CheckMandantId, WjAnfang, result.Konto, OrgIdName);
+                            result.Sum_Susa_Sach = new WkMsSQL().Summe_Konto_Saldenliste(cn, "SaldenSachkonten", CheckMandantId, WjAnfang, result.Konto, OrgIdName);
+                            // The difference is trial balance minus postings, rounded to cents so that
+                            // floating residue does not count. For example, 1,250.00 - 1,200.00 =
+                            // 50.00 is listed, while 100.10 - 100.0999999 rounds to 0 and is dropped.
+                            result.Sum_Diff = Math.Round(result.Sum_Susa_Sach - result.Sum_Buchung, 2);
+
+                            // Only accounts with a difference are listed, and only those need their
+                            // description loaded.
+                            if (result.Sum_Diff != 0)
+                            {
+                                using (SqlDataAdapter custAdap = new SqlDataAdapter("SELECT BEZEICHNUNG FROM SaldenSachkonten WHERE MandantId = @MandantId AND WirtschaftsjahrAnfang = @WirtschaftsjahrAnfang AND KONTO = @Konto AND OrgIdName = @OrgIdName", cn))
+                                {
+                                    // A null argument is sent as an empty string, so the parameter
+                                    // always carries a value.
+                                    custAdap.SelectCommand.Parameters.AddWithValue("@MandantId", (object)CheckMandantId ?? string.Empty);
+                                    custAdap.SelectCommand.Parameters.AddWithValue("@WirtschaftsjahrAnfang", (object)WjAnfang ?? string.Empty);
+                                    custAdap.SelectCommand.Parameters.AddWithValue("@Konto", (object)result.Konto ?? string.Empty);
+                                    custAdap.SelectCommand.Parameters.AddWithValue("@OrgIdName", (object)OrgIdName ?? string.Empty);
+                                    DataSet dS = new DataSet();
+                                    custAdap.Fill(dS);
+                                    // Rows[0] assumes the account exists in SaldenSachkonten for this
+                                    // client, year and location. If there is no such row the indexer
+                                    // throws, the per-account catch reports it, and that account is
+                                    // left out of the list.
+                                    result.Bezeichnung = dS.Tables[0].Rows[0].ItemArray[0].ToString();
+                                }
+
+                                list.Add(result);
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            MessageBox.Show(e.Message, "Hinweis");
+                            ErrorLogger.Log("Fehler: ", e);
+                            Cursor.Current = Cursors.Default;
+                            Application.DoEvents();
+                        }
                     }
+                    KonfiguriereDifferenzGrid(list);
                 }
-                KonfiguriereDifferenzGrid(list);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Hinweis");
+                ErrorLogger.Log("Fehler: ", ex);
             }
 
             // Status texts are cleared and the results grid is enabled again after every
