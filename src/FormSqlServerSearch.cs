@@ -62,7 +62,7 @@ namespace TelroVo.DataCube
             try
             {
                 // The search runs inside the constructor, before the dialog is shown. Enumeration
-                // blocks the UI thread, and every error path calls Close() from here.
+                // blocks the UI thread, and every error path closes the dialog through CloseDialog.
                 Server_Search();
                 AcceptButton = Btn_OK;
                 UiHelper.Aktualisieren();
@@ -120,7 +120,7 @@ namespace TelroVo.DataCube
                     {
                         MessageBox.Show("Obwohl der Dienst läuft, konnte kein Servername identifiziert werden.", "SQL Server-Browser", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Cursor.Current = Cursors.Default;
-                        Close();
+                        CloseDialog();
                     }
                 }
                 else if (serviceController.Status == System.ServiceProcess.ServiceControllerStatus.Stopped)
@@ -137,7 +137,7 @@ namespace TelroVo.DataCube
                                     "\r\n\r\nBitte aktivieren und starten Sie den Dienst SQL Server-Browser in der Diensteverwaltung oder tragen den Namen des Servers manuell ein.", "SQL Server-Browser", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     Cursor.Current = Cursors.Default;
-                    Close();
+                    CloseDialog();
                 }
                 else if (serviceController.Status == System.ServiceProcess.ServiceControllerStatus.Paused)
                 {
@@ -173,7 +173,7 @@ namespace TelroVo.DataCube
                     {
                         MessageBox.Show("Es wurde versucht, den Dienst zu starten, aber es konnte kein Servername identifiziert werden.", "SQL Server-Browser", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         Cursor.Current = Cursors.Default;
-                        Close();
+                        CloseDialog();
                     }
                 }
                 else
@@ -211,7 +211,7 @@ namespace TelroVo.DataCube
                         {
                             MessageBox.Show("Es wurde versucht, den Dienst zu starten, aber es konnte kein Servername identifiziert werden.", "SQL Server-Browser", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             Cursor.Current = Cursors.Default;
-                            Close();
+                            CloseDialog();
                         }
                     }
                     else
@@ -239,7 +239,7 @@ namespace TelroVo.DataCube
                         {
                             MessageBox.Show("Obwohl der Dienst läuft, konnte kein Servername identifiziert werden.", "SQL Server-Browser", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             Cursor.Current = Cursors.Default;
-                            Close();
+                            CloseDialog();
                         }
                     }
                 }
@@ -252,9 +252,30 @@ namespace TelroVo.DataCube
                                 "\r\nEnvironment.MachineName: " + System.Environment.MachineName + "\r\nServiceController.StartType: " + serviceController.StartType +
                                 "\r\n\r\nBitte aktivieren und starten Sie den Dienst SQL Server-Browser in der Diensteverwaltung oder tragen den Namen des Servers manuell ein.", "SQL Server-Browser", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Cursor.Current = Cursors.Default;
-                Close();
+                CloseDialog();
             }
             Cursor.Current = Cursors.Default;
+        }
+
+        private bool closeOnShown;
+
+        /// <summary>
+        /// Closes the form at once if it is already on screen, otherwise as soon as it is shown:
+        /// Close before the window exists would dispose it, and the caller's ShowDialog would fail.
+        /// </summary>
+        private void CloseDialog()
+        {
+            if (IsHandleCreated)
+                Close();
+            else
+                closeOnShown = true;
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (closeOnShown)
+                Close();
         }
 
         /// <summary>
