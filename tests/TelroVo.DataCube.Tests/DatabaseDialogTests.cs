@@ -144,6 +144,18 @@ namespace TelroVo.DataCube.Tests
                 Assert.Contains(dialoge.Meldungen, m => m.Contains("Login failed for user '" + User + "'."));
                 Assert.False(Element<Button>(dialog, "Btn_Ok").Enabled);
             }
+
+            // Another authentication mode after a successful test asks for a new test.
+            using (new Dialoge())
+            using (Form_Connect_SqlServer dialog = new Form_Connect_SqlServer(User, Server, Password))
+            {
+                dialog.Show();
+                Element<Button>(dialog, "Btn_ConnectionTest").PerformClick();
+                Assert.True(dialog.Erfolgreich);
+                Element<ComboBox>(dialog, "Cbx_AuthMode").SelectedIndex = 0;
+                Assert.False(dialog.Erfolgreich);
+                Assert.False(Element<Button>(dialog, "Btn_Ok").Enabled);
+            }
         }
 
         [Fact]
