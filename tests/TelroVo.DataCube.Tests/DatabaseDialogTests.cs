@@ -330,6 +330,21 @@ namespace TelroVo.DataCube.Tests
                     Assert.Equal(0, Anzahl(db, "SELECT COUNT(*) FROM KontenblattSachkonten WHERE MandantId = 'ABC_1'"));
                     Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM KontenblattSachkonten WHERE MandantId = 'ABC_2'"));
 
+                    // A location chosen in one database isn't deleted in the next database chosen,
+                    // one without locations of its own.
+                    string leer = NeueDataCube("DcWegLeer");
+                    Abfrage(leer, "INSERT INTO StammMandant (OrgIdName, MandantId, Mandant, Exportdatum) VALUES ('XYZ', 'XYZ_1', 1, GETDATE())");
+                    using (FormDboTools f = Werkzeuge(db))
+                    {
+                        Element<RadioButton>(f, "Opt_Del_OrgId").Checked = true;
+                        Zeile(f, "dgv_Delete_OrgId", "dgv_Delete_OrgId_CellClick", 1, "XYZ");
+                        Zeile(f, "dgv_Delete_Database", "dgv_Delete_Database_CellClick", 0, leer);
+                        Assert.Null(Element<DataGridView>(f, "dgv_Delete_OrgId").DataSource);
+                        Element<ToolStripButton>(f, "Btn_Tools_Delete").PerformClick();
+                    }
+
+                    Assert.Equal(1, Anzahl(leer, "SELECT COUNT(*) FROM StammMandant WHERE OrgIdName = 'XYZ'"));
+
                     dialoge.Meldungen.Clear();
                     using (FormDboTools f = Werkzeuge(db))
                     {
