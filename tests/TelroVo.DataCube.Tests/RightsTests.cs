@@ -162,6 +162,16 @@ namespace TelroVo.DataCube.Tests
 
                 Assert.IsType<Form_BBS_Login>(geoeffnet[0]);
                 Assert.IsType<AKTE.Form_BBSAKTE>(geoeffnet[1]);
+
+                // A refused login is shown and the dialog stays open for another try.
+                using (Dialoge dialoge = new Dialoge())
+                using (Form_BBS_Login login = new Form_BBS_Login(new Faktoren(), db, Server, User, "falsch"))
+                {
+                    login.Show();
+                    ((Button)Wert(login, "Btn_BBS_Ok")).PerformClick();
+                    Assert.Contains(dialoge.Meldungen, m => m.Contains("Login failed for user '" + User + "'."));
+                    Assert.True(login.Visible);
+                }
             }
             finally
             {
