@@ -842,8 +842,8 @@ namespace TelroVo.DataCube
             }
 
             if (!string.IsNullOrEmpty(Txt_VorJahre_Ausgezifferte.Text)
-                && (Convert.ToInt32(Txt_VorJahre.Text) <
-                    Convert.ToInt32(Txt_VorJahre_Ausgezifferte.Text)))
+                && int.TryParse(Txt_VorJahre.Text, out int vorJahre)
+                && int.TryParse(Txt_VorJahre_Ausgezifferte.Text, out int ausgezifferte) && vorJahre < ausgezifferte)
             {
                 Txt_VorJahre_Ausgezifferte.Text = Txt_VorJahre.Text;
             }
@@ -869,7 +869,8 @@ namespace TelroVo.DataCube
             }
 
             if (!string.IsNullOrEmpty(Txt_VorJahre_Ausgezifferte.Text)
-                && (Convert.ToInt32(Txt_VorJahre_Ausgezifferte.Text) > Convert.ToInt32(Txt_VorJahre.Text)))
+                && int.TryParse(Txt_VorJahre_Ausgezifferte.Text, out int ausgezifferte)
+                && int.TryParse(Txt_VorJahre.Text, out int vorJahre) && ausgezifferte > vorJahre)
             {
                 MessageBox.Show("Der Wert darf nicht größer sein als bei den Vorjahren der Wirtschaftsjahre",
                     "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -879,7 +880,7 @@ namespace TelroVo.DataCube
 
         private void Txt_BuKrSaldenliste_TextChanged(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(Txt_BuKrSaldenliste.Text) && Convert.ToInt32(Txt_BuKrSaldenliste.Text) > 31)
+            if (!string.IsNullOrEmpty(Txt_BuKrSaldenliste.Text) && (!int.TryParse(Txt_BuKrSaldenliste.Text, out int saldenliste) || saldenliste > 31))
             {
                 Txt_BuKrSaldenliste.Text = faktoren.BuKrSaldenliste.ToString();
                 Txt_BuKrSaldenliste.Select();
