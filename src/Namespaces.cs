@@ -1,4 +1,4 @@
-// Namespaces that FormMain.cs and FormMain.3.cs import and from which no type is used; they hold no type here.
+// Namespaces that FormMain.cs and FormMain.Profile.cs import and from which no type is used; they hold no type here.
 namespace TelroVo.DataCube.Controlling.Applikation { }
 namespace TelroVo.DataCube.Controlling.Contracts { }
 namespace TelroVo.DataCube.Controlling.Contracts.Layouts { }
