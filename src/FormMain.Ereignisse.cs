@@ -618,10 +618,14 @@ namespace TelroVo.DataCube
                 if (hasSubsequentData)
                 {
                     // Löscht die aktuelle Zeile, wenn in den folgenden Zeilen noch Daten sind
-                    this.BeginInvoke((Action)(() =>
+                    // Removed once the end-edit event is over: removing the row inside it is a
+                    // reentrant call that the grid refuses.
+                    BeginInvoke(new Action(() =>
                     {
-                        if (currentRow.Index >= 0)
+                        if (currentRow.DataGridView != null)
+                        {
                             dgv_WK_Mandanten_VonBis.Rows.Remove(currentRow);
+                        }
                     }));
                 }
             }

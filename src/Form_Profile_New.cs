@@ -700,6 +700,8 @@ namespace TelroVo.DataCube
                         !string.IsNullOrWhiteSpace(r.Cells[0].Value?.ToString()) ||
                         !string.IsNullOrWhiteSpace(r.Cells[1].Value?.ToString())))
                 {
+                    // Removed once the end-edit event is over: removing the row inside it is a
+                    // reentrant call that the grid refuses.
                     BeginInvoke(new Action(() =>
                     {
                         if (currentRow.DataGridView != null)
