@@ -1257,7 +1257,7 @@ namespace TelroVo.DataCube.AKTE
                                             Zahlungskonditionen = '{41}'
                                             {42} 
                                             WHERE Id = '{43}'",
-                                            string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-ddTHH:mm:ss.fff}", item.GeaendertAm),
+                                            item.GeaendertAm.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture),
                                             item.AusgeziffertePostenDebitoren,
                                             item.AusgeziffertePostenKreditoren,
                                             item.BilanzGuv,
