@@ -349,7 +349,7 @@ namespace TelroVo.DataCube
             {
                 using (SqlConnection cn = Sql_Helper.ErstelleVerbindung_Datenbank(Server, Database, User, Password, out bool conn))
                 {
-                    if (!conn) return;
+                    if (!conn) { grp_Check_Results.Enabled = true; return; }
                     Cursor.Current = Cursors.WaitCursor;
                     var list = new List<CheckVDiffData>();
 
@@ -902,109 +902,119 @@ namespace TelroVo.DataCube
 
             var list = new List<AllMandantAllYears>();
 
-            using (SqlConnection cn = Sql_Helper.ErstelleVerbindung_Datenbank(Server, Database, User, Password, out bool conn))
+            // A failing query or a client number that is not numeric is reported, and the cursor is
+            // set back below; the rows counted so far are not shown.
+            try
             {
-                if (!conn) return;
-                // This sets the form's Cursor property, which stays until it is set back.
-                // Cursor.Current, used elsewhere, can be replaced by the next processed mouse
-                // message.
-                Cursor = Cursors.WaitCursor;
-
-                DataTable Alle_Sachkonten = new DataTable();
-                using (SqlCommand cmd = new SqlCommand("Mandanten_HasFibu_OrgIdName", cn))
+                using (SqlConnection cn = Sql_Helper.ErstelleVerbindung_Datenbank(Server, Database, User, Password, out bool conn))
                 {
-                    cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.AddWithValue("@OrgIdName", OrgIdName);
-                    using (SqlDataReader dr = cmd.ExecuteReader())
+                    if (!conn) return;
+                    // This sets the form's Cursor property, which stays until it is set back.
+                    // Cursor.Current, used elsewhere, can be replaced by the next processed mouse
+                    // message.
+                    Cursor = Cursors.WaitCursor;
+
+                    DataTable Alle_Sachkonten = new DataTable();
+                    using (SqlCommand cmd = new SqlCommand("Mandanten_HasFibu_OrgIdName", cn))
                     {
-                        Alle_Sachkonten.Load(dr);
+                        cmd.CommandType = CommandType.StoredProcedure;
+                        cmd.Parameters.AddWithValue("@OrgIdName", OrgIdName);
+                        using (SqlDataReader dr = cmd.ExecuteReader())
+                        {
+                            Alle_Sachkonten.Load(dr);
+                        }
+                        Alle_Sachkonten.DefaultView.Sort = "MandantId";
+                        Alle_Sachkonten = Alle_Sachkonten.DefaultView.ToTable();
                     }
-                    Alle_Sachkonten.DefaultView.Sort = "MandantId";
-                    Alle_Sachkonten = Alle_Sachkonten.DefaultView.ToTable();
-                }
 
-                foreach (DataRow r in Alle_Sachkonten.Rows)
-                {
-                    var result = new AllMandantAllYears
+                    foreach (DataRow r in Alle_Sachkonten.Rows)
                     {
-                        OrgIdName = r[1].ToString(),
-                        MandantId = r[3].ToString(),
-                        Mandant = Convert.ToInt64(r[4])
-                    };
+                        var result = new AllMandantAllYears
+                        {
+                            OrgIdName = r[1].ToString(),
+                            MandantId = r[3].ToString(),
+                            Mandant = Convert.ToInt64(r[4])
+                        };
 
-                    Status_Lbl4_Jahr.Text = OrgIdName;
-                    Status_Lbl5_Bereich.Text = result.MandantId;
+                        Status_Lbl4_Jahr.Text = OrgIdName;
+                        Status_Lbl5_Bereich.Text = result.MandantId;
 
-                    Application.DoEvents();
+                        Application.DoEvents();
 
-                    string source;
+                        string source;
 
-                    source = "StammDebitoren";
-                    // Each count is keyed only by MandantId and the table name, with no year
-                    // filter.
-                    result.Debitoren = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "StammDebitoren";
+                        // Each count is keyed only by MandantId and the table name, with no year
+                        // filter.
+                        result.Debitoren = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "StammKreditoren";
-                    result.Kreditoren = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "StammKreditoren";
+                        result.Kreditoren = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "StammSachkonten";
-                    result.Sachkonten = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "StammSachkonten";
+                        result.Sachkonten = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "StammUnterkonten";
-                    result.Uktos = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "StammUnterkonten";
+                        result.Uktos = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "StammKost1";
-                    result.Kost1 = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "StammKost1";
+                        result.Kost1 = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "StammKost2";
-                    result.Kost2 = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "StammKost2";
+                        result.Kost2 = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "StammPersonal";
-                    result.AN = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "StammPersonal";
+                        result.AN = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "KontenblattSachkonten";
-                    result.BuSach = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "KontenblattSachkonten";
+                        result.BuSach = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "KontenblattDebitoren";
-                    result.BuDeb = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "KontenblattDebitoren";
+                        result.BuDeb = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "KontenblattKreditoren";
-                    result.BuKred = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "KontenblattKreditoren";
+                        result.BuKred = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "SaldenDebitoren";
-                    result.SusaDeb = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "SaldenDebitoren";
+                        result.SusaDeb = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "SaldenKreditoren";
-                    result.SusaKred = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "SaldenKreditoren";
+                        result.SusaKred = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "SaldenSachkonten";
-                    result.SusaSach = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "SaldenSachkonten";
+                        result.SusaSach = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "OffenePostenDebitoren";
-                    result.OpDeb = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "OffenePostenDebitoren";
+                        result.OpDeb = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "OffenePostenKreditoren";
-                    result.OpKred = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "OffenePostenKreditoren";
+                        result.OpKred = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "AusgeziffertePostenDebitoren";
-                    result.AusgDeb = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "AusgeziffertePostenDebitoren";
+                        result.AusgDeb = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    source = "AusgeziffertePostenKreditoren";
-                    result.AusgKred = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
+                        source = "AusgeziffertePostenKreditoren";
+                        result.AusgKred = new WkMsSQL().Count_Mandant_ValuesPerRows_Orgid(cn, result.MandantId, source);
 
-                    // Gesamt is the sum of all 17 table counts above, for example 40 + 12 + 300 +
-                    // 0 + … over each count.
-                    result.Gesamt = result.Debitoren + result.Kreditoren + result.Sachkonten + result.Uktos +
-                                    result.BuDeb + result.BuKred + result.BuSach +
-                                    result.SusaDeb + result.SusaKred + result.SusaSach +
-                                    result.OpDeb + result.OpKred + result.AusgDeb + result.AusgKred +
-                                    result.Kost1 + result.Kost2 + result.AN;
+                        // Gesamt is the sum of all 17 table counts above, for example 40 + 12 + 300 +
+                        // 0 + … over each count.
+                        result.Gesamt = result.Debitoren + result.Kreditoren + result.Sachkonten + result.Uktos +
+                                        result.BuDeb + result.BuKred + result.BuSach +
+                                        result.SusaDeb + result.SusaKred + result.SusaSach +
+                                        result.OpDeb + result.OpKred + result.AusgDeb + result.AusgKred +
+                                        result.Kost1 + result.Kost2 + result.AN;
 
-                    list.Add(result);
+                        list.Add(result);
+                    }
                 }
-            }
 
-            KonfiguriereStatistikGrid(list);
+                KonfiguriereStatistikGrid(list);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                ErrorLogger.Log("Fehler: ", ex);
+            }
 
             Status_Lbl4_Jahr.Text = string.Empty;
             Status_Lbl5_Bereich.Text = string.Empty;

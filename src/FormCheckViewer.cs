@@ -325,7 +325,7 @@ namespace TelroVo.DataCube
             {
                 using (var conn = Sql_Helper.ErstelleVerbindung_Datenbank(Server, Database, User, Password, out bool fehler))
             {
-                if (!fehler) return;
+                if (!fehler) { grp_Check_Results.Enabled = true; return; }
 
             Cursor.Current = Cursors.WaitCursor;
 

@@ -26,8 +26,8 @@ namespace TelroVo.DataCube
         {
             // Saves the user shown in the form. With NeuAnlage it creates the login (unless
             // FromLogin), the database user, roles and grants, then inserts the profile row into
-            // WkBBS and applies GRANT/DENY SELECT per table. Otherwise it updates the profile row
-            // and reapplies GRANT/DENY SELECT. A table added to Bbs needs matching entries in both
+            // WkBBS and applies GRANT/DENY of SELECT and writes per table. Otherwise it updates the
+            // profile row and reapplies them. A table added to Bbs needs matching entries in both
             // checkbox blocks, the all-true block, the write-grant list, the bulk-copy mappings,
             // both GRANT/DENY passes and both UPDATE strings.
             try
@@ -60,7 +60,7 @@ namespace TelroVo.DataCube
                     comh.srvrolemember = cbx_Server_Role.SelectedItem.ToString();
                     // The checkboxes count only when the selected role's text is "public",
                     // compared case-insensitively. Any other role stores every flag as true, so
-                    // the GRANT/DENY pass below grants SELECT on all tables whatever the boxes
+                    // the GRANT/DENY pass below grants every table whatever the boxes
                     // show.
                     if (comh.srvrolemember.ToLower().Equals("public"))
                     {
@@ -328,9 +328,9 @@ namespace TelroVo.DataCube
                                 }
 
 
-                                // INSERT, UPDATE and DELETE are granted on every listed table
-                                // regardless of the checkboxes; the boxes only decide SELECT, in
-                                // the pass after the profile insert. Any failure stops at that
+                                // INSERT, UPDATE and DELETE are granted on every listed table here;
+                                // the pass after the profile insert denies them with SELECT where a
+                                // box is cleared (Protocol: SELECT only). Any failure stops at that
                                 // table, and the tables before it keep their grants.
                                 string SQL_TAB = string.Empty;
 
@@ -1217,7 +1217,8 @@ namespace TelroVo.DataCube
                                 return;
                             }
 
-                            // Every table gets either GRANT SELECT or DENY SELECT, never neither.
+                            // Every table gets either GRANT or DENY of SELECT, INSERT, UPDATE and
+                            // DELETE (Protocol: SELECT only, as runs write it), never neither.
                             // The user already reads all tables through db_datareader, and DENY
                             // takes precedence over that role grant in SQL Server, so an unticked
                             // table becomes unreadable only because of the DENY here. Members of
@@ -1239,7 +1240,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.AusgeziffertePostenDebitoren TO [" +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" +
                                                   sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1260,7 +1261,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.AusgeziffertePostenDebitoren TO [" +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" +
                                                   sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1284,7 +1285,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.AusgeziffertePostenKreditoren TO [" +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" +
                                                   sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1305,7 +1306,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.AusgeziffertePostenKreditoren TO [" +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" +
                                                   sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1328,7 +1329,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.BilanzGuv TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1348,7 +1349,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.BilanzGuv TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1370,7 +1371,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.FreieFelderMandant TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1391,7 +1392,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.FreieFelderMandant TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1414,7 +1415,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.FreieFelderStamm TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1435,7 +1436,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.FreieFelderStamm TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1458,7 +1459,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.KanzLeistungen TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1479,7 +1480,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.KanzLeistungen TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1502,7 +1503,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.KanzMitarbeiter TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1523,7 +1524,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.KanzMitarbeiter TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1544,7 +1545,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.KanzRechnungsausgangsbuch TO [" +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" +
                                                   sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1565,7 +1566,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.KanzRechnungsausgangsbuch TO [" +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" +
                                                   sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1588,7 +1589,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.KanzRechnungspositionen TO [" +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" +
                                                   sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1609,7 +1610,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.KanzRechnungspositionen TO [" +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" +
                                                   sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1632,7 +1633,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.KanzVorgaenge TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1652,7 +1653,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.KanzVorgaenge TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1674,7 +1675,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.KontenblattDebitoren TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1695,7 +1696,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.KontenblattDebitoren TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1718,7 +1719,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.KontenblattKreditoren TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1739,7 +1740,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.KontenblattKreditoren TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1762,7 +1763,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.KontenblattSachkonten TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1783,7 +1784,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.KontenblattSachkonten TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -1806,7 +1807,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.Kost1Bewegung TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1826,7 +1827,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.Kost1Bewegung TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1848,7 +1849,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.Kost1Plan TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1868,7 +1869,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.Kost1Plan TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1890,7 +1891,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.Kost2Bewegung TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1910,7 +1911,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.Kost2Bewegung TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1932,7 +1933,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.Kost2Plan TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1952,7 +1953,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.Kost2Plan TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1974,7 +1975,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.LohnBewegungen TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -1994,7 +1995,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.LohnBewegungen TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2016,7 +2017,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.LohnKonten TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2036,7 +2037,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.LohnKonten TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2058,7 +2059,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.LohnKrankenkassen TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2079,7 +2080,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.LohnKrankenkassen TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2102,7 +2103,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.LohnLohnarten TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2122,7 +2123,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.LohnLohnarten TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2144,7 +2145,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.LohnStatus TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2164,7 +2165,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.LohnStatus TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2186,7 +2187,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.OffenePostenDebitoren TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2207,7 +2208,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.OffenePostenDebitoren TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2230,7 +2231,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.OffenePostenKreditoren TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2251,7 +2252,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.OffenePostenKreditoren TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2316,7 +2317,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.SaldenDebitoren TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2336,7 +2337,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.SaldenDebitoren TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2358,7 +2359,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.SaldenKreditoren TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2378,7 +2379,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.SaldenKreditoren TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2400,7 +2401,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.SaldenSachkonten TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2420,7 +2421,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.SaldenSachkonten TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2442,7 +2443,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.StammDebitoren TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2462,7 +2463,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.StammDebitoren TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2484,7 +2485,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.StammKost1 TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2504,7 +2505,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.StammKost1 TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2526,7 +2527,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.StammKost2 TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2546,7 +2547,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.StammKost2 TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2568,7 +2569,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.StammKreditoren TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2588,7 +2589,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.StammKreditoren TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2610,7 +2611,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.StammMandant TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2630,7 +2631,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.StammMandant TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2652,7 +2653,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.StammPersonal TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2672,7 +2673,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.StammPersonal TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2694,7 +2695,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.StammSachkonten TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2714,7 +2715,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.StammSachkonten TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2736,7 +2737,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.StammUnterkonten TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2757,7 +2758,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.StammUnterkonten TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2779,7 +2780,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.SteuerSL TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2799,7 +2800,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.SteuerSL TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2821,7 +2822,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.Wirtschaftsjahre TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2842,7 +2843,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.Wirtschaftsjahre TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2856,9 +2857,9 @@ namespace TelroVo.DataCube
                                     }
 
 
-                                    // WkBBS is the only table that gets write rights together with
-                                    // read rights in this pass. A user with this flag can change
-                                    // the profile rows, including their own.
+                                    // WkBBS gets write rights together with read rights in this
+                                    // pass. A user with this flag can change the profile rows,
+                                    // including their own.
                                     if (item.WkBBS == true)
                                     {
                                         using (SqlConnection conn =
@@ -2914,7 +2915,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.WkDatenbank TO [" + sqlLogin + "]";
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2934,7 +2935,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.WkDatenbank TO [" + sqlLogin + "]";
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + sqlLogin + "]";
 
                                             if (conn.State.ToString() == "Closed")
                                             {
@@ -2956,7 +2957,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "GRANT SELECT ON dbo.Zahlungskonditionen TO [" + sqlLogin +
+                                            SQL = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -2977,7 +2978,7 @@ namespace TelroVo.DataCube
                                         {
                                             string SQL = string.Empty;
 
-                                            SQL = "DENY SELECT ON dbo.Zahlungskonditionen TO [" + sqlLogin +
+                                            SQL = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + sqlLogin +
                                                   "]";
 
                                             if (conn.State.ToString() == "Closed")
@@ -3224,8 +3225,7 @@ namespace TelroVo.DataCube
                     {
                         // Rights are reapplied from the new flags. For the same principal, object
                         // and permission, GRANT replaces an earlier DENY and DENY replaces an
-                        // earlier GRANT, so toggling a box switches the state. INSERT, UPDATE and
-                        // DELETE are not reissued on this path.
+                        // earlier GRANT, so toggling a box switches the state.
                         foreach (var item in myDatacubebBbsList)
                         {
                             try
@@ -3236,7 +3236,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3249,7 +3249,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3264,7 +3264,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3279,7 +3279,7 @@ namespace TelroVo.DataCube
                                         new SqlConnection("Server = " + server + " ; Database = " + database +
                                                           " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3294,7 +3294,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.BilanzGuv TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3307,7 +3307,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.BilanzGuv TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3322,7 +3322,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.FreieFelderMandant TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3335,7 +3335,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.FreieFelderMandant TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3350,7 +3350,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.FreieFelderStamm TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3363,7 +3363,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.FreieFelderStamm TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3378,7 +3378,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.KanzLeistungen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3391,7 +3391,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.KanzLeistungen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3406,7 +3406,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.KanzMitarbeiter TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3419,7 +3419,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.KanzMitarbeiter TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3434,7 +3434,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3447,7 +3447,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3462,7 +3462,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.KanzRechnungspositionen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3475,7 +3475,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.KanzRechnungspositionen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3490,7 +3490,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.KanzVorgaenge TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3503,7 +3503,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.KanzVorgaenge TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3518,7 +3518,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.KontenblattDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3531,7 +3531,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.KontenblattDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3546,7 +3546,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.KontenblattKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3559,7 +3559,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.KontenblattKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3574,7 +3574,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.KontenblattSachkonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3587,7 +3587,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.KontenblattSachkonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3602,7 +3602,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.Kost1Bewegung TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3615,7 +3615,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.Kost1Bewegung TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3630,7 +3630,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.Kost1Plan TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3643,7 +3643,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.Kost1Plan TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3658,7 +3658,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.Kost2Bewegung TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3671,7 +3671,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.Kost2Bewegung TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3686,7 +3686,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.Kost2Plan TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3699,7 +3699,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.Kost2Plan TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3714,7 +3714,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.LohnBewegungen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3727,7 +3727,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.LohnBewegungen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3742,7 +3742,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.LohnKonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3755,7 +3755,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.LohnKonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3770,7 +3770,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.LohnKrankenkassen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3784,7 +3784,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.LohnKrankenkassen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3799,7 +3799,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.LohnLohnarten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3812,7 +3812,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.LohnLohnarten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3827,7 +3827,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.LohnStatus TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3840,7 +3840,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.LohnStatus TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3855,7 +3855,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.OffenePostenDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3868,7 +3868,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.OffenePostenDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3883,7 +3883,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.OffenePostenKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3896,7 +3896,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.OffenePostenKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3939,7 +3939,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.SaldenDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3952,7 +3952,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.SaldenDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3967,7 +3967,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.SaldenKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3980,7 +3980,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.SaldenKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -3995,7 +3995,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.SaldenSachkonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4008,7 +4008,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.SaldenSachkonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4023,7 +4023,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.StammDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4036,7 +4036,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.StammDebitoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4051,7 +4051,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.StammKost1 TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4064,7 +4064,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.StammKost1 TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4079,7 +4079,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.StammKost2 TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4092,7 +4092,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.StammKost2 TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4107,7 +4107,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.StammKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4120,7 +4120,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.StammKreditoren TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4135,7 +4135,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.StammMandant TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4148,7 +4148,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.StammMandant TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4163,7 +4163,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.StammPersonal TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4176,7 +4176,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.StammPersonal TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4191,7 +4191,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.StammSachkonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4204,7 +4204,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.StammSachkonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4219,7 +4219,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.StammUnterkonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4232,7 +4232,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.StammUnterkonten TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4247,7 +4247,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.SteuerSL TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4260,7 +4260,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.SteuerSL TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4275,7 +4275,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.Wirtschaftsjahre TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4288,7 +4288,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.Wirtschaftsjahre TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4335,7 +4335,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.WkDatenbank TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4348,7 +4348,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.WkDatenbank TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4363,7 +4363,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "GRANT SELECT ON dbo.Zahlungskonditionen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 
@@ -4376,7 +4376,7 @@ namespace TelroVo.DataCube
                                 {
                                     using (var aSqlC2 = new SqlConnection("Server = " + server + " ; Database = " + database + " ; User Id = " + UserSA + " ; Password = " + PasswordSA))
                                     {
-                                        var strSqlRechte = "DENY SELECT ON dbo.Zahlungskonditionen TO [" + sqlLogin + "]";
+                                        var strSqlRechte = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + sqlLogin + "]";
 
                                         if (aSqlC2.State != ConnectionState.Open) aSqlC2.Open();
 

@@ -19,8 +19,8 @@ namespace TelroVo.DataCube
         {
             // Saves the user shown in the form. On a new entry it creates the login and database
             // user, sets the server role, grants the base and write rights, records the entry in
-            // WkBBS and then grants or denies SELECT per area. On an edit it updates the WkBBS row
-            // and grants or denies SELECT per area. Every failure path shows the error; most of
+            // WkBBS and then grants or denies reading and writing per area. On an edit it updates
+            // the WkBBS row and does the same per area. Every failure path shows the error; most of
             // them return early, and nothing is rolled back.
             try
             {
@@ -371,9 +371,10 @@ namespace TelroVo.DataCube
                                 return;
                             }
 
-                            // Every new user gets INSERT, UPDATE and DELETE on each area table,
-                            // whatever the checkboxes say; only SELECT is switched per area
-                            // further down. tablename is assigned outside each try so the catch
+                            // Every new user gets INSERT, UPDATE and DELETE on each area table
+                            // here; further down the areas whose box is cleared are denied them
+                            // along with SELECT, except Protocol, which the user's runs write into
+                            // whatever the box says. tablename is assigned outside each try so the catch
                             // can put the failing table in the caption. A failure returns, and the
                             // grants made before it stay.
                             tablename = "AusgeziffertePostenDebitoren";
@@ -1342,8 +1343,9 @@ namespace TelroVo.DataCube
                             try
                             {
 
-                                // Each area gets either GRANT SELECT or DENY SELECT on the dbo
-                                // table named like the Bbs property, each on a fresh connection. A
+                                // Each area gets either GRANT or DENY of SELECT, INSERT, UPDATE and
+                                // DELETE (Protocol: SELECT only) on the dbo table named like the Bbs
+                                // property, each on a fresh connection. A
                                 // GRANT on the same permission replaces an existing DENY and the
                                 // reverse, so running this again with other flags flips the state.
                                 // The first statement that throws ends the loop; statements run
@@ -1354,7 +1356,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightAusgeziffertePostenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -1373,7 +1375,7 @@ namespace TelroVo.DataCube
                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightAusgeziffertePostenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -1393,7 +1395,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightAusgeziffertePostenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -1412,7 +1414,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightAusgeziffertePostenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -1432,7 +1434,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.BilanzGuv TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightBilanzGuv.State != System.Data.ConnectionState.Open)
                                         {
@@ -1451,7 +1453,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.BilanzGuv TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightBilanzGuv.State != System.Data.ConnectionState.Open)
                                         {
@@ -1471,7 +1473,7 @@ namespace TelroVo.DataCube
                                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.FreieFelderMandant TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightFreieFelderMandant.State != System.Data.ConnectionState.Open)
                                         {
@@ -1489,7 +1491,7 @@ namespace TelroVo.DataCube
                                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.FreieFelderMandant TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightFreieFelderMandant.State != System.Data.ConnectionState.Open)
                                         {
@@ -1508,7 +1510,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.FreieFelderStamm TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightFreieFelderStamm.State != System.Data.ConnectionState.Open)
                                         {
@@ -1526,7 +1528,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.FreieFelderStamm TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightFreieFelderStamm.State != System.Data.ConnectionState.Open)
                                         {
@@ -1546,7 +1548,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.KanzLeistungen TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzLeistungen.State != System.Data.ConnectionState.Open)
                                         {
@@ -1564,7 +1566,7 @@ namespace TelroVo.DataCube
                                                                       new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KanzLeistungen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzLeistungen.State != System.Data.ConnectionState.Open)
                                         {
@@ -1583,7 +1585,7 @@ namespace TelroVo.DataCube
                                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KanzMitarbeiter TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzMitarbeiter.State != System.Data.ConnectionState.Open)
                                         {
@@ -1601,7 +1603,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KanzMitarbeiter TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzMitarbeiter.State != System.Data.ConnectionState.Open)
                                         {
@@ -1620,7 +1622,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzRechnungsausgangsbuch.State != System.Data.ConnectionState.Open)
                                         {
@@ -1639,7 +1641,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzRechnungsausgangsbuch.State != System.Data.ConnectionState.Open)
                                         {
@@ -1659,7 +1661,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KanzRechnungspositionen TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzRechnungspositionen.State != System.Data.ConnectionState.Open)
                                         {
@@ -1678,7 +1680,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KanzRechnungspositionen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzRechnungspositionen.State != System.Data.ConnectionState.Open)
                                         {
@@ -1698,7 +1700,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KanzVorgaenge TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzVorgaenge.State != System.Data.ConnectionState.Open)
                                         {
@@ -1717,7 +1719,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KanzVorgaenge TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzVorgaenge.State != System.Data.ConnectionState.Open)
                                         {
@@ -1737,7 +1739,7 @@ namespace TelroVo.DataCube
                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KontenblattDebitoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -1756,7 +1758,7 @@ namespace TelroVo.DataCube
                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KontenblattDebitoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -1776,7 +1778,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KontenblattKreditoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -1795,7 +1797,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KontenblattKreditoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -1815,7 +1817,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KontenblattSachkonten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -1834,7 +1836,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KontenblattSachkonten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -1854,7 +1856,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Kost1Bewegung TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost1Bewegung.State != System.Data.ConnectionState.Open)
                                         {
@@ -1873,7 +1875,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Kost1Bewegung TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost1Bewegung.State != System.Data.ConnectionState.Open)
                                         {
@@ -1893,7 +1895,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Kost1Plan TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost1Plan.State != System.Data.ConnectionState.Open)
                                         {
@@ -1912,7 +1914,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Kost1Plan TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost1Plan.State != System.Data.ConnectionState.Open)
                                         {
@@ -1932,7 +1934,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Kost2Bewegung TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost2Bewegung.State != System.Data.ConnectionState.Open)
                                         {
@@ -1951,7 +1953,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Kost2Bewegung TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost2Bewegung.State != System.Data.ConnectionState.Open)
                                         {
@@ -1971,7 +1973,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Kost2Plan TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost2Plan.State != System.Data.ConnectionState.Open)
                                         {
@@ -1990,7 +1992,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Kost2Plan TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost2Plan.State != System.Data.ConnectionState.Open)
                                         {
@@ -2010,7 +2012,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnBewegungen TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnBewegungen.State != System.Data.ConnectionState.Open)
                                         {
@@ -2029,7 +2031,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnBewegungen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnBewegungen.State != System.Data.ConnectionState.Open)
                                         {
@@ -2049,7 +2051,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnKonten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnKonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2068,7 +2070,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnKonten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnKonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2088,7 +2090,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnKrankenkassen TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnKrankenkassen.State != System.Data.ConnectionState.Open)
                                         {
@@ -2107,7 +2109,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnKrankenkassen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnKrankenkassen.State != System.Data.ConnectionState.Open)
                                         {
@@ -2127,7 +2129,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnLohnarten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnLohnarten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2146,7 +2148,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnLohnarten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnLohnarten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2166,7 +2168,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnStatus TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnStatus.State != System.Data.ConnectionState.Open)
                                         {
@@ -2185,7 +2187,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnStatus TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnStatus.State != System.Data.ConnectionState.Open)
                                         {
@@ -2205,7 +2207,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.OffenePostenDebitoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightOffenePostenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2224,7 +2226,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.OffenePostenDebitoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightOffenePostenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2244,7 +2246,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.OffenePostenKreditoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightOffenePostenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2263,7 +2265,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.OffenePostenKreditoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightOffenePostenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2322,7 +2324,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.SaldenDebitoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2341,7 +2343,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.SaldenDebitoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2361,7 +2363,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.SaldenKreditoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2380,7 +2382,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.SaldenKreditoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2400,7 +2402,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.SaldenSachkonten TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2419,7 +2421,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.SaldenSachkonten TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2439,7 +2441,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammDebitoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2458,7 +2460,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammDebitoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2478,7 +2480,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammKost1 TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKost1.State != System.Data.ConnectionState.Open)
                                         {
@@ -2497,7 +2499,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammKost1 TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKost1.State != System.Data.ConnectionState.Open)
                                         {
@@ -2517,7 +2519,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammKost2 TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKost2.State != System.Data.ConnectionState.Open)
                                         {
@@ -2536,7 +2538,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammKost2 TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKost2.State != System.Data.ConnectionState.Open)
                                         {
@@ -2557,7 +2559,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammKreditoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2577,7 +2579,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammKreditoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -2597,7 +2599,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
 
-                                        string sqlCommandString = "GRANT SELECT ON dbo.StammMandant TO [" + sqlLoginName + "]";
+                                        string sqlCommandString = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammMandant.State != System.Data.ConnectionState.Open)
                                         {
@@ -2615,7 +2617,7 @@ namespace TelroVo.DataCube
                                                                                  new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
 
-                                        string sqlCommandString = "DENY SELECT ON dbo.StammMandant TO [" + sqlLoginName + "]";
+                                        string sqlCommandString = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammMandant.State != System.Data.ConnectionState.Open)
                                         {
@@ -2635,7 +2637,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammPersonal TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammPersonal.State != System.Data.ConnectionState.Open)
                                         {
@@ -2655,7 +2657,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammPersonal TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammPersonal.State != System.Data.ConnectionState.Open)
                                         {
@@ -2676,7 +2678,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammSachkonten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2696,7 +2698,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammSachkonten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2717,7 +2719,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammUnterkonten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammUnterkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2737,7 +2739,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammUnterkonten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammUnterkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -2758,7 +2760,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.SteuerSL TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSteuerSL.State != System.Data.ConnectionState.Open)
                                         {
@@ -2778,7 +2780,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.SteuerSL TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSteuerSL.State != System.Data.ConnectionState.Open)
                                         {
@@ -2799,7 +2801,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Wirtschaftsjahre TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightWirtschaftsjahre.State != System.Data.ConnectionState.Open)
                                         {
@@ -2819,7 +2821,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Wirtschaftsjahre TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightWirtschaftsjahre.State != System.Data.ConnectionState.Open)
                                         {
@@ -2885,7 +2887,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.WkDatenbank TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightWkDatenbank.State != System.Data.ConnectionState.Open)
                                         {
@@ -2905,7 +2907,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.WkDatenbank TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightWkDatenbank.State != System.Data.ConnectionState.Open)
                                         {
@@ -2926,7 +2928,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Zahlungskonditionen TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightZahlungskonditionen.State != System.Data.ConnectionState.Open)
                                         {
@@ -2946,7 +2948,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Zahlungskonditionen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightZahlungskonditionen.State != System.Data.ConnectionState.Open)
                                         {
@@ -2981,9 +2983,8 @@ namespace TelroVo.DataCube
                 }
                 else if (!NeuAnlage)
                 {
-                    // Edit path: no login, user, server role or write grant is touched here. Only
-                    // the WkBBS row is updated and the per-area SELECT rights are granted or
-                    // denied again.
+                    // Edit path: no login, user or server role is touched here. Only the WkBBS row
+                    // is updated and the per-area rights are granted or denied again.
                     bbsCollection = new List<Bbs>();
                     Bbs bbs = new Bbs();
                     bbs.Sql_Server = Lbl_SQL_Server2.Text;
@@ -3131,7 +3132,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightAusgeziffertePostenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -3150,7 +3151,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightAusgeziffertePostenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -3170,7 +3171,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightAusgeziffertePostenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -3189,7 +3190,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightAusgeziffertePostenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -3209,7 +3210,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.BilanzGuv TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightBilanzGuv.State != System.Data.ConnectionState.Open)
                                         {
@@ -3228,7 +3229,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.BilanzGuv TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightBilanzGuv.State != System.Data.ConnectionState.Open)
                                         {
@@ -3248,7 +3249,7 @@ namespace TelroVo.DataCube
                                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.FreieFelderMandant TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightFreieFelderMandant.State != System.Data.ConnectionState.Open)
                                         {
@@ -3266,7 +3267,7 @@ namespace TelroVo.DataCube
                                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.FreieFelderMandant TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightFreieFelderMandant.State != System.Data.ConnectionState.Open)
                                         {
@@ -3285,7 +3286,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.FreieFelderStamm TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightFreieFelderStamm.State != System.Data.ConnectionState.Open)
                                         {
@@ -3303,7 +3304,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.FreieFelderStamm TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightFreieFelderStamm.State != System.Data.ConnectionState.Open)
                                         {
@@ -3323,7 +3324,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.KanzLeistungen TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzLeistungen.State != System.Data.ConnectionState.Open)
                                         {
@@ -3341,7 +3342,7 @@ namespace TelroVo.DataCube
                                                                       new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KanzLeistungen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzLeistungen.State != System.Data.ConnectionState.Open)
                                         {
@@ -3360,7 +3361,7 @@ namespace TelroVo.DataCube
                                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KanzMitarbeiter TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzMitarbeiter.State != System.Data.ConnectionState.Open)
                                         {
@@ -3378,7 +3379,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KanzMitarbeiter TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzMitarbeiter.State != System.Data.ConnectionState.Open)
                                         {
@@ -3397,7 +3398,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzRechnungsausgangsbuch.State != System.Data.ConnectionState.Open)
                                         {
@@ -3416,7 +3417,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzRechnungsausgangsbuch.State != System.Data.ConnectionState.Open)
                                         {
@@ -3436,7 +3437,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KanzRechnungspositionen TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzRechnungspositionen.State != System.Data.ConnectionState.Open)
                                         {
@@ -3455,7 +3456,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KanzRechnungspositionen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzRechnungspositionen.State != System.Data.ConnectionState.Open)
                                         {
@@ -3475,7 +3476,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KanzVorgaenge TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzVorgaenge.State != System.Data.ConnectionState.Open)
                                         {
@@ -3494,7 +3495,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KanzVorgaenge TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKanzVorgaenge.State != System.Data.ConnectionState.Open)
                                         {
@@ -3514,7 +3515,7 @@ namespace TelroVo.DataCube
                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KontenblattDebitoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -3533,7 +3534,7 @@ namespace TelroVo.DataCube
                                          new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KontenblattDebitoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -3553,7 +3554,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KontenblattKreditoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -3572,7 +3573,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KontenblattKreditoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -3592,7 +3593,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.KontenblattSachkonten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -3611,7 +3612,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.KontenblattSachkonten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKontenblattSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -3631,7 +3632,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Kost1Bewegung TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost1Bewegung.State != System.Data.ConnectionState.Open)
                                         {
@@ -3650,7 +3651,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Kost1Bewegung TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost1Bewegung.State != System.Data.ConnectionState.Open)
                                         {
@@ -3670,7 +3671,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Kost1Plan TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost1Plan.State != System.Data.ConnectionState.Open)
                                         {
@@ -3689,7 +3690,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Kost1Plan TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost1Plan.State != System.Data.ConnectionState.Open)
                                         {
@@ -3709,7 +3710,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Kost2Bewegung TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost2Bewegung.State != System.Data.ConnectionState.Open)
                                         {
@@ -3728,7 +3729,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Kost2Bewegung TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost2Bewegung.State != System.Data.ConnectionState.Open)
                                         {
@@ -3748,7 +3749,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Kost2Plan TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost2Plan.State != System.Data.ConnectionState.Open)
                                         {
@@ -3767,7 +3768,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Kost2Plan TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightKost2Plan.State != System.Data.ConnectionState.Open)
                                         {
@@ -3787,7 +3788,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnBewegungen TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnBewegungen.State != System.Data.ConnectionState.Open)
                                         {
@@ -3806,7 +3807,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnBewegungen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnBewegungen.State != System.Data.ConnectionState.Open)
                                         {
@@ -3826,7 +3827,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnKonten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnKonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -3845,7 +3846,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnKonten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnKonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -3865,7 +3866,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnKrankenkassen TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnKrankenkassen.State != System.Data.ConnectionState.Open)
                                         {
@@ -3884,7 +3885,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnKrankenkassen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnKrankenkassen.State != System.Data.ConnectionState.Open)
                                         {
@@ -3904,7 +3905,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnLohnarten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnLohnarten.State != System.Data.ConnectionState.Open)
                                         {
@@ -3923,7 +3924,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnLohnarten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnLohnarten.State != System.Data.ConnectionState.Open)
                                         {
@@ -3943,7 +3944,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.LohnStatus TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnStatus.State != System.Data.ConnectionState.Open)
                                         {
@@ -3962,7 +3963,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.LohnStatus TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightLohnStatus.State != System.Data.ConnectionState.Open)
                                         {
@@ -3982,7 +3983,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.OffenePostenDebitoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightOffenePostenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4001,7 +4002,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.OffenePostenDebitoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightOffenePostenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4021,7 +4022,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.OffenePostenKreditoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightOffenePostenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4040,7 +4041,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.OffenePostenKreditoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightOffenePostenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4099,7 +4100,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.SaldenDebitoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4118,7 +4119,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.SaldenDebitoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4138,7 +4139,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.SaldenKreditoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4157,7 +4158,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.SaldenKreditoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4177,7 +4178,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "GRANT SELECT ON dbo.SaldenSachkonten TO [" + sqlLoginName + "]";
+                                        "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -4196,7 +4197,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                        "DENY SELECT ON dbo.SaldenSachkonten TO [" + sqlLoginName + "]";
+                                        "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSaldenSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -4216,7 +4217,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammDebitoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4235,7 +4236,7 @@ namespace TelroVo.DataCube
                                      new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammDebitoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammDebitoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4255,7 +4256,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammKost1 TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKost1.State != System.Data.ConnectionState.Open)
                                         {
@@ -4274,7 +4275,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammKost1 TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKost1.State != System.Data.ConnectionState.Open)
                                         {
@@ -4294,7 +4295,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammKost2 TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKost2.State != System.Data.ConnectionState.Open)
                                         {
@@ -4313,7 +4314,7 @@ namespace TelroVo.DataCube
                                     new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammKost2 TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKost2.State != System.Data.ConnectionState.Open)
                                         {
@@ -4334,7 +4335,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammKreditoren TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4354,7 +4355,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammKreditoren TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammKreditoren.State != System.Data.ConnectionState.Open)
                                         {
@@ -4374,7 +4375,7 @@ namespace TelroVo.DataCube
                                        new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
 
-                                        string sqlCommandString = "GRANT SELECT ON dbo.StammMandant TO [" + sqlLoginName + "]";
+                                        string sqlCommandString = "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammMandant.State != System.Data.ConnectionState.Open)
                                         {
@@ -4392,7 +4393,7 @@ namespace TelroVo.DataCube
                                                                                  new SqlConnection(Sql_Helper.BuildConnectionString(server, database, UserSA, PasswordSA)))
                                     {
 
-                                        string sqlCommandString = "DENY SELECT ON dbo.StammMandant TO [" + sqlLoginName + "]";
+                                        string sqlCommandString = "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammMandant.State != System.Data.ConnectionState.Open)
                                         {
@@ -4412,7 +4413,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammPersonal TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammPersonal.State != System.Data.ConnectionState.Open)
                                         {
@@ -4432,7 +4433,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammPersonal TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammPersonal.State != System.Data.ConnectionState.Open)
                                         {
@@ -4453,7 +4454,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammSachkonten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -4473,7 +4474,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammSachkonten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammSachkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -4494,7 +4495,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.StammUnterkonten TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammUnterkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -4514,7 +4515,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.StammUnterkonten TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightStammUnterkonten.State != System.Data.ConnectionState.Open)
                                         {
@@ -4535,7 +4536,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.SteuerSL TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSteuerSL.State != System.Data.ConnectionState.Open)
                                         {
@@ -4555,7 +4556,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.SteuerSL TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightSteuerSL.State != System.Data.ConnectionState.Open)
                                         {
@@ -4576,7 +4577,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Wirtschaftsjahre TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightWirtschaftsjahre.State != System.Data.ConnectionState.Open)
                                         {
@@ -4596,7 +4597,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Wirtschaftsjahre TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightWirtschaftsjahre.State != System.Data.ConnectionState.Open)
                                         {
@@ -4661,7 +4662,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.WkDatenbank TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightWkDatenbank.State != System.Data.ConnectionState.Open)
                                         {
@@ -4681,7 +4682,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.WkDatenbank TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightWkDatenbank.State != System.Data.ConnectionState.Open)
                                         {
@@ -4702,7 +4703,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "GRANT SELECT ON dbo.Zahlungskonditionen TO [" + sqlLoginName + "]";
+                                            "GRANT SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightZahlungskonditionen.State != System.Data.ConnectionState.Open)
                                         {
@@ -4722,7 +4723,7 @@ namespace TelroVo.DataCube
                                     {
 
                                         string sqlCommandString =
-                                            "DENY SELECT ON dbo.Zahlungskonditionen TO [" + sqlLoginName + "]";
+                                            "DENY SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + sqlLoginName + "]";
 
                                         if (connectionSQLServerSetRightZahlungskonditionen.State != System.Data.ConnectionState.Open)
                                         {

@@ -92,7 +92,7 @@ namespace TelroVo.DataCube
 					  , m.ZustSteuern
 					  , m.ZustSteuern
 					  , m.ZustBeratung
-					  , m.ZustBeratung
+					  , m.ZustSonstige
 					  , NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
 					  , m.ddManSeit
 					  , m.JahrManSeit

@@ -62,7 +62,7 @@ namespace TelroVo.DataCube.AKTE
             {
                 if (File.Exists(objWacIni.GetFileName())) 
                 {
-                    _IniDir = "(" + IniDirToken + ")";
+                    _IniDir = Path.GetDirectoryName(objWacIni.GetFileName());
                 } 
                 else
                 {

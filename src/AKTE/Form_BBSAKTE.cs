@@ -39,8 +39,8 @@ namespace TelroVo.DataCube.AKTE
         /// Saves the user shown in the form. When NeuAnlage is set, it creates the login (unless
         /// FromLogin is set), the database user, the optional server role, the database-wide grants
         /// and the per-table write grants. It then inserts the WkBBS row and finally sets the
-        /// SELECT rights. Otherwise it updates the existing WkBBS row by Id and reapplies the
-        /// SELECT rights. Both paths end by resetting the form.
+        /// per-table rights. Otherwise it updates the existing WkBBS row by Id and reapplies the
+        /// per-table rights. Both paths end by resetting the form.
         /// </summary>
         protected override void Speichern_DatacubeUser()
         {
@@ -343,8 +343,9 @@ namespace TelroVo.DataCube.AKTE
                                 return;
                             }
 
-                            // From here on, each table gets INSERT, UPDATE and DELETE regardless
-                            // of the check boxes; the form's choices only control SELECT. Every
+                            // From here on, each table gets INSERT, UPDATE and DELETE; the tables
+                            // whose check box is cleared lose them again with SELECT in
+                            // RechteEinrichten, except Protocol, which runs write into. Every
                             // block follows the same pattern. The first failure shows the table
                             // name in the caption and returns. Later tables, the WkBBS row and the
                             // SELECT rights are then never set, and the grants already made stay
@@ -485,7 +486,7 @@ namespace TelroVo.DataCube.AKTE
                                 return;
                             }
                             // KanzVorgaenge gets write rights even though its check box is hidden
-                            // in this form.
+                            // in this form; RechteEinrichten denies them again while it is clear.
                             strSQL = "KanzVorgaenge";
                             // GRANT DELETE,INSERT,UPDATE ON dbo.KanzVorgaenge TO [user]
                             cmdForDatabaseRole = "GRANT INSERT, UPDATE, DELETE ON dbo." + strSQL + " TO [" + EscapeIdentifier(Txt_Sql_Login.Text) + "]";
@@ -1422,7 +1423,7 @@ namespace TelroVo.DataCube.AKTE
             return value == null ? string.Empty : value.Replace("'", "''");
         }
         /// <summary>
-        /// Applies the per-table SELECT rights in item to the login typed in Txt_Sql_Login. It uses
+        /// Applies the per-table rights in item to the login typed in Txt_Sql_Login. It uses
         /// its own connection built from the given builder. Exceptions are not caught here; both
         /// callers catch them, show and log the message, and stop working through their list.
         /// </summary>
@@ -1438,59 +1439,60 @@ namespace TelroVo.DataCube.AKTE
                 // Moving that reset above the calls would change which principal the statements
                 // target.
                 string login = EscapeIdentifier(Txt_Sql_Login.Text);
-                // All SELECT rights go out as one batch, one statement per table, each ending in
-                // ";\n". A true flag produces GRANT and a false flag produces DENY, so every call
-                // rewrites the whole read set. A later call with fewer flags therefore takes
-                // rights away. Example: with BilanzGuv false and login "a]b" the line reads "DENY
-                // SELECT ON dbo.BilanzGuv TO [a]]b];". A GRANT and a DENY of the same permission
-                // replace each other, so the SELECT granted on WkBBS when the user was created is
-                // cancelled here when the WkBBS flag is false. For a login in sysadmin the DENY
-                // lines have no effect, because sysadmin bypasses permission checks. The table
-                // names here must exist in the database; if one does not, the command throws and
-                // the exception reaches the caller.
+                // All rights go out as one batch, one statement per table, each ending in ";\n".
+                // A true flag produces GRANT and a false flag produces DENY of SELECT, INSERT,
+                // UPDATE and DELETE (Protocol, which runs write into: SELECT only), so every call
+                // rewrites the whole set. A later call with fewer flags therefore takes rights
+                // away. Example: with BilanzGuv false and login "a]b" the line reads "DENY SELECT,
+                // INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [a]]b];". A GRANT and a DENY of the
+                // same permission replace each other, so the rights granted on WkBBS when the user
+                // was created are cancelled here when the WkBBS flag is false. For a login in
+                // sysadmin the DENY lines have no effect, because sysadmin bypasses permission
+                // checks. The table names here must exist in the database; if one does not, the
+                // command throws and the exception reaches the caller.
                 string cmdForDatabaseRole =
                     "\n"
-                    + (item.AusgeziffertePostenDebitoren ? "GRANT" : "DENY") + " SELECT ON dbo.AusgeziffertePostenDebitoren TO [" + login + "];\n"
-                    + (item.AusgeziffertePostenKreditoren ? "GRANT" : "DENY") + " SELECT ON dbo.AusgeziffertePostenKreditoren TO [" + login + "];\n"
-                    + (item.BilanzGuv ? "GRANT" : "DENY") + " SELECT ON dbo.BilanzGuv TO [" + login + "];\n"
-                    + (item.FreieFelderMandant ? "GRANT" : "DENY") + " SELECT ON dbo.FreieFelderMandant TO [" + login + "];\n"
-                    + (item.FreieFelderStamm ? "GRANT" : "DENY") + " SELECT ON dbo.FreieFelderStamm TO [" + login + "];\n"
-                    + (item.KanzLeistungen ? "GRANT" : "DENY") + " SELECT ON dbo.KanzLeistungen TO [" + login + "];\n"
-                    + (item.KanzMitarbeiter ? "GRANT" : "DENY") + " SELECT ON dbo.KanzMitarbeiter TO [" + login + "];\n"
-                    + (item.KanzRechnungsausgangsbuch ? "GRANT" : "DENY") + " SELECT ON dbo.KanzRechnungsausgangsbuch TO [" + login + "];\n"
-                    + (item.KanzRechnungspositionen ? "GRANT" : "DENY") + " SELECT ON dbo.KanzRechnungspositionen TO [" + login + "];\n"
-                    + (item.KanzVorgaenge ? "GRANT" : "DENY") + " SELECT ON dbo.KanzVorgaenge TO [" + login + "];\n"
-                    + (item.KontenblattDebitoren ? "GRANT" : "DENY") + " SELECT ON dbo.KontenblattDebitoren TO [" + login + "];\n"
-                    + (item.KontenblattKreditoren ? "GRANT" : "DENY") + " SELECT ON dbo.KontenblattKreditoren TO [" + login + "];\n"
-                    + (item.KontenblattSachkonten ? "GRANT" : "DENY") + " SELECT ON dbo.KontenblattSachkonten TO [" + login + "];\n"
-                    + (item.Kost1Bewegung ? "GRANT" : "DENY") + " SELECT ON dbo.Kost1Bewegung TO [" + login + "];\n"
-                    + (item.Kost1Plan ? "GRANT" : "DENY") + " SELECT ON dbo.Kost1Plan TO [" + login + "];\n"
-                    + (item.Kost2Bewegung ? "GRANT" : "DENY") + " SELECT ON dbo.Kost2Bewegung TO [" + login + "];\n"
-                    + (item.Kost2Plan ? "GRANT" : "DENY") + " SELECT ON dbo.Kost2Plan TO [" + login + "];\n"
-                    + (item.LohnBewegungen ? "GRANT" : "DENY") + " SELECT ON dbo.LohnBewegungen TO [" + login + "];\n"
-                    + (item.LohnKonten ? "GRANT" : "DENY") + " SELECT ON dbo.LohnKonten TO [" + login + "];\n"
-                    + (item.LohnKrankenkassen ? "GRANT" : "DENY") + " SELECT ON dbo.LohnKrankenkassen TO [" + login + "];\n"
-                    + (item.LohnLohnarten ? "GRANT" : "DENY") + " SELECT ON dbo.LohnLohnarten TO [" + login + "];\n"
-                    + (item.LohnStatus ? "GRANT" : "DENY") + " SELECT ON dbo.LohnStatus TO [" + login + "];\n"
-                    + (item.OffenePostenDebitoren ? "GRANT" : "DENY") + " SELECT ON dbo.OffenePostenDebitoren TO [" + login + "];\n"
-                    + (item.OffenePostenKreditoren ? "GRANT" : "DENY") + " SELECT ON dbo.OffenePostenKreditoren TO [" + login + "];\n"
+                    + (item.AusgeziffertePostenDebitoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenDebitoren TO [" + login + "];\n"
+                    + (item.AusgeziffertePostenKreditoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.AusgeziffertePostenKreditoren TO [" + login + "];\n"
+                    + (item.BilanzGuv ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.BilanzGuv TO [" + login + "];\n"
+                    + (item.FreieFelderMandant ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderMandant TO [" + login + "];\n"
+                    + (item.FreieFelderStamm ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.FreieFelderStamm TO [" + login + "];\n"
+                    + (item.KanzLeistungen ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.KanzLeistungen TO [" + login + "];\n"
+                    + (item.KanzMitarbeiter ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.KanzMitarbeiter TO [" + login + "];\n"
+                    + (item.KanzRechnungsausgangsbuch ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungsausgangsbuch TO [" + login + "];\n"
+                    + (item.KanzRechnungspositionen ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.KanzRechnungspositionen TO [" + login + "];\n"
+                    + (item.KanzVorgaenge ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.KanzVorgaenge TO [" + login + "];\n"
+                    + (item.KontenblattDebitoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattDebitoren TO [" + login + "];\n"
+                    + (item.KontenblattKreditoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattKreditoren TO [" + login + "];\n"
+                    + (item.KontenblattSachkonten ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.KontenblattSachkonten TO [" + login + "];\n"
+                    + (item.Kost1Bewegung ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Bewegung TO [" + login + "];\n"
+                    + (item.Kost1Plan ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.Kost1Plan TO [" + login + "];\n"
+                    + (item.Kost2Bewegung ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Bewegung TO [" + login + "];\n"
+                    + (item.Kost2Plan ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.Kost2Plan TO [" + login + "];\n"
+                    + (item.LohnBewegungen ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.LohnBewegungen TO [" + login + "];\n"
+                    + (item.LohnKonten ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKonten TO [" + login + "];\n"
+                    + (item.LohnKrankenkassen ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.LohnKrankenkassen TO [" + login + "];\n"
+                    + (item.LohnLohnarten ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.LohnLohnarten TO [" + login + "];\n"
+                    + (item.LohnStatus ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.LohnStatus TO [" + login + "];\n"
+                    + (item.OffenePostenDebitoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenDebitoren TO [" + login + "];\n"
+                    + (item.OffenePostenKreditoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.OffenePostenKreditoren TO [" + login + "];\n"
                     + (item.Protocol ? "GRANT" : "DENY") + " SELECT ON dbo.Protocol TO [" + login + "];\n"
-                    + (item.SaldenDebitoren ? "GRANT" : "DENY") + " SELECT ON dbo.SaldenDebitoren TO [" + login + "];\n"
-                    + (item.SaldenKreditoren ? "GRANT" : "DENY") + " SELECT ON dbo.SaldenKreditoren TO [" + login + "];\n"
-                    + (item.SaldenSachkonten ? "GRANT" : "DENY") + " SELECT ON dbo.SaldenSachkonten TO [" + login + "];\n"
-                    + (item.StammDebitoren ? "GRANT" : "DENY") + " SELECT ON dbo.StammDebitoren TO [" + login + "];\n"
-                    + (item.StammKreditoren ? "GRANT" : "DENY") + " SELECT ON dbo.StammKreditoren TO [" + login + "];\n"
-                    + (item.StammKost1 ? "GRANT" : "DENY") + " SELECT ON dbo.StammKost1 TO [" + login + "];\n"
-                    + (item.StammKost2 ? "GRANT" : "DENY") + " SELECT ON dbo.StammKost2 TO [" + login + "];\n"
-                    + (item.StammMandant ? "GRANT" : "DENY") + " SELECT ON dbo.StammMandant TO [" + login + "];\n"
-                    + (item.StammPersonal ? "GRANT" : "DENY") + " SELECT ON dbo.StammPersonal TO [" + login + "];\n"
-                    + (item.StammSachkonten ? "GRANT" : "DENY") + " SELECT ON dbo.StammSachkonten TO [" + login + "];\n"
-                    + (item.StammUnterkonten ? "GRANT" : "DENY") + " SELECT ON dbo.StammUnterkonten TO [" + login + "];\n"
-                    + (item.SteuerSL ? "GRANT" : "DENY") + " SELECT ON dbo.SteuerSL TO [" + login + "];\n"
-                    + (item.Wirtschaftsjahre ? "GRANT" : "DENY") + " SELECT ON dbo.Wirtschaftsjahre TO [" + login + "];\n"
-                    + (item.WkBBS ? "GRANT" : "DENY") + " SELECT ON dbo.WkBBS TO [" + login + "];\n"
-                    + (item.WkDatenbank ? "GRANT" : "DENY") + " SELECT ON dbo.WkDatenbank TO [" + login + "];\n"
-                    + (item.Zahlungskonditionen ? "GRANT" : "DENY") + " SELECT ON dbo.Zahlungskonditionen TO [" + login + "];\n"
+                    + (item.SaldenDebitoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenDebitoren TO [" + login + "];\n"
+                    + (item.SaldenKreditoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenKreditoren TO [" + login + "];\n"
+                    + (item.SaldenSachkonten ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.SaldenSachkonten TO [" + login + "];\n"
+                    + (item.StammDebitoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.StammDebitoren TO [" + login + "];\n"
+                    + (item.StammKreditoren ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.StammKreditoren TO [" + login + "];\n"
+                    + (item.StammKost1 ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost1 TO [" + login + "];\n"
+                    + (item.StammKost2 ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.StammKost2 TO [" + login + "];\n"
+                    + (item.StammMandant ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.StammMandant TO [" + login + "];\n"
+                    + (item.StammPersonal ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.StammPersonal TO [" + login + "];\n"
+                    + (item.StammSachkonten ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.StammSachkonten TO [" + login + "];\n"
+                    + (item.StammUnterkonten ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.StammUnterkonten TO [" + login + "];\n"
+                    + (item.SteuerSL ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.SteuerSL TO [" + login + "];\n"
+                    + (item.Wirtschaftsjahre ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.Wirtschaftsjahre TO [" + login + "];\n"
+                    + (item.WkBBS ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.WkBBS TO [" + login + "];\n"
+                    + (item.WkDatenbank ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.WkDatenbank TO [" + login + "];\n"
+                    + (item.Zahlungskonditionen ? "GRANT" : "DENY") + " SELECT, INSERT, UPDATE, DELETE ON dbo.Zahlungskonditionen TO [" + login + "];\n"
                     ;
                 // The whole batch runs in a single ExecuteNonQuery, and SQL Server executes the
                 // statements in order.

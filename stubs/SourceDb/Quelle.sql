@@ -1198,7 +1198,7 @@ INSERT INTO dbo.tTempMandantenBrowser (idPerson, dlNr, dsKurzname, dsRechtsform,
 GO
 INSERT INTO dbo.tTempMandantenZustaend (flIDPs, AA_ID_1, AA_ID_2, AA_ID_3, AA_ID_4, AA_ID_5, AA_ID_6) VALUES
     (101, N'AMüller', N'AMüller', N'BSchmidt', N'BSchmidt', N'BSchmidt', NULL),
-    (102, N'BSchmidt', NULL, N'BSchmidt', N'BSchmidt', NULL, NULL);
+    (102, N'BSchmidt', NULL, N'BSchmidt', N'BSchmidt', NULL, N'CWeber');
 GO
 INSERT INTO dbo.tRechtsForm (idRechtsform, dcName) VALUES
     (1, N'GmbH'),

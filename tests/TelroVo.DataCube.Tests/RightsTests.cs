@@ -196,6 +196,25 @@ namespace TelroVo.DataCube.Tests
             Assert.Equal(0L, Convert.ToInt64(Skalar(Verbindung(db, login, Passwort), "SELECT COUNT(*) FROM KontenblattSachkonten")));
             SqlException verweigert = Assert.Throws<SqlException>(() => Skalar(Verbindung(db, login, Passwort), "SELECT COUNT(*) FROM BilanzGuv"));
             Assert.Contains("denied", verweigert.Message);
+            // Nor may it delete or change the rows of that area.
+            Assert.Contains("denied", Assert.Throws<SqlException>(() => Skalar(Verbindung(db, login, Passwort), "DELETE FROM BilanzGuv")).Message);
+
+            // The AKTE edition's dialog denies the same, in a database with its tables.
+            Sql_Helper.AlterTablesForAKTE(Server, db, User, Password);
+            string akte = NeuerName("dcakte");
+            DataCubeEnvironment umgebung = Statics.DataCubeEnvironment;
+            Statics.DataCubeEnvironment = DataCubeEnvironment.AKTE;
+            try
+            {
+                LegeBenutzerAn(db, akte, f => f.Chk_BilanzGuv.Checked = false);
+            }
+            finally
+            {
+                Statics.DataCubeEnvironment = umgebung;
+            }
+
+            Assert.Equal(0L, Convert.ToInt64(Skalar(Verbindung(db, akte, Passwort), "SELECT COUNT(*) FROM KontenblattSachkonten")));
+            Assert.Contains("denied", Assert.Throws<SqlException>(() => Skalar(Verbindung(db, akte, Passwort), "DELETE FROM BilanzGuv")).Message);
         }
 
         [Fact]
@@ -276,6 +295,7 @@ namespace TelroVo.DataCube.Tests
 
             Assert.Equal(1L, Anzahl(db, "SELECT COUNT(*) FROM WkBBS WHERE Sql_Login = '" + login + "' AND KontenblattSachkonten = 0 AND SaldenSachkonten = 1"));
             Assert.Throws<SqlException>(() => Skalar(Verbindung(db, login, Passwort), "SELECT COUNT(*) FROM KontenblattSachkonten"));
+            Assert.Throws<SqlException>(() => Skalar(Verbindung(db, login, Passwort), "DELETE FROM KontenblattSachkonten"));
             Assert.False(JsonSerializer.Deserialize<Faktoren>(File.ReadAllText(profil)).Chk_Auto_Kblatt_Sachkonten);
             Assert.True(JsonSerializer.Deserialize<Faktoren>(File.ReadAllText(anderes)).Chk_Auto_Kblatt_Sachkonten);
         }

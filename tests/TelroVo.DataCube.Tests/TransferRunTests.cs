@@ -186,6 +186,8 @@ namespace TelroVo.DataCube.Tests
             Assert.Equal(new List<long> { 10001, 10002 }, Mandanten(db, "StammMandant"));
             Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM dbo.StammMandant WHERE Mandant = 10001 AND Name1 = N'Bäckerei Korn' AND OrgIdName = N'" + Standort + "' AND MandantId = N'" + Standort + "_10001'"));
             Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM dbo.StammMandant WHERE Mandant = 10002 AND Has_Kost1 = 'Ja'"));
+            // Each contact takes its own responsibility; the client has its own one for other consulting.
+            Assert.Equal(1, Anzahl(db, "SELECT COUNT(*) FROM dbo.StammMandant WHERE Mandant = 10002 AND Ap_BeratungSteuern_Name = N'BSchmidt' AND Ap_BeratungSonstige_Name = N'CWeber'"));
 
             // Both fiscal years of both clients, keyed as the clear step expects.
             Assert.Equal(4, Anzahl(db, "SELECT COUNT(*) FROM dbo.Wirtschaftsjahre"));

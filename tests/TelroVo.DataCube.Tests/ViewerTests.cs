@@ -415,6 +415,7 @@ namespace TelroVo.DataCube.Tests
                 List<string[]> ergebnis = null, differenzen = null;
                 string fehler = null;
                 int meldungenVorExport = 0;
+                bool ergebnisOffen = false;
                 Dialog<FormCheckViewer>(dialoge, fenster.Ts_Sql_Btn_Datencheck, f =>
                 {
                     Element<TabControl>(f, "Tc_Viewer").SelectedTab = Element<TabPage>(f, "Tp_Data_Check");
@@ -433,6 +434,11 @@ namespace TelroVo.DataCube.Tests
 
                     meldungenVorExport = dialoge.Meldungen.Count;
                     Element<ToolStripButton>(f, "ts_Check_Excel").PerformClick();
+
+                    // A drill-down that gets no connection leaves the results open for the next click.
+                    typeof(FormCheckViewer).GetProperty("Database", Alle).SetValue(f, "Fehlt");
+                    Klick(ergebnisse, zeile, 5);
+                    ergebnisOffen = Element<GroupBox>(f, "grp_Check_Results").Enabled;
                 });
 
                 // One row per client and fiscal year with the sums of postings and balances; a
@@ -469,6 +475,7 @@ namespace TelroVo.DataCube.Tests
                 Assert.Equal("Mandant;Wj_Beginn;Konto;Bezeichnung;Differenz;Summe_Buchungen;Summe_Saldenliste", zeilen[0]);
                 Assert.Equal(konten.Rows.Count + 1, zeilen.Length);
                 Assert.StartsWith("10001;" + new DateTime(2024, 1, 1).ToShortDateString() + ";" + differenzen[0][0] + ";" + differenzen[0][1] + ";" + differenzen[0][2] + ";", zeilen[1]);
+                Assert.True(ergebnisOffen);
                 fenster.Close();
             }
         }
@@ -550,7 +557,8 @@ namespace TelroVo.DataCube.Tests
 
                 int mandanten = 0, jahre = 0;
                 List<string[]> alleDaten = null;
-                int meldungenOhneStandort = 0;
+                int meldungenOhneStandort = 0, meldungenVorFehler = 0;
+                Cursor cursorNachFehler = null;
                 Dialog<FormCheckViewer>(dialoge, fenster.Ts_Sql_Btn_Datencheck, f =>
                 {
                     TabControl reiter = Element<TabControl>(f, "Tc_Viewer");
@@ -570,6 +578,14 @@ namespace TelroVo.DataCube.Tests
                     Element<ToolStripButton>(f, "Ts_Btn_AlleDaten_Auswertung").PerformClick();
                     alleDaten = Element<DataGridView>(f, "dgv_Stat_AlleDaten").Rows.Cast<DataGridViewRow>()
                         .Select(r => new[] { Spalte(r, "MandantId"), Spalte(r, "BuSach"), Spalte(r, "SusaSach"), Spalte(r, "Kost1"), Spalte(r, "Gesamt") }).ToList();
+
+                    // A run whose login the server refuses is reported and gives the cursor back.
+                    Element<ToolStripButton>(f, "Ts_Btn_AlleDaten_New").PerformClick();
+                    typeof(FormCheckViewer).GetProperty("Password", Alle).SetValue(f, "falsch");
+                    StandortKlicken(f, "dgv_AlleDaten_OrgId");
+                    meldungenVorFehler = dialoge.Meldungen.Count;
+                    Element<ToolStripButton>(f, "Ts_Btn_AlleDaten_Auswertung").PerformClick();
+                    cursorNachFehler = f.Cursor;
                 });
 
                 Assert.Equal(Anzahl("SELECT COUNT(*) FROM dbo.StammMandant WHERE OrgIdName = N'" + Standort + "'"), mandanten);
@@ -592,6 +608,8 @@ namespace TelroVo.DataCube.Tests
                     };
                 }).ToList();
                 Assert.Equal(erwartet, alleDaten);
+                Assert.Equal(meldungenVorFehler + 1, dialoge.Meldungen.Count);
+                Assert.Equal(Cursors.Default, cursorNachFehler);
                 fenster.Close();
             }
         }
